@@ -1,0 +1,399 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Windows.Forms;
+
+using System.IO;
+using System.Linq;
+
+namespace TelveNix
+{
+    class ExcelExporter
+    {
+        public void ExportFormatedExcelSheet(ListView lvView,string prmBookName,string prmPath)
+        {
+            if (lvView.Items.Count == 0)
+            {
+                MessageBox.Show("No items to export", "System Information",
+        MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+
+            //since lv_view has rows it should have columns
+
+            try
+            {
+                var newApp_0 = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+                // This adds a default workbook first; the workbook added below becomes the active
+                // one, so ActiveSheet refers to its sheet.
+                newApp_0.Application.Workbooks.Add(true);
+                newApp_0.Visible = true;
+
+                var newWorkBook_1 = newApp_0.Workbooks.Add(Microsoft.Office.Interop.Excel.XlSheetType.xlWorksheet);
+
+                Microsoft.Office.Interop.Excel.Worksheet newSheet_0 = (Microsoft.Office.Interop.Excel.Worksheet)newApp_0.ActiveSheet;
+
+                int colCount= lvView.Columns.Count;
+
+                // The header range runs from A1 to the cell under the last list column; with one
+                // column both corners are the same cell.
+                Microsoft.Office.Interop.Excel.Range bounds = newSheet_0.Cells[1, 1];
+                Microsoft.Office.Interop.Excel.Range bounds0 = newSheet_0.Cells[1, colCount];
+
+                Microsoft.Office.Interop.Excel.Range head = newSheet_0.Range[bounds, bounds0];
+
+                // AutoFit runs before any text is written, so widths are set from empty cells, not
+                // from the headers.
+                head.EntireColumn.AutoFit();
+                head.Font.Name = "Arial";
+                head.Font.Bold = true;
+                head.Font.Size = 12;
+                head.Font.Color = 100;
+                head.Borders.LineStyle = 1;
+
+                for (int i = 0; i < lvView.Columns.Count; i++)
+                {
+                    newApp_0.Cells[1, i + 1] = lvView.Columns[i].Text;
+                }
+
+                int startRowVal = 2;
+
+                int startColVal = 1;
+
+                // Cells are 1-based, so data starts at row 2 under the header in row 1; each list
+                // item fills one sheet row.
+                foreach (ListViewItem lvitems in lvView.Items)
+                {
+                    
+                    //Add items
+                    newSheet_0.Cells[startRowVal,startColVal] =lvitems.Text.ToString();
+
+                    // SubItems[0] is the item's own text, so this loop rewrites column 1 with the
+                    // same value and then continues across; a row spans as many columns as the
+                    // item has subitems, which can be more or fewer than the header count.
+                    foreach (ListViewItem.ListViewSubItem subItem in lvitems.SubItems)
+                    {
+                        //Add items
+                        newSheet_0.Cells[startRowVal, startColVal] = subItem.Text.ToString();
+                        startColVal++;
+                    }
+                    //Move to new row by resetting column and increaqing row
+                    startColVal = 1;
+                    startRowVal++;
+                }
+
+                DateTime cur_d_t = DateTime.Now;
+                string cur_ = cur_d_t.ToString().Replace(':', '_');
+
+                // No separator is inserted, so prmPath must end with a directory separator or the
+                // name is joined onto the last folder name.
+                newWorkBook_1.SaveAs(prmPath+prmBookName+".xlsx", Microsoft.Office.Interop.Excel.XlFileFormat.xlOpenXMLWorkbook, Type.Missing,
+                                               Type.Missing, true, false, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing,
+                                           Type.Missing, Type.Missing, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+                // Closing without saving changes is fine here because SaveAs has already written
+                // the file.
+                newWorkBook_1.Close(false, Type.Missing, Type.Missing);
+                newApp_0.Quit();
+            }
+            catch(Exception ms)
+            {
+                MessageBox.Show(ms.Message);
+            }
+
+
+
+        }
+
+
+
+        public void ExportUsingFileDlg(ListView lvView)
+        {
+
+            if (lvView.Items.Count == 0)
+            {
+                MessageBox.Show("No items to export", "System Information",
+        MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+
+            SaveFileDialog savefiledlg = new SaveFileDialog();
+
+            // The space before the second pipe becomes part of the first pattern and the second
+            // description; FilterIndex is 1-based, so 1 is the workbook choice and 2 is
+            // comma-separated text.
+            savefiledlg.Filter = "excel files(2007) (*.xlsx)|*.xlsx | csv files (*.csv)|*.csv";
+            if (savefiledlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+
+
+                if (savefiledlg.FilterIndex == 1)
+                {
+                    Microsoft.Office.Interop.Excel._Application newApp_0 = new Microsoft.Office.Interop.Excel.Application();
+
+                    Microsoft.Office.Interop.Excel.Workbook newBook = newApp_0.Workbooks.Add(1);
+
+                    Microsoft.Office.Interop.Excel.Worksheet newSheet_0 = (Microsoft.Office.Interop.Excel.Worksheet)newBook.Worksheets[1];
+
+                    newApp_0.Visible = false;
+
+                    int colCount = lvView.Columns.Count;
+                    int rowcount = lvView.Items.Count;
+
+
+                    //start range as int
+                    Microsoft.Office.Interop.Excel.Range bounds = newSheet_0.Cells[1, 1];
+                    Microsoft.Office.Interop.Excel.Range bounds0 = newSheet_0.Cells[1, colCount];
+
+                    Microsoft.Office.Interop.Excel.Range head = newSheet_0.Range[bounds, bounds0];
+                    head.EntireColumn.AutoFit();
+
+                    head.Font.Name = "Arial";
+                    head.Font.Bold = true;
+                    head.Font.Size = 12;
+                    head.Font.Color = 100;
+                    head.Borders.LineStyle = 1;
+
+            
+
+
+                    for (int i = 0; i < lvView.Columns.Count; i++)
+                    {
+                        newApp_0.Cells[1, i + 1] = lvView.Columns[i].Text;
+                    }
+
+                    int startRowVal = 2;
+
+                    int startColVal = 1;
+
+                    foreach (ListViewItem lvitems in lvView.Items)
+                    {
+                        foreach (ListViewItem.ListViewSubItem subItem in lvitems.SubItems)
+                        {
+                            //Add items
+                            newSheet_0.Cells[startRowVal, startColVal] = subItem.Text;
+                            startColVal++;
+
+
+
+                        }
+                        //Move to new row by resetting column and increaqing row
+                        startColVal = 1;
+                        startRowVal++;
+                    }
+
+
+                    // The format is left to Excel, which picks it from the file name's extension.
+                    newBook.SaveAs(savefiledlg.FileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+
+                    newBook.Close(false, Type.Missing, Type.Missing);
+
+                    newApp_0.Quit();
+
+                    MessageBoxYesNo mbyn =
+        new MessageBoxYesNo("Exported file is saved in  '" + savefiledlg.FileName + "' ",
+        "Do you want to open it in Excel Sheet ?");
+                    DialogResult res = mbyn.ShowDialog();
+
+                    if (res == DialogResult.Yes)
+                    {
+                        // A separate, visible instance is started because the one that wrote the
+                        // file has already quit.
+                        Microsoft.Office.Interop.Excel.Application newApp = new Microsoft.Office.Interop.Excel.Application();
+                        newApp.Workbooks.Open(savefiledlg.FileName, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+                        newApp.Visible = true;
+                    }
+                }
+                else if (savefiledlg.FilterIndex == 2)
+                {
+                    //to load list view
+                    StringBuilder sb = new StringBuilder();
+                    // Every header and value is followed by a comma, so each line ends in a
+                    // trailing comma; text holding commas or quotes is written as is without
+                    // quoting.
+                    foreach (ColumnHeader ch in lvView.Columns)
+                    {
+                        sb.Append(ch.Text + ",");
+                    }
+                    sb.AppendLine();
+                    foreach (ListViewItem li in lvView.Items)
+                    {
+                        foreach (ListViewItem.ListViewSubItem subitem in li.SubItems)
+                        {
+                            // Blank or whitespace-only values are written as a single space so the
+                            // cell is never empty between commas.
+                            if (subitem.Text.Trim() == string.Empty)
+                                sb.Append(" ,");
+                            else
+                                sb.Append(subitem.Text + ",");
+                        }
+                        sb.AppendLine();
+                    }
+
+                    // The writer uses the default UTF-8 encoding and overwrites any existing file.
+                    StreamWriter sw = new StreamWriter(savefiledlg.FileName);
+                    sw.Write(sb.ToString());
+                    sw.Close();
+                }
+            }
+        }
+
+
+
+        public void SaveListViewInFile(ListView lv, string prmPath)
+        {
+            try
+            {
+                if (lv.Items.Count == 0)
+                {
+                    MessageBox.Show("No items to export", "System Information",
+            MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
+                //begin to write
+
+                int colCount = lv.Columns.Count;
+
+                // false means overwrite; AutoFlush pushes each write straight to disk.
+                StreamWriter sw_P = new StreamWriter(prmPath, false);
+                sw_P.AutoFlush = true;
+
+                //from headers write to app
+
+                for (int i = 0; i < lv.Columns.Count; i++)
+                {
+                    // Every field, headers included, starts with a tab, so a line begins with an
+                    // empty field; LoadlistView skips index 0 for this reason.
+                    sw_P.Write("\t" + lv.Columns[i].Text.ToString());
+                }
+
+                int rowcount = 1;
+
+                int cntr = 0;
+
+                string rowval = "";
+
+                //second row to be created
+
+                for (int i = 0; i < lv.Items.Count; i++)
+                {
+                    if (rowcount <= lv.Items.Count)
+                        rowcount++;
+
+
+                    // The header line is written without a line ending, so the first data row adds
+                    // the newline before its fields.
+                    if (i == 0)
+                        rowval = "\n";
+                    else
+                        rowval = "";
+
+                    for (int j = 0; j < lv.Columns.Count; j++)
+                    {
+                        // SubItems[j] throws when an item has fewer subitems than there are
+                        // columns; the exception is caught and shown below, leaving a partly
+                        // written file.
+                        rowval = rowval + "\t" + lv.Items[i].SubItems[j].Text.ToString();
+                    }
+
+                    sw_P.WriteLine(rowval);
+                }
+
+                sw_P.Close();
+
+            }
+            catch (Exception exp)
+            {
+                MessageBox.Show(exp.Message);
+            }
+
+        }
+
+
+        private List<string> loadFile(string filePath)
+        {
+            List<string> lines = new List<string>();
+
+            try
+            {
+                // The file is read with the reader's default encoding detection, matching how the
+                // writer above saved it.
+                using (StreamReader reader = new StreamReader(filePath))
+                {
+
+                    while (reader.EndOfStream == false)
+                    {
+                        lines.Add(reader.ReadLine());
+                    }
+
+                }
+
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+
+            // On a read failure the lines read so far are returned, or an empty list if opening
+            // failed.
+            return lines;
+
+        }
+
+        public void LoadlistView(ref ListView lv, string prmPath)
+        {
+
+            // Clear removes both columns and items, so the view is rebuilt entirely from the file.
+            lv.Clear();
+
+            List<string> lines = loadFile(prmPath);
+
+            List<ListViewItem> items = new List<ListViewItem>();
+
+            int cntr = 0;
+
+            // The first line holds the headers and every later line is one item; an empty file
+            // leaves the view empty.
+            foreach (string line in lines)
+            {
+                // Split the line by tab
+                string[] splittedLine = line.Split('\t');
+
+                int len = splittedLine.Count();
+
+                //first position
+                if (cntr == 0)
+                {
+                    // Starting at 1 skips the empty field produced by the leading tab; for
+                    // "\tA\tB" the columns are A and B.
+                    for (int i = 1; i < len; i++)
+                    {
+                        lv.Columns.Add(splittedLine[i]);
+                    }
+
+                    lv.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
+                }
+                else
+                {
+                    List<string> subitemList = new List<string>();
+
+                    for (int j = 1; j < len; j++)
+                    {
+                        subitemList.Add(splittedLine[j]);
+                    }
+
+
+                    // The first value becomes the item text and the rest its subitems, the same
+                    // order SaveListViewInFile writes.
+                    ListViewItem item = new ListViewItem(subitemList.ToArray());
+
+                    lv.Items.Add(item);
+                }
+
+                cntr++;
+            }
+
+
+
+        }
+    }
+}

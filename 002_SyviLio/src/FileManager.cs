@@ -1,0 +1,264 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+namespace SyviLio
+{
+    class FileManager
+    {
+        /// <summary>
+        /// Not read by any method in this class.
+        /// </summary>
+        private string FileNameSysDB = "norritrocommSysDB.bib";
+
+        /// <summary>
+        /// Saves the list's rows to a new capture file under
+        /// ApplicationData\OnlinDatas\&lt;serial&gt;. Each second gives a distinct file name, so a
+        /// second save within the same second reuses that file.
+        /// </summary>
+        public void SaveOnlineData(System.Windows.Forms.ListView pList,string SerialNo)
+        {
+            string RoamingDIrectorypath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string paths = System.IO.Path.Combine(RoamingDIrectorypath, "OnlinDatas");
+
+            // The serial is trimmed before it becomes a folder name, so " A1 " and "A1" share one
+            // folder. A null serial throws here.
+            SerialNo = SerialNo.Trim();
+            string paths1 = System.IO.Path.Combine(paths, SerialNo);
+
+            System.IO.DirectoryInfo objDir2 = new System.IO.DirectoryInfo(paths1);
+
+            if (!objDir2.Exists)
+            {
+                objDir2.Create();
+            }
+
+            // Not read afterwards; the file name uses pList.Name directly.
+            string PrintName = pList.Name;
+            string strYr = DateTime.Now.Year.ToString();
+            string strMnt = DateTime.Now.Month.ToString();
+            string strDay = DateTime.Now.Day.ToString();
+            string strhr = DateTime.Now.Hour.ToString();
+            string strmin = DateTime.Now.Minute.ToString();
+            string strSec = DateTime.Now.Second.ToString();
+            // The format is <list
+            // name>-<year>_<month>_<day>_<hour>_<minute>_<second>-<serial>.sst. The parts are not
+            // zero-padded, so 9:05:03 gives "9_5_3". FindOnlineSavedFiles splits on "-", so a dash
+            // in the list name or serial yields extra columns.
+            string strFileName = pList.Name + "-" + strYr + "_" + strMnt + "_" + strDay + "_" + strhr + "_" + strmin + "_" + strSec + "-" + SerialNo + ".sst";
+            string filePath = System.IO.Path.Combine(paths1, strFileName);
+
+            // An empty file is created before the row count is checked. With no rows it stays on
+            // disk empty and will be listed by FindOnlineSavedFiles.
+            if (!System.IO.File.Exists(filePath))
+            {
+                using (FileStream fs = File.Create(filePath))
+                {
+                    fs.Close();
+                }
+            }
+            if (pList.Items.Count > 0)
+            {
+                ExcelExporter oExcel = new ExcelExporter();
+                oExcel.SaveListViewInFile(pList, filePath);
+                System.Windows.Forms.MessageBox.Show("File successfully saved.");
+            }
+            else
+            {
+                System.Windows.Forms.MessageBox.Show("There is no records to save.");
+            }
+        }
+        /// <summary>
+        /// strfileNmae is the base name without ".sst", as listed by FindOnlineSavedFiles. The same
+        /// folder rules apply as in SaveOnlineData.
+        /// </summary>
+        public void LoadOnlineData(ref System.Windows.Forms.ListView pList, string strfileNmae, string SerialNo)
+        {
+            string RoamingDIrectorypath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string paths = System.IO.Path.Combine(RoamingDIrectorypath, "OnlinDatas");
+
+            SerialNo = SerialNo.Trim();
+            string paths1 = System.IO.Path.Combine(paths, SerialNo);
+
+            System.IO.DirectoryInfo objDir2 = new System.IO.DirectoryInfo(paths1);
+
+            // A missing serial folder gets the same message as a missing file, and nothing is
+            // created on load.
+            if (!objDir2.Exists)
+            {
+                System.Windows.Forms.MessageBox.Show("File does not exist.");
+                return;
+            }
+
+            string strFileName = strfileNmae + ".sst";
+            string filePath = System.IO.Path.Combine(paths1, strFileName);
+
+            if (System.IO.File.Exists(filePath))
+            {
+                ExcelExporter oExcelIn = new ExcelExporter();
+                oExcelIn.LoadlistView(ref pList, filePath);
+            }
+            else
+            {
+                System.Windows.Forms.MessageBox.Show("File does not exist.");
+            }
+        }
+        /// <summary>
+        /// This is the same lookup as LoadOnlineData, but the rows go into a DataSource rather than
+        /// a list view.
+        /// </summary>
+        public void LoadOnlineDataInDataSource(ref DataSource DataScr, string strfileNmae, string SerialNo)
+        {
+            string RoamingDIrectorypath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string paths = System.IO.Path.Combine(RoamingDIrectorypath, "OnlinDatas");
+
+            SerialNo = SerialNo.Trim();
+            string paths1 = System.IO.Path.Combine(paths, SerialNo);
+
+            System.IO.DirectoryInfo objDir2 = new System.IO.DirectoryInfo(paths1);
+
+            if (!objDir2.Exists)
+            {
+                System.Windows.Forms.MessageBox.Show("File does not exist.");
+                return;
+            }
+
+            string strFileName = strfileNmae + ".sst";
+            string filePath = System.IO.Path.Combine(paths1, strFileName);
+
+            if (System.IO.File.Exists(filePath))
+            {
+                ExcelExporter oExcelIn = new ExcelExporter();
+                oExcelIn.LoadDataSource(ref DataScr, filePath);
+            }
+            else
+            {
+                System.Windows.Forms.MessageBox.Show("File does not exist.");
+            }
+        }
+
+        /// <summary>
+        /// Reports go under ApplicationData\Datas\&lt;serial&gt;, separate from the OnlinDatas
+        /// captures. The caller chooses the name, so saving again with the same name writes into
+        /// the existing file.
+        /// </summary>
+        public void SaveReportData(string strfileNmae,System.Windows.Forms.ListView pList, string SerialNo)
+        {
+            string RoamingDIrectorypath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string paths = System.IO.Path.Combine(RoamingDIrectorypath, "Datas");
+     
+            SerialNo = SerialNo.Trim();
+            string paths1 = System.IO.Path.Combine(paths, SerialNo);
+
+            System.IO.DirectoryInfo objDir2 = new System.IO.DirectoryInfo(paths1);
+
+            if (!objDir2.Exists)
+            {
+                objDir2.Create();
+            }
+          
+
+            string strFileName = strfileNmae + ".sst";
+            string filePath = System.IO.Path.Combine(paths1, strFileName);
+
+            // As with online saves, this empty file is left in place when the list has no rows.
+            if (!System.IO.File.Exists(filePath))
+            {
+                using (FileStream fs = File.Create(filePath))
+                {
+                    fs.Close();
+                }
+            }
+            if (pList.Items.Count > 0)
+            {
+                ExcelExporter oExcel = new ExcelExporter();
+                oExcel.SaveListViewInFile(pList, filePath);
+                System.Windows.Forms.MessageBox.Show("File successfully saved.");
+            }
+            else
+            {
+                System.Windows.Forms.MessageBox.Show("There is no records to save.");
+            }
+        }
+      
+        /// <summary>
+        /// This only looks in the Datas folder, so online captures cannot be opened through here.
+        /// </summary>
+        public void LoadReportData(ref System.Windows.Forms.ListView pList, string strfileNmae, string SerialNo)
+        {
+            string RoamingDIrectorypath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string paths = System.IO.Path.Combine(RoamingDIrectorypath, "Datas");
+
+            SerialNo = SerialNo.Trim();
+            string paths1 = System.IO.Path.Combine(paths, SerialNo);
+
+            System.IO.DirectoryInfo objDir2 = new System.IO.DirectoryInfo(paths1);
+
+            if (!objDir2.Exists)
+            {
+                System.Windows.Forms.MessageBox.Show("File does not exist.");
+                return;
+            }
+
+            string strFileName = strfileNmae + ".sst";
+            string filePath = System.IO.Path.Combine(paths1, strFileName);
+
+            // Only this loader reports success. The online loaders stay silent when they succeed.
+            if (System.IO.File.Exists(filePath) )
+            {
+                ExcelExporter oExcelIn = new ExcelExporter();
+                oExcelIn.LoadlistView(ref pList, filePath);
+                System.Windows.Forms.MessageBox.Show("File successfully Loaded.");
+            }
+            else
+            {
+                System.Windows.Forms.MessageBox.Show("File does not exist.");
+            }
+        }
+
+        /// <summary>
+        /// Appends one row per .sst file found in every serial folder under OnlinDatas. The list is
+        /// not cleared first, so repeated calls add duplicate rows.
+        /// </summary>
+        public void FindOnlineSavedFiles(ref System.Windows.Forms.ListView pList)
+        {
+            string RoamingDIrectorypath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string paths = System.IO.Path.Combine(RoamingDIrectorypath, "OnlinDatas");
+
+            System.IO.DirectoryInfo objDir2 = new System.IO.DirectoryInfo(paths);
+            if (objDir2.Exists)
+            {
+                IEnumerable<string> Directories = System.IO.Directory.GetDirectories(paths);
+                foreach (string dir in Directories)
+                {
+                    foreach (var fi in System.IO.Directory.GetFiles(dir, "*.sst"))
+                    {
+
+                        string strName = fi;
+                        // This takes the last path segment, which is the file name.
+                        string[] strNameArr = strName.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
+                        int count = strNameArr.Count();
+                        string strName1 = "";
+                        if (count > 0)
+                        {
+                            strName1 = strNameArr[count - 1];
+                        }
+                        else
+                        {
+                            strName1 = strNameArr[0];
+                        }
+                        // The extension becomes a trailing space, so the last column (the serial)
+                        // ends with " ".
+                        strName1 = strName1.Replace(".sst", " ");
+                        // This gives columns of list name, timestamp and serial. Each "-" splits
+                        // off a column, and empty pieces are dropped.
+                        string[] strName2 = strName1.Split(new string[] { "-" }, StringSplitOptions.RemoveEmptyEntries);
+                        System.Windows.Forms.ListViewItem oLi2 = new System.Windows.Forms.ListViewItem(strName2.ToArray());
+                        pList.Items.Add(oLi2);
+                    }
+                }
+            }
+        }
+    }
+}

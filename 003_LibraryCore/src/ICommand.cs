@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+
+namespace Library.Core
+{
+    /// <summary>
+    /// All commands which could be used/published outside this library should
+    /// extend this interface.
+    /// </summary>
+    public abstract class ICommand //for all commands (read/write/logsetup/log)
+    {
+        /// <summary>
+        /// Filled and returned by ParseResponse in derived classes; it stays null unless a subclass
+        /// creates it, which is why ClearAllResponses checks it.
+        /// </summary>
+        protected List<IResponseData> m_RespList;
+
+        private int commandId;
+
+        public ICommand(int id)
+        {
+            commandId = id;
+        }
+
+        public abstract String GetCommandString();
+
+        public abstract List<IResponseData> ParseResponse(String message);
+
+        /// <summary>
+        /// Must be called between parses, since ParseResponse appends to the same list.
+        /// </summary>
+        public void ClearAllResponses()
+        {
+            if (m_RespList != null)
+                m_RespList.Clear();
+        }
+    }
+}

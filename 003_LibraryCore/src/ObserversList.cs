@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+
+
+namespace Library.Core
+{
+	public class ObserversList
+	{
+		private static ObserversList singletonObject;
+		private List<Subscription> m_allSubscriptionsList;
+
+		private ObserversList()
+		{
+			m_allSubscriptionsList = new List<Subscription>();
+		}
+
+		private object thisLock = new object();
+
+		public void Subscribe(Subscription subscription)
+		{
+			lock (thisLock)
+			{
+				m_allSubscriptionsList.Add(subscription);
+			}
+		}
+
+		public void Unsubscribe(Subscription subscription)
+		{
+			lock (thisLock)
+			{
+				m_allSubscriptionsList.Remove(subscription);
+			}
+		}
+
+		/// <summary>
+		/// The lock is held while callbacks run, so a callback that calls Subscribe or Unsubscribe
+		/// from another thread blocks until all deliveries finish.
+		/// </summary>
+		public void Publish(List<IResponseData> data)
+		{
+			// The console callback should be very fast!!! otherwise other subscribers(except GUI app) won't notified
+			lock (thisLock)
+			{
+				foreach (IResponseData responseData in data)
+				{
+					{
+						IResponseData queuingData = responseData;
+						int subscriptionId = queuingData.GetId();
+						// A subscriber added twice for the same id receives the response twice.
+						foreach (Subscription subscription in m_allSubscriptionsList)
+						{
+							Subscription queuingSubscription = subscription;
+							if (queuingSubscription.GetResponseId() == subscriptionId)
+							{
+								queuingSubscription.GetSubscriber().Callback(subscriptionId, queuingData);
+							}
+						}
+					}
+				}
+			}
+		}
+
+		public static ObserversList Instance
+		{
+			get
+			{
+				if (singletonObject == null)
+				{
+					singletonObject = new ObserversList();
+				}
+				return singletonObject;
+			}
+		}
+	}
+}

@@ -11,7 +11,9 @@ namespace Library.Core
         {
             NONE,
             DATA_NOT_AVAILABLE_ERROR, // 1
-            METER_DISCONNECTED        // 2
+            METER_DISCONNECTED,       // 2
+            NoUSBResponse = METER_DISCONNECTED,
+            NoComPortAvailable
         }
 
         public ErrorCode Error { get; set; }

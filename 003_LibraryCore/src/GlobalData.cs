@@ -7,6 +7,11 @@ namespace Library.Core
 	/// </summary>
 	public static class GlobalData
 	{
+		public enum METER_MODEL
+		{
+			DW_6096_REV = DeviceData.NONE
+		}
+
 		private static DeviceData meterInfo;
 		public static AppSession SessionData = new AppSession();
 

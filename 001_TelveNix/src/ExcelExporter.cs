@@ -37,10 +37,10 @@ namespace TelveNix
 
                 // The header range runs from A1 to the cell under the last list column; with one
                 // column both corners are the same cell.
-                Microsoft.Office.Interop.Excel.Range bounds = newSheet_0.Cells[1, 1];
-                Microsoft.Office.Interop.Excel.Range bounds0 = newSheet_0.Cells[1, colCount];
+                Microsoft.Office.Interop.Excel.Range bounds = (Microsoft.Office.Interop.Excel.Range)newSheet_0.Cells[1, 1];
+                Microsoft.Office.Interop.Excel.Range bounds0 = (Microsoft.Office.Interop.Excel.Range)newSheet_0.Cells[1, colCount];
 
-                Microsoft.Office.Interop.Excel.Range head = newSheet_0.Range[bounds, bounds0];
+                Microsoft.Office.Interop.Excel.Range head = newSheet_0[bounds, bounds0];
 
                 // AutoFit runs before any text is written, so widths are set from empty cells, not
                 // from the headers.
@@ -141,10 +141,10 @@ namespace TelveNix
 
 
                     //start range as int
-                    Microsoft.Office.Interop.Excel.Range bounds = newSheet_0.Cells[1, 1];
-                    Microsoft.Office.Interop.Excel.Range bounds0 = newSheet_0.Cells[1, colCount];
+                    Microsoft.Office.Interop.Excel.Range bounds = (Microsoft.Office.Interop.Excel.Range)newSheet_0.Cells[1, 1];
+                    Microsoft.Office.Interop.Excel.Range bounds0 = (Microsoft.Office.Interop.Excel.Range)newSheet_0.Cells[1, colCount];
 
-                    Microsoft.Office.Interop.Excel.Range head = newSheet_0.Range[bounds, bounds0];
+                    Microsoft.Office.Interop.Excel.Range head = newSheet_0[bounds, bounds0];
                     head.EntireColumn.AutoFit();
 
                     head.Font.Name = "Arial";

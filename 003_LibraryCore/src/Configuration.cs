@@ -42,8 +42,9 @@ namespace Library.Core
 
     /// <summary>
     /// Ids OnlineDataManager waits for after each step of the live loop: every id a step publishes
-    /// (SETREMOTE, GETMODE, SETPRINTMODE, SYSTEM and each live reading) is one member, so the
-    /// wait ends when the reply comes. The error members take ids no response uses.
+    /// (SETREMOTE, GETMODE, SETPRINTMODE, SYSTEM, each live reading, and SETCHNL / SETMODE while
+    /// SetChannelModes switches the meter) is one member, so the wait ends when the reply comes.
+    /// The error members take ids no response uses.
     /// </summary>
     public enum ResponseNames
     {
@@ -56,21 +57,21 @@ namespace Library.Core
         RESP_METER_MEAS_DEVIATION = pHMeasRespData.CH2_pH_MEAS_RESPONSE_ID,
         RESP_READ_LOG_VALUE = mVMeasRespData.CH1_mV_MEAS_RESPONSE_ID,
         RESP_LOG_READING_TIME = mVMeasRespData.CH2_mV_MEAS_RESPONSE_ID,
-        RESP_ERROR_READING_TIME = IonMeasRespData.CH1_ION_MEAS_RESPONSE_ID,
-        RESP_CAL_READ_COUNT = IonMeasRespData.CH2_ION_MEAS_RESPONSE_ID,
-        RESP_CALCULATED_VALUE = DOMeasRespData.DO_MEAS_RESPONSE_ID,
-        RESP_CAL_READING_TIME = BODMeasRespData.BOD_MEAS_RESPONSE_ID,
-        RESP_CAL_TABLE_VALUE = OURMeasRespData.OUR_MEAS_RESPONSE_ID,
-        RESP_CAL_TABLE_READING_TIME = SOURMeasRespData.SOUR_MEAS_RESPONSE_ID,
-        RESP_CAL_TABLE_HIGHLOW_VALUE = CondMeasRespData.COND_MEAS_RESPONSE_ID,
-        RESP_CAL_TABLE_HIGHLOW_READING_TIME = ResistMeasRespData.RESIST_MEAS_RESPONSE_ID,
-        RESP_CAL_TABLE_ERROR_VALUE = TDSMeasRespData.TDS_MEAS_RESPONSE_ID,
-        RESP_CAL_TABLE_ERROR_READING_TIME = SalMeasRespData.SAL_MEAS_RESPONSE_ID,
+        RESP_ERROR_LOG_VALUE = IonMeasRespData.CH1_ION_MEAS_RESPONSE_ID,
+        RESP_ERROR_READING_TIME = IonMeasRespData.CH2_ION_MEAS_RESPONSE_ID,
+        RESP_ERROR_READ_LOG_VALUE = DOMeasRespData.DO_MEAS_RESPONSE_ID,
+        RESP_CAL_READ_COUNT = BODMeasRespData.BOD_MEAS_RESPONSE_ID,
+        RESP_CALCULATED_VALUE = OURMeasRespData.OUR_MEAS_RESPONSE_ID,
+        RESP_CAL_READING_TIME = SOURMeasRespData.SOUR_MEAS_RESPONSE_ID,
+        RESP_CAL_TABLE_VALUE = CondMeasRespData.COND_MEAS_RESPONSE_ID,
+        RESP_CAL_TABLE_READING_TIME = ResistMeasRespData.RESIST_MEAS_RESPONSE_ID,
+        RESP_CAL_TABLE_HIGHLOW_VALUE = TDSMeasRespData.TDS_MEAS_RESPONSE_ID,
+        RESP_CAL_TABLE_HIGHLOW_READING_TIME = SalMeasRespData.SAL_MEAS_RESPONSE_ID,
+        RESP_CAL_TABLE_ERROR_VALUE = ChannelResponseData.CHANNEL_RESPONSE_ID,
+        RESP_CAL_TABLE_ERROR_READING_TIME = ModeResponseData.MODE_RESPONSE_ID,
 
-        RESP_ERROR_LOG_VALUE = -1,
-        RESP_ERROR_READ_LOG_VALUE = -2,
-        RESP_ERROR_GENERAL = -3,
-        RESP_ERROR_SETITEM = -4
+        RESP_ERROR_GENERAL = -1,
+        RESP_ERROR_SETITEM = -2
     }
 
     /// <summary>

@@ -669,10 +669,6 @@ namespace Library.Core
                 else
                     return;
 
-                // Within the try block, the start time is set to this reading every time. The
-                // comparison below therefore always starts from the meter's own time, and the
-                // output is that time plus the rate. No drift is reported here.
-                startMeasTime = new DateTime(year, month, day, hour, minute, second);
                 thisDataTime = new DateTime(year, month, day, hour, minute, second);
             }
             catch (Exception ex)
@@ -693,6 +689,7 @@ namespace Library.Core
                 OnlineDataManager _OnlineDataManager = OnlineDataManager.CurrentInstance;
 
                 startMeasTime = startMeasTime.AddSeconds(measRate);
+                _OnlineDataManager.SetUpdateRateAdjustment(startMeasTime.Subtract(thisDataTime).Seconds);
 
                 dateStr = date.Trim(new char[] { ' ', '\r', '\n' });
                 dateTokens = dateStr.Split(new char[] { '-' });

@@ -570,6 +570,7 @@ namespace Library.Core
 							waitingForResponse = false;
 							Console.WriteLine("Response timeout");
 						}
+						nextSwitchModeCmd++;
 						return res;
 					}
 				}
@@ -586,6 +587,7 @@ namespace Library.Core
 							Console.WriteLine("Response timeout");
 						}
 
+						nextSwitchModeCmd++;
 						return res;
 					}
 				}
@@ -602,6 +604,7 @@ namespace Library.Core
 							Console.WriteLine("Response timeout");
 						}
 
+						nextSwitchModeCmd++;
 						return res;
 					}
 				}
@@ -618,6 +621,7 @@ namespace Library.Core
 							Console.WriteLine("Response timeout");
 						}
 
+						nextSwitchModeCmd++;
 						return res;
 					}
 				}
@@ -669,7 +673,10 @@ namespace Library.Core
 				if(!waitingForResponse)
 				{
                     // 명령 시작;
-					if(nextCmd == -1)
+					// A switch asked for by SetChannelModes runs first, one command per tick.
+					if (switchMode)
+						res = RunSwitchModeCommands();
+					else if(nextCmd == -1)
 					{
 						waitingForResponse = true;	
 						nextCmd = 0;

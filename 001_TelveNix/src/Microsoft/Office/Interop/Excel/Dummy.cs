@@ -293,6 +293,110 @@ namespace Microsoft.Office.Interop.Excel {
     }
     
     /// <summary>
+    /// The application's own interface. Marked IDispatch-only like Range, so each call goes through
+    /// its DispId and member order does not matter.
+    /// </summary>
+    [ComImport()]
+    [Guid("000208D5-0000-0000-C000-000000000046")]
+    [TypeIdentifier()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _Application {
+        
+        /// <summary>
+        /// The application object itself, as every Excel object exposes it.
+        /// </summary>
+        Application Application {
+            [DispId(148)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        
+        /// <summary>
+        /// Every cell of the active sheet; writing through it fills the active sheet.
+        /// </summary>
+        Microsoft.Office.Interop.Excel.Range Cells {
+            [DispId(238)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        
+        /// <summary>
+        /// Quits the application. Open workbooks must be closed first or the application asks.
+        /// </summary>
+        [DispId(302)]
+        void Quit();
+        
+        /// <summary>
+        /// Returns a plain IDispatch, so callers cast the result to Worksheet.
+        /// </summary>
+        object ActiveSheet {
+            [DispId(307)]
+            [return: MarshalAs(UnmanagedType.IDispatch)]
+            get;
+        }
+        
+        bool Visible {
+            [DispId(558)]
+            get;
+            [DispId(558)]
+            set;
+        }
+        
+        Workbooks Workbooks {
+            [DispId(572)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+    }
+    
+    /// <summary>
+    /// The creatable application. `new Application()` creates ApplicationClass, whose class id is
+    /// the one the other call sites pass to Type.GetTypeFromCLSID.
+    /// </summary>
+    [ComImport()]
+    [Guid("000208D5-0000-0000-C000-000000000046")]
+    [TypeIdentifier()]
+    [CoClass(typeof(ApplicationClass))]
+    public interface Application : _Application {
+    }
+    
+    [ComImport()]
+    [Guid("00024500-0000-0000-C000-000000000046")]
+    [ClassInterface(ClassInterfaceType.None)]
+    public class ApplicationClass {
+    }
+    
+    /// <summary>
+    /// Same Guid as _Workbook, as the application's Workbook is that interface.
+    /// </summary>
+    [ComImport()]
+    [Guid("000208DA-0000-0000-C000-000000000046")]
+    [TypeIdentifier()]
+    public interface Workbook : _Workbook {
+    }
+    
+    /// <summary>
+    /// Same Guid as _Worksheet. Its Range indexer and Cells come from _Worksheet.
+    /// </summary>
+    [ComImport()]
+    [Guid("000208D8-0000-0000-C000-000000000046")]
+    [TypeIdentifier()]
+    public interface Worksheet : _Worksheet {
+    }
+    
+    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlSaveAsAccessMode")]
+    public enum  XlSaveAsAccessMode {
+        
+        xlNoChange = 1,
+    }
+    
+    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlFileFormat")]
+    public enum  XlFileFormat {
+        
+        xlOpenXMLWorkbook = 51,
+    }
+    
+    /// <summary>
     /// Enum values are those the application expects. They are not sequential and must not be
     /// renumbered.
     /// </summary>

@@ -1,0 +1,50 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using Library.Core;
+using Xunit;
+
+namespace TelveNix.Tests
+{
+    [CollectionDefinition("meter")]
+    public class MeterCollection : ICollectionFixture<MeterFixture>
+    {
+    }
+
+    /// <summary>
+    /// Drives the simulated meter (stubs/usbcomm) through its control file and brings the library's
+    /// singletons back to rest between tests.
+    /// </summary>
+    public class MeterFixture
+    {
+        public readonly string ControlFile = Environment.GetEnvironmentVariable("METER_CONTROL") ?? "/tmp/norritro-meter.ctl";
+
+        public MeterFixture()
+        {
+            Meter("AB", "CH1,pH,CH2,mV,CH3,DO,CH4,COND");
+        }
+
+        public void Meter(string model, string modes, bool plugged = true)
+        {
+            File.WriteAllText(ControlFile, "MODEL=" + model + "\nSERIAL=" + model + "15012345\nMODES=" + modes + "\nPLUGGED=" + (plugged ? 1 : 0) + "\n");
+        }
+
+        public void StopAll()
+        {
+            CoreComponent.Instance.DisableMeasurement();
+        }
+
+        public static bool WaitFor(Func<bool> condition, int milliseconds = 10000)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > milliseconds)
+                    return false;
+                Thread.Sleep(50);
+            }
+            return true;
+        }
+    }
+}

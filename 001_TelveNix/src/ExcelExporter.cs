@@ -395,5 +395,52 @@ namespace TelveNix
 
 
         }
+
+        /// <summary>
+        /// Reads a file written by SaveListViewInFile into DataScr: one sample per data row, x the
+        /// row number (1 for the first row) and y the number at the start of the first column
+        /// ("value unit"). Rows whose first column holds no number are left out. Length is the
+        /// number of samples and the Y range runs from the smallest to the largest value.
+        /// </summary>
+        public void LoadDataSource(ref SyviLio.DataSource DataScr, string prmPath)
+        {
+            if (DataScr == null)
+                DataScr = new SyviLio.DataSource();
+
+            List<string> lines = loadFile(prmPath);
+            List<SyviLio.cPoint> points = new List<SyviLio.cPoint>();
+
+            // Line 0 holds the headers; as in LoadlistView, field 0 is the empty one before the
+            // leading tab.
+            for (int row = 1; row < lines.Count; row++)
+            {
+                string[] splittedLine = lines[row].Split('\t');
+                if (splittedLine.Length < 2)
+                    continue;
+
+                System.Text.RegularExpressions.Match num = System.Text.RegularExpressions.Regex.Match(splittedLine[1], @"^\s*[-+]?(\d+([.,]\d*)?|[.,]\d+)([eE][-+]?\d+)?");
+                float value;
+                if (num.Success && float.TryParse(num.Value.Trim().Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value))
+                {
+                    SyviLio.cPoint pt = new SyviLio.cPoint();
+                    pt.x = row;
+                    pt.y = value;
+                    points.Add(pt);
+                }
+            }
+
+            DataScr.Length = points.Count;
+            float min = 0;
+            float max = 0;
+            for (int i = 0; i < points.Count; i++)
+            {
+                DataScr.Samples[i] = points[i];
+                if (i == 0 || points[i].y < min)
+                    min = points[i].y;
+                if (i == 0 || points[i].y > max)
+                    max = points[i].y;
+            }
+            DataScr.SetDisplayRangeY(min, max);
+        }
     }
 }

@@ -12,6 +12,7 @@ using System.Runtime.Remoting.Messaging;
 using Library.Core;
 using Library;
 using TelveNix.Properties;
+using SyviLio;
 
 namespace TelveNix
 {

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using Library.Core;
-using GraphingApplication;
+using SyviLio;
 
 namespace TelveNix
 {
@@ -375,7 +375,7 @@ namespace TelveNix
                     try
                     {
 
-                        this.LABEL_READING_TOP.Text = pData.m_fmVValue;
+                        if (!bCh1) this.LABEL_READING_TOP.Text = pData.m_fmVValue;
                     }
                     catch (Exception error)
                     {
@@ -472,7 +472,7 @@ namespace TelveNix
                             }
                             this.LABEL_CHANNEL_BOTTOM.Text = "CH2";
 
-                            this.LABEL_READING_TOP.Text = pData.m_fmVValue;
+                            this.LABEL_READING_BOTTOM.Text = pData.m_fmVValue;
                             this.textBox_SampleID_BOTTOM.Text = pData.m_strSampleId;
                             this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
                             this.textBox_Temp_BOTTOM.Text = pData.m_fTempValue + pData.m_strTempUnit;

@@ -18,6 +18,7 @@ namespace TelveNix
         private void InitializeComponent()
         {
             this.Report_Graph_Panel = new System.Windows.Forms.Panel();
+            this.Button_Graph_Apply = new System.Windows.Forms.Button();
             this.Report_Caldata_Panel = new System.Windows.Forms.Panel();
             this.panel1 = new System.Windows.Forms.Panel();
             this.TEXTBOX_COMPANY_NAME = new System.Windows.Forms.TextBox();
@@ -49,6 +50,7 @@ namespace TelveNix
             this.FileName = new System.Windows.Forms.ColumnHeader();
             this.DateTime = new System.Windows.Forms.ColumnHeader();
             this.SERIAL_NUMBER = new System.Windows.Forms.ColumnHeader();
+            this.Report_Graph_Panel.SuspendLayout();
             this.Report_Caldata_Panel.SuspendLayout();
             this.panel1.SuspendLayout();
             this.Report_LogData_Panel.SuspendLayout();
@@ -59,10 +61,23 @@ namespace TelveNix
             // Report_Graph_Panel
             // 
             this.Report_Graph_Panel.BackColor = System.Drawing.Color.FromArgb(224, 224, 224);
+            this.Report_Graph_Panel.Controls.Add(this.Button_Graph_Apply);
             this.Report_Graph_Panel.Location = new System.Drawing.Point(691, 10);
             this.Report_Graph_Panel.Name = "Report_Graph_Panel";
+            this.Report_Graph_Panel.Padding = new System.Windows.Forms.Padding(0, 30, 0, 0);
             this.Report_Graph_Panel.Size = new System.Drawing.Size(157, 129);
             this.Report_Graph_Panel.TabIndex = 2;
+            // 
+            // Button_Graph_Apply
+            // 
+            this.Button_Graph_Apply.ForeColor = System.Drawing.Color.FromArgb(0, 0, 192);
+            this.Button_Graph_Apply.Location = new System.Drawing.Point(11, 4);
+            this.Button_Graph_Apply.Name = "Button_Graph_Apply";
+            this.Button_Graph_Apply.Size = new System.Drawing.Size(130, 23);
+            this.Button_Graph_Apply.TabIndex = 0;
+            this.Button_Graph_Apply.Text = "Select Data to Plot";
+            this.Button_Graph_Apply.UseVisualStyleBackColor = true;
+            this.Button_Graph_Apply.Click += new System.EventHandler(this.Button_Graph_Apply_Click);
             // 
             // Report_Caldata_Panel
             // 
@@ -455,6 +470,7 @@ namespace TelveNix
             this.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
             this.Name = "NorritroUCReport";
             this.Size = new System.Drawing.Size(870, 672);
+            this.Report_Graph_Panel.ResumeLayout(false);
             this.Report_Caldata_Panel.ResumeLayout(false);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
@@ -500,5 +516,6 @@ namespace TelveNix
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.Button DELETE_All_RECORDS;
+        private System.Windows.Forms.Button Button_Graph_Apply;
     }
 }

@@ -1731,9 +1731,23 @@ namespace TelveNix
         {
 
         }
+        /// <summary>
+        /// Lets the user pick a saved live list and plots it in place of the current graph, over
+        /// all its samples. Closing the picker without loading leaves the graph as it was.
+        /// </summary>
         private void Button_Graph_Apply_Click(object sender, EventArgs e)
         {
-
+            using (DisplayDataForGraph dataForGraph = new DisplayDataForGraph())
+            {
+                if (dataForGraph.ShowDialog(this) == DialogResult.OK && dataForGraph.ArrayDataSource.Length > 0)
+                {
+                    Graph_Display.DataSources.Clear();
+                    Graph_Display.DataSources.Add(dataForGraph.ArrayDataSource);
+                    this.ApplyColorSchema();
+                    Graph_Display.SetDisplayRangeX(0, dataForGraph.ArrayDataSource.Length);
+                    Graph_Display.Refresh();
+                }
+            }
         }
         #endregion
 
@@ -2828,7 +2842,7 @@ namespace TelveNix
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            foreach (ListViewItem item in LIST_VIEW_ONLINE_SAVED_DATA.Items)
+            foreach (ListViewItem item in LIST_VIEW_ONLINE_SAVED_DATA.Items.Cast<ListViewItem>().ToList())
             {
                 ListViewItem ll = (ListViewItem)item;
                 string date = ll.Text;

@@ -2,15 +2,113 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using TelveNix;
 
 namespace SyviLio
 {
     class FileManager
     {
         /// <summary>
-        /// Not read by any method in this class.
+        /// The settings file (SystemData as XML), in ApplicationData beside the OnlinDatas and
+        /// Datas folders.
         /// </summary>
         private string FileNameSysDB = "norritrocommSysDB.bib";
+
+        /// <summary>
+        /// The help file ships beside the program; WriteHelFileLocation records its full path in
+        /// FileNameHelpLocation, next to the settings file.
+        /// </summary>
+        private string FileNameHelp = "norritroCommHelp.txt";
+        private string FileNameHelpLocation = "norritrocommHelp.loc";
+
+        /// <summary>
+        /// Fills SysDB from the settings file. A missing or unreadable file leaves SysDB as it
+        /// is, so the defaults stay; fields the file lacks keep their defaults.
+        /// </summary>
+        public void ReadSysDB_XLM(ref SystemData SysDB)
+        {
+            string RoamingDIrectorypath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string filePath = System.IO.Path.Combine(RoamingDIrectorypath, FileNameSysDB);
+
+            if (!System.IO.File.Exists(filePath))
+            {
+                return;
+            }
+            try
+            {
+                System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(SystemData));
+                using (FileStream fs = File.OpenRead(filePath))
+                {
+                    SysDB = (SystemData)serializer.Deserialize(fs);
+                }
+            }
+            catch (Exception ex)
+            {
+                System.Console.WriteLine(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Writes every field of SysDB to the settings file, replacing what was there.
+        /// </summary>
+        public void WriteSysDB_XML(SystemData SysDB)
+        {
+            string RoamingDIrectorypath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string filePath = System.IO.Path.Combine(RoamingDIrectorypath, FileNameSysDB);
+
+            try
+            {
+                System.IO.Directory.CreateDirectory(RoamingDIrectorypath);
+                System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(SystemData));
+                using (FileStream fs = File.Create(filePath))
+                {
+                    serializer.Serialize(fs, SysDB);
+                }
+            }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show("Settings could not be saved: " + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Records where the help file of this program is, for HelpDialog.
+        /// </summary>
+        public void WriteHelFileLocation()
+        {
+            string RoamingDIrectorypath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string helpFile = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FileNameHelp);
+
+            try
+            {
+                System.IO.Directory.CreateDirectory(RoamingDIrectorypath);
+                File.WriteAllText(System.IO.Path.Combine(RoamingDIrectorypath, FileNameHelpLocation), helpFile);
+            }
+            catch (Exception ex)
+            {
+                System.Console.WriteLine(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// The help file path WriteHelFileLocation recorded; without a record, the help file beside
+        /// this program.
+        /// </summary>
+        public string ReadHelFileLocation()
+        {
+            string RoamingDIrectorypath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string locationFile = System.IO.Path.Combine(RoamingDIrectorypath, FileNameHelpLocation);
+
+            if (System.IO.File.Exists(locationFile))
+            {
+                string helpFile = File.ReadAllText(locationFile).Trim();
+                if (helpFile.Length > 0)
+                {
+                    return helpFile;
+                }
+            }
+            return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FileNameHelp);
+        }
 
         /// <summary>
         /// Saves the list's rows to a new capture file under

@@ -10,7 +10,7 @@ build:
 	cp stubs/bin/*.so $(APP_OUT)/
 
 test: build
-	xvfb-run -a dotnet test tests/TelveNix.Tests --no-build
+	METER_CONTROL=$(CURDIR)/tests/TelveNix.Tests/bin/meter.ctl xvfb-run -a dotnet test tests/TelveNix.Tests --no-build
 
 run: build
 	cd $(APP_OUT) && if [ -n "$$DISPLAY" ]; then mono TelveNix.exe; else xvfb-run -a -s "-screen 0 1280x900x24" mono TelveNix.exe; fi

@@ -67,6 +67,11 @@ namespace Library.Core
                 if (singletonInstance == null)
                 {
                     singletonInstance = new DataManager();
+                    // The Worker sends the asynchronous calls; it reads the instance, so it starts
+                    // once the instance is set.
+                    Thread workerThread = new Thread(new Worker().DoWork);
+                    workerThread.IsBackground = true;
+                    workerThread.Start();
                 }
                 return singletonInstance;
             }

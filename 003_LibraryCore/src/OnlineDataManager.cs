@@ -627,8 +627,9 @@ namespace Library.Core
 				}
 				if (nextSwitchModeCmd == 4)
 				{
+					// Nothing is sent for channel 4 here, so nothing would end the wait.
 					if (!flags[4])
-						nextSwitchModeCmd = 0;
+						waitingForResponse = false;
 					else
 					{
 						res = DataManager.CurrentInstance.SetDisplayMode(setParameters[3], setChannels[3]);
@@ -701,6 +702,9 @@ namespace Library.Core
 
 						if(!DataManager.CurrentInstance.GetDeviceCurrentMode(true))
 						{
+							// Every failed step comes back here; a failure here reports the meter
+							// lost, as a failed SYSTEM does.
+							measErrorCode = ErrorEventArgs.ErrorCode.DATA_NOT_AVAILABLE_ERROR;
 							error = true;
 							waitingForResponse = false;
 							res = false;

@@ -30,6 +30,28 @@ namespace TelveNix.Tests
             File.WriteAllText(ControlFile, "MODEL=" + model + "\nSERIAL=" + model + "15012345\nMODES=" + modes + "\nPLUGGED=" + (plugged ? 1 : 0) + "\n");
         }
 
+        /// <summary>
+        /// Switches DataManager to USB and starts detection, as Communication Setup and MainForm do,
+        /// and waits until DeviceManager reports the meter of the given model.
+        /// </summary>
+        public void Detect(int model = DeviceData.AB)
+        {
+            bool detected = false;
+            EventHandler onDetected = (s, e) => detected = true;
+            DeviceManager.CurrentInstance.MeterDetectedEvent += onDetected;
+            try
+            {
+                GlobalData.MeterInfo = null;
+                DataManager.CurrentInstance.RecreateUSBCommChannel("USB");
+                CoreComponent.Instance.EnableMeasurement();
+                Assert.True(WaitFor(() => detected && GlobalData.MeterInfo != null && GlobalData.MeterInfo.GetMeterModel() == model), "meter not detected");
+            }
+            finally
+            {
+                DeviceManager.CurrentInstance.MeterDetectedEvent -= onDetected;
+            }
+        }
+
         public void StopAll()
         {
             CoreComponent.Instance.DisableMeasurement();

@@ -21,9 +21,9 @@
  *                  listed are off (default CH1,pH,CH2,mV,CH3,DO,CH4,COND)
  *   METER_CONTROL  control file (default /tmp/norritro-meter.ctl)
  * The control file is checked before every command and a few times a second;
- * whenever its content (or modification time) has changed, its KEY=VALUE
- * lines are applied (a file already there when the library loads counts as
- * changed, so remove a stale one):
+ * whenever its content (or modification time) has changed since the library
+ * was loaded, its KEY=VALUE lines are applied (what the file holds at load
+ * is left alone, so the environment sets the meter up):
  *   MODEL=AB|XL  SERIAL=...  MODES=CH1,pH,...  PLUGGED=0|1
  * PLUGGED takes effect at once: while unplugged the meter answers nothing and
  * the connection cannot be opened. MODEL and SERIAL take effect at the next
@@ -702,8 +702,9 @@ static void apply_control_line(char *line)
 		fprintf(stderr, "usbcomm stand-in: ignored control line \"%s=%s\"\n", key, value);
 }
 
-/* Applies the control file when it has changed since it was last applied. */
-static void check_control(void)
+/* Applies the control file when it has changed since it was last read; at start (apply 0)
+ * it is only read, so the environment sets the meter up. */
+static void check_control(int apply)
 {
 	char text[sizeof control_text];
 	char *line, *save = NULL;
@@ -722,6 +723,8 @@ static void check_control(void)
 		return;
 	memcpy(control_text, text, n + 1);
 	control_mtime = st.st_mtim;
+	if (!apply)
+		return;
 
 	for (line = strtok_r(text, "\r\n", &save); line; line = strtok_r(NULL, "\r\n", &save)) {
 		while (isspace((unsigned char)*line))
@@ -756,6 +759,7 @@ static void read_environment(void)
 
 	snprintf(control_path, sizeof control_path, "%s",
 		 control && *control ? control : "/tmp/norritro-meter.ctl");
+	check_control(0);
 }
 
 /* ------------------------------------------------------------------ */
@@ -1093,7 +1097,7 @@ static void *worker(void *unused)
 		}
 		pthread_mutex_unlock(&lock);
 
-		check_control();
+		check_control(1);
 		if (!have)
 			continue;
 

@@ -335,7 +335,7 @@ namespace SyviLio
 
                         string strName = fi;
                         // This takes the last path segment, which is the file name.
-                        string[] strNameArr = strName.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] strNameArr = strName.Split(new string[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries);
                         int count = strNameArr.Count();
                         string strName1 = "";
                         if (count > 0)

@@ -776,7 +776,9 @@ static double now(void)
 static void cmd_system(struct reply *r)
 {
 	apply_identity();
-	tok(r, COMPANY " %s", model_name());
+	/* The AB model text names its measurement groups after the model word; the
+	 * report pages offer the AB log and calibration modes from them. */
+	tok(r, COMPANY " %s%s", model_name(), model_xl ? "" : " PH/MV/ION/CONDUCTIVITY");
 	tok(r, "%s", serial);
 	tok(r, "%s", revision());
 	tok_date_time(r, now());

@@ -46,7 +46,5 @@ namespace TelveNix
         }
 
         #endregion
-
-        private NorritroUCChannel_Slot[] SLOTS;
     }
 }

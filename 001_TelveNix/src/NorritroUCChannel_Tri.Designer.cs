@@ -47,7 +47,5 @@ namespace TelveNix
         }
 
         #endregion
-
-        private NorritroUCChannel_Slot[] SLOTS;
     }
 }

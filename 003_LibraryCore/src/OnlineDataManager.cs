@@ -686,6 +686,7 @@ namespace Library.Core
 
 						if(!DataManager.CurrentInstance.SetDeviceRemoteMode(true))
 						{
+							measErrorCode = ErrorEventArgs.ErrorCode.DATA_NOT_AVAILABLE_ERROR;
 							error = true;
 							waitingForResponse = false;
 							res = false;
@@ -702,8 +703,8 @@ namespace Library.Core
 
 						if(!DataManager.CurrentInstance.GetDeviceCurrentMode(true))
 						{
-							// Every failed step comes back here; a failure here reports the meter
-							// lost, as a failed SYSTEM does.
+							// Every later failed step comes back here; a failure here, or of
+							// SETREMOTE above, reports the meter lost, as a failed SYSTEM does.
 							measErrorCode = ErrorEventArgs.ErrorCode.DATA_NOT_AVAILABLE_ERROR;
 							error = true;
 							waitingForResponse = false;

@@ -207,9 +207,9 @@ namespace TelveNix.Tests
                     Assert.Equal(1, GlobalData.OnlineDataRateToUse);
                     int before = readings.Of<pHMeasRespData>().Count;
                     // A reading takes the rate plus the GETMODE and SETPRINTMODE ticks: 1.2 s here,
-                    // 3.2 s at the default rate.
-                    Thread.Sleep(6000);
-                    Assert.InRange(readings.Of<pHMeasRespData>().Count - before, 4, 6);
+                    // 3.2 s at the default rate (2 or 3 readings in this time).
+                    Thread.Sleep(7000);
+                    Assert.InRange(readings.Of<pHMeasRespData>().Count - before, 4, 7);
                 }
             }
             finally

@@ -8,7 +8,7 @@ using Xunit;
 namespace TelveNix.Tests
 {
     [CollectionDefinition("meter")]
-    public class MeterCollection : ICollectionFixture<MeterFixture>
+    public class MeterCollection : ICollectionFixture<MeterFixture>, ICollectionFixture<ProgramFixture>
     {
     }
 
@@ -25,9 +25,9 @@ namespace TelveNix.Tests
             Meter("AB", "CH1,pH,CH2,mV,CH3,DO,CH4,COND");
         }
 
-        public void Meter(string model, string modes, bool plugged = true)
+        public void Meter(string model, string modes, bool plugged = true, string serial = null)
         {
-            File.WriteAllText(ControlFile, "MODEL=" + model + "\nSERIAL=" + model + "15012345\nMODES=" + modes + "\nPLUGGED=" + (plugged ? 1 : 0) + "\n");
+            File.WriteAllText(ControlFile, "MODEL=" + model + "\nSERIAL=" + (serial ?? model + "15012345") + "\nMODES=" + modes + "\nPLUGGED=" + (plugged ? 1 : 0) + "\n");
         }
 
         /// <summary>

@@ -1794,9 +1794,9 @@ namespace TelveNix
 
                         // Each new row is selected and scrolled into view, so the newest record
                         // stays visible while a log arrives.
-                        item.Selected = true;
                         item.Tag = pHDataCh1;
                         Report_LogListView.Items.Add(item);
+                        item.Selected = true;
                         item.EnsureVisible();
                         // DoEvents lets the list repaint between records while a long log is
                         // arriving. It also processes other queued input, so handlers on this
@@ -1835,9 +1835,9 @@ namespace TelveNix
                         items.Add(mVDataCh1.m_strModel + "/" + mVDataCh1.m_strSerialNo);
 
                         ListViewItem item = new ListViewItem(items.ToArray());
-                        item.Selected = true;
                         item.Tag = mVDataCh1;
                         Report_LogListView.Items.Add(item);
+                        item.Selected = true;
                         item.EnsureVisible();
                         Application.DoEvents();
 
@@ -1876,9 +1876,9 @@ namespace TelveNix
                         items.Add(ionDataCh1.m_strModel + "/" + ionDataCh1.m_strSerialNo);
 
                         ListViewItem item = new ListViewItem(items.ToArray());
-                        item.Selected = true;
                         item.Tag = ionDataCh1;
                         Report_LogListView.Items.Add(item);
+                        item.Selected = true;
                         item.EnsureVisible();
                         Application.DoEvents();
                     }
@@ -1912,9 +1912,9 @@ namespace TelveNix
 
                         ListViewItem item = new ListViewItem(items.ToArray());
 
-                        item.Selected = true;
                         item.Tag = pHDataCh2;
                         Report_LogListView.Items.Add(item);
+                        item.Selected = true;
                         item.EnsureVisible();
                         Application.DoEvents();
                     }
@@ -1944,9 +1944,9 @@ namespace TelveNix
 
                         ListViewItem item = new ListViewItem(items.ToArray());
 
-                        item.Selected = true;
                         item.Tag = mVDataCh2;
                         Report_LogListView.Items.Add(item);
+                        item.Selected = true;
                         item.EnsureVisible();
                         Application.DoEvents();
                     }
@@ -1978,9 +1978,9 @@ namespace TelveNix
                         items.Add(ionDataCh2.m_strModel + "/" + ionDataCh2.m_strSerialNo);
 
                         ListViewItem item = new ListViewItem(items.ToArray());
-                        item.Selected = true;
                         item.Tag = ionDataCh2;
                         Report_LogListView.Items.Add(item);
+                        item.Selected = true;
                         item.EnsureVisible();
 
                         Application.DoEvents();
@@ -2015,9 +2015,9 @@ namespace TelveNix
                         items.Add(doDataCh3.m_strModel + "/" + doDataCh3.m_strSerialNo);
 
                         ListViewItem item = new ListViewItem(items.ToArray());
-                        item.Selected = true;
                         item.Tag = doDataCh3;
                         Report_LogListView.Items.Add(item);
+                        item.Selected = true;
                         item.EnsureVisible();
                         Application.DoEvents();
                     }
@@ -2049,9 +2049,9 @@ namespace TelveNix
                         items.Add(bodDataCh3.m_strModel + "/" + bodDataCh3.m_strSerialNo);
 
                         ListViewItem item = new ListViewItem(items.ToArray());
-                        item.Selected = true;
                         item.Tag = bodDataCh3;
                         Report_LogListView.Items.Add(item);
+                        item.Selected = true;
                         item.EnsureVisible();
                         Application.DoEvents();
                     }
@@ -2082,9 +2082,9 @@ namespace TelveNix
                         items.Add(ourDataCh3.m_strModel + "/" + ourDataCh3.m_strSerialNo);
 
                         ListViewItem item = new ListViewItem(items.ToArray());
-                        item.Selected = true;
                         item.Tag = ourDataCh3;
                         Report_LogListView.Items.Add(item);
+                        item.Selected = true;
                         item.EnsureVisible();
                         Application.DoEvents();
                     }
@@ -2115,9 +2115,9 @@ namespace TelveNix
                         items.Add(sourDataCh3.m_strModel + "/" + sourDataCh3.m_strSerialNo);
 
                         ListViewItem item = new ListViewItem(items.ToArray());
-                        item.Selected = true;
                         item.Tag = sourDataCh3;
                         Report_LogListView.Items.Add(item);
+                        item.Selected = true;
                         item.EnsureVisible();
                         Application.DoEvents();
                     }
@@ -2157,9 +2157,9 @@ namespace TelveNix
                         items.Add(condDataCh4.m_strModel + "/" + condDataCh4.m_strSerialNo);
 
                         ListViewItem item = new ListViewItem(items.ToArray());
-                        item.Selected = true;
                         item.Tag = condDataCh4;
                         Report_LogListView.Items.Add(item);
+                        item.Selected = true;
                         // Column 0 is refitted to its content after every row, so longer readings
                         // are not cut off.
                         Report_LogListView.AutoResizeColumn(0, ColumnHeaderAutoResizeStyle.ColumnContent);
@@ -2202,9 +2202,9 @@ namespace TelveNix
                         items.Add(resDataCh4.m_strModel + "/" + resDataCh4.m_strSerialNo);
 
                         ListViewItem item = new ListViewItem(items.ToArray());
-                        item.Selected = true;
                         item.Tag = resDataCh4;
                         Report_LogListView.Items.Add(item);
+                        item.Selected = true;
                         Report_LogListView.AutoResizeColumn(0, ColumnHeaderAutoResizeStyle.ColumnContent);
                         item.EnsureVisible();
                         Application.DoEvents();
@@ -2247,9 +2247,9 @@ namespace TelveNix
                         items.Add(salDataCh4.m_strModel + "/" + salDataCh4.m_strSerialNo);
 
                         ListViewItem item = new ListViewItem(items.ToArray());
-                        item.Selected = true;
                         item.Tag = salDataCh4;
                         Report_LogListView.Items.Add(item);
+                        item.Selected = true;
 
                         Report_LogListView.AutoResizeColumn(0, ColumnHeaderAutoResizeStyle.ColumnContent);
 
@@ -2287,9 +2287,9 @@ namespace TelveNix
                         items.Add(tdsDataCh4.m_strModel + "/" + tdsDataCh4.m_strSerialNo);
 
                         ListViewItem item = new ListViewItem(items.ToArray());
-                        item.Selected = true;
                         item.Tag = tdsDataCh4;
                         Report_LogListView.Items.Add(item);
+                        item.Selected = true;
 
                         Report_LogListView.AutoResizeColumn(0, ColumnHeaderAutoResizeStyle.ColumnContent);
 
@@ -2328,9 +2328,9 @@ namespace TelveNix
                         // with the nine-column pH/ION layout used for models other than the
                         // Siuxon_870.
                         ListViewItem item1 = new ListViewItem(new List<String>() { "------", "------", "------", "------", "------", "------", "------", "------", "------" }.ToArray());
-                        item1.Selected = true;
                         item1.Tag = pData.m_CalData;
                         Report_CalViewList.Items.Add(item1);
+                        item1.Selected = true;
 
                         // m_iCount goes through Convert.ToInt32, so it may be text or a number,
                         // and a non-numeric string throws FormatException into the catch below.
@@ -2366,9 +2366,9 @@ namespace TelveNix
                             items.Add(pData.m_strModel + " / " + pData.m_strSerialNo);
 
                             ListViewItem item = new ListViewItem(items.ToArray());
-                            item.Selected = true;
                             item.Tag = pData.m_CalData[i];
                             Report_CalViewList.Items.Add(item);
+                            item.Selected = true;
                             item.EnsureVisible();
                         }
 
@@ -2426,9 +2426,9 @@ namespace TelveNix
                             items.Add(GlobalData.MeterInfo.MeterModel + " / " + GlobalData.MeterInfo.SerialNo);
 
                             ListViewItem item = new ListViewItem(items.ToArray());
-                            item.Selected = true;
                             item.Tag = pData.m_CalData[i];
                             Report_CalViewList.Items.Add(item);
+                            item.Selected = true;
                             item.EnsureVisible();
                         }
                         // Indexes 0 to 7 cover the eight columns of the Siuxon_870 pH layout.
@@ -2486,9 +2486,9 @@ namespace TelveNix
                             items.Add(GlobalData.MeterInfo.MeterModel + " / " + GlobalData.MeterInfo.SerialNo);
 
                             ListViewItem item = new ListViewItem(items.ToArray());
-                            item.Selected = true;
                             item.Tag = pData.m_CalData[i];
                             Report_CalViewList.Items.Add(item);
+                            item.Selected = true;
                             item.EnsureVisible();
                         }
 
@@ -2529,9 +2529,9 @@ namespace TelveNix
                             items.Add(GlobalData.MeterInfo.MeterModel + " / " + GlobalData.MeterInfo.SerialNo);
 
                             ListViewItem item = new ListViewItem(items.ToArray());
-                            item.Selected = true;
                             item.Tag = pData.m_CalData[i];
                             Report_CalViewList.Items.Add(item);
+                            item.Selected = true;
                             item.EnsureVisible();
                         }
                         Application.DoEvents();
@@ -2559,9 +2559,9 @@ namespace TelveNix
                         // As with the pH/ION layout, a dashed row heads the points and carries the
                         // whole m_CalData collection as its tag.
                         ListViewItem item1 = new ListViewItem(new List<String>() { "------", "------", "------", "------", "------", "------", "------", "------", "------", "------" }.ToArray());
-                        item1.Selected = true;
                         item1.Tag = pData.m_CalData;
                         Report_CalViewList.Items.Add(item1);
+                        item1.Selected = true;
 
 
 
@@ -2597,9 +2597,9 @@ namespace TelveNix
                             itemsToDisplay.Add(pData.m_strModel + " / " + pData.m_strSerialNo);
 
                             ListViewItem item = new ListViewItem(itemsToDisplay.ToArray());
-                            item.Selected = true;
                             item.Tag = pData.m_CalData[i];
                             Report_CalViewList.Items.Add(item);
+                            item.Selected = true;
                             item.EnsureVisible();
 
                         }
@@ -2631,9 +2631,9 @@ namespace TelveNix
                         // Eight dashes match the eight columns of the conductivity layout for
                         // models other than the Siuxon_870.
                         ListViewItem item1 = new ListViewItem(new List<String>() { "------", "------", "------", "------", "------", "------", "------", "------" }.ToArray());
-                        item1.Selected = true;
                         item1.Tag = pData.m_CalData;
                         Report_CalViewList.Items.Add(item1);
+                        item1.Selected = true;
 
 
 
@@ -2660,9 +2660,9 @@ namespace TelveNix
                             itemsToDisplay.Add(pData.m_strModel + " / " + pData.m_strSerialNo);
 
                             ListViewItem item = new ListViewItem(itemsToDisplay.ToArray());
-                            item.Selected = true;
                             item.Tag = pData.m_CalData[i];
                             Report_CalViewList.Items.Add(item);
+                            item.Selected = true;
                             item.EnsureVisible();
 
                         }
@@ -2714,9 +2714,9 @@ namespace TelveNix
                             itemsToDisplay.Add(GlobalData.MeterInfo.MeterModel + " / " + GlobalData.MeterInfo.SerialNo);
 
                             ListViewItem item = new ListViewItem(itemsToDisplay.ToArray());
-                            item.Selected = true;
                             item.Tag = pData.m_CalData[i];
                             Report_CalViewList.Items.Add(item);
+                            item.Selected = true;
                             item.EnsureVisible();
 
                         }

@@ -32,7 +32,7 @@ namespace TelveNix
         /// </summary>
         private void BUTTON_OK_Click(object sender, EventArgs e)
         {
-            int rate = (int)NUMERIC_UPDATE_RATE.Value;
+            int rate = (int)Math.Round(NUMERIC_UPDATE_RATE.Value, MidpointRounding.AwayFromZero);
 
             GlobalData.UpdateRateToUse = rate;
             OnlineDataManager.CurrentInstance.SetOnlineDataUpdateRate(rate);

@@ -2,7 +2,7 @@
  * libusbcomm.so - stand-in for the native usbcomm library (usbcomm.dll) that
  * Library.Core's AGSUsbCommWrapper loads. It plays the norritro four-channel
  * water-quality meter at the other end of the USB link, following
- * /work/shared/meter-protocol.md: every command the library sends is answered
+ * ../shared/meter-protocol.md: every command the library sends is answered
  * through the registered data callback, from a thread of this library (never
  * the caller's), without echo; each reply line ends in "\r" and each reply
  * ends in ">" with nothing after it. Unknown commands get
@@ -11,7 +11,7 @@
  * Everything it sends is computed from its own state: model (AB or XL),
  * serial number, the four channel modes, the real local clock, readings that
  * drift slowly over time, a sample counter, the records it logs on every
- * GETMEAS (plus a few earlier ones per mode held from the start) and its
+ * GETMEAS (plus earlier ones per mode held from the start) and its
  * calibration per mode.
  *
  * Configuration, read once when the library is loaded:
@@ -71,7 +71,7 @@ static const char *month_names[12] = {
 #define USER_ID "USER01"
 #define PI 3.14159265358979323846
 #define LOG_MAX 100          /* records kept per channel and mode */
-#define EARLIER_RECORDS 3    /* records per mode held from the start */
+#define EARLIER_RECORDS 20   /* records per mode held from the start */
 #define QUEUE_LEN 16
 #define CMD_MAX 128
 
@@ -1039,9 +1039,8 @@ static void answer(char *command, struct reply *r)
 		cmd_getmeas(r);
 	else if (strcmp(name, "SETPRINTMODE") == 0 && nargs == 1 && strcmp(args[0], "CSV") == 0)
 		;                                  /* replies are always CSV */
-	else if (strcmp(name, "SETREMOTE") == 0 && nargs == 1
-		 && (strcmp(args[0], "ON") == 0 || strcmp(args[0], "OFF") == 0))
-		;                                  /* accepted; the link works either way */
+	else if (strcmp(name, "SETREMOTE") == 0 && nargs == 1 && strcmp(args[0], "ON") == 0)
+		;                                  /* accepted; the link works from the start */
 	else if (strcmp(name, "GETLOG") == 0 && parse_channel_mode(args, nargs, &ch, &mode) == 0)
 		cmd_getlog(r, ch, mode);
 	else if (strcmp(name, "GETCAL") == 0 && parse_channel_mode(args, nargs, &ch, &mode) == 0)

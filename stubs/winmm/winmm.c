@@ -2,14 +2,14 @@
  * libwinmm.so - stand-in for the Windows multimedia timer (winmm.dll) that
  * Library.Core's OnlineDataManager imports: timeSetEvent and timeKillEvent.
  *
- * timeSetEvent starts one thread that calls the callback every uDelay ms
- * (TIME_PERIODIC) or once after uDelay ms (TIME_ONESHOT) and returns a
- * nonzero timer id. Ticks follow a fixed schedule; a tick whose callback runs
- * late is not repeated, and callbacks of one timer never overlap. Each
- * callback runs on a short-lived thread that the timer thread waits for: a
- * runtime that adopts a native thread on its first callback (Mono) releases
- * it when the thread ends, so a timer still running never holds up the host
- * process at exit.
+ * timeSetEvent starts one thread that calls the callback every uDelay ms and
+ * returns a nonzero timer id (the library only starts TIME_PERIODIC timers,
+ * so fuEvent is not read). Ticks follow a fixed schedule; a tick whose
+ * callback runs late is not repeated, and callbacks of one timer never
+ * overlap. Each callback runs on a short-lived thread that the timer thread
+ * waits for: a runtime that adopts a native thread on its first callback
+ * (Mono) releases it when the thread ends, so a timer still running never
+ * holds up the host process at exit.
  *
  * timeKillEvent stops the timer: no callback starts after it returns. Like
  * the Windows call without TIME_KILL_SYNCHRONOUS it does not wait for a
@@ -26,7 +26,6 @@
 typedef void (*timer_callback)(unsigned int timer_id, unsigned int msg, uintptr_t user,
 			       unsigned int dw1, unsigned int dw2);
 
-#define TIME_PERIODIC 0x0001
 #define TIMERR_NOERROR 0
 #define MMSYSERR_INVALPARAM 11
 #define MAX_TIMERS 32
@@ -35,7 +34,6 @@ struct timer {
 	unsigned int id;             /* 0: slot free */
 	int stopped;
 	unsigned int delay_ms;
-	int periodic;
 	timer_callback callback;
 	uintptr_t user;
 	pthread_cond_t wake;
@@ -92,8 +90,6 @@ static void *timer_thread(void *arg)
 		tick.callback = t->callback;
 		tick.id = t->id;
 		tick.user = t->user;
-		if (!t->periodic)
-			t->stopped = 1;
 		pthread_mutex_unlock(&lock);
 
 		if (pthread_create(&thread, NULL, tick_thread, &tick) == 0)
@@ -127,6 +123,7 @@ unsigned int timeSetEvent(unsigned int uDelay, unsigned int uResolution, timer_c
 	int i;
 
 	(void)uResolution;
+	(void)fuEvent;
 	if (!lpTimeProc || uDelay == 0)
 		return 0;
 
@@ -141,7 +138,6 @@ unsigned int timeSetEvent(unsigned int uDelay, unsigned int uResolution, timer_c
 		t->id = id;
 		t->stopped = 0;
 		t->delay_ms = uDelay;
-		t->periodic = (fuEvent & TIME_PERIODIC) != 0;
 		t->callback = lpTimeProc;
 		t->user = dwUser;
 		pthread_condattr_init(&attr);

@@ -132,12 +132,14 @@ namespace TelveNix.Tests
             UpdateRateSettingDialog dialog = program.ClickToOpen<UpdateRateSettingDialog>(program.Form, "BUTTON_UPDATE_RATE");
             NumericUpDown rate = ProgramFixture.Field<NumericUpDown>(dialog, "NUMERIC_UPDATE_RATE");
             Assert.Equal(1, program.Ui(() => rate.Value));
-            program.Ui(() => rate.Value = 2);
+            // A typed fraction shows as a whole number, and that number is what applies.
+            program.Ui(() => rate.Value = 2.5m);
+            Assert.Equal("3", program.Ui(() => rate.Text));
             program.Click(dialog, "BUTTON_OK");
             program.WaitClosed(dialog);
-            Assert.Equal(2, GlobalData.UpdateRateToUse);
-            Assert.Equal(2, GlobalData.OnlineDataRateToUse);
-            Assert.Equal(2, program.SavedSettings().SelUpdateRate);
+            Assert.Equal(3, GlobalData.UpdateRateToUse);
+            Assert.Equal(3, GlobalData.OnlineDataRateToUse);
+            Assert.Equal(3, program.SavedSettings().SelUpdateRate);
 
             // The live loop goes on at the new rate.
             program.NewReadings(list, 2);
@@ -146,7 +148,7 @@ namespace TelveNix.Tests
             program.Ui(() => ProgramFixture.Field<NumericUpDown>(dialog, "NUMERIC_UPDATE_RATE").Value = 9);
             program.Click(dialog, "BUTTON_CANCEL");
             program.WaitClosed(dialog);
-            Assert.Equal(2, GlobalData.UpdateRateToUse);
+            Assert.Equal(3, GlobalData.UpdateRateToUse);
         }
 
         [Fact]

@@ -70,8 +70,11 @@ namespace TelveNix.Tests
         {
             program.Live(meter, model, modes);
             List<string[]> rows = Read("Radio_LogData", "Combo_Report_ModeSelection", mode, "Button_Report_Apply", "Report_LogListView");
-            Assert.InRange(rows.Count, 3, 100);
+            // A log of more than 16 records: Mono's list grows its layout table past 16 only after an add.
+            Assert.InRange(rows.Count, 17, 100);
             Assert.Equal(rows.Count, rows.Select(r => r[1]).Distinct().Count());
+            ListView log = Report<ListView>("Report_LogListView");
+            Assert.True(program.Ui(() => { ListViewItem newest = log.Items[log.Items.Count - 1]; return newest.Selected && log.ClientRectangle.IntersectsWith(newest.Bounds); }), "newest record not shown");
             Assert.All(rows, r => Assert.Equal(model + "150/" + model + "15012345", r.Last()));
             return rows;
         }

@@ -311,7 +311,7 @@ namespace SyviLio
                 }
                 else if (nMode.Contains("SOUR"))
                 {
-                    ArrayDataSource.Name = " Graph for OUR " + cap + ", Data Captured on " + DateStr + ", Serial Number " + FILE_SERIAL_NUMBER;
+                    ArrayDataSource.Name = " Graph for SOUR " + cap + ", Data Captured on " + DateStr + ", Serial Number " + FILE_SERIAL_NUMBER;
                     ArrayDataSource.GraphYLabel = "SOUR";
                 }
                 else if (nMode.Contains("Cond"))

@@ -134,12 +134,13 @@ namespace SyviLio
 
             // Not read afterwards; the file name uses pList.Name directly.
             string PrintName = pList.Name;
-            string strYr = DateTime.Now.Year.ToString();
-            string strMnt = DateTime.Now.Month.ToString();
-            string strDay = DateTime.Now.Day.ToString();
-            string strhr = DateTime.Now.Hour.ToString();
-            string strmin = DateTime.Now.Minute.ToString();
-            string strSec = DateTime.Now.Second.ToString();
+            DateTime now = DateTime.Now;
+            string strYr = now.Year.ToString();
+            string strMnt = now.Month.ToString();
+            string strDay = now.Day.ToString();
+            string strhr = now.Hour.ToString();
+            string strmin = now.Minute.ToString();
+            string strSec = now.Second.ToString();
             // The format is <list
             // name>-<year>_<month>_<day>_<hour>_<minute>_<second>-<serial>.sst. The parts are not
             // zero-padded, so 9:05:03 gives "9_5_3". FindOnlineSavedFiles splits on "-", so a dash
@@ -147,9 +148,9 @@ namespace SyviLio
             string strFileName = pList.Name + "-" + strYr + "_" + strMnt + "_" + strDay + "_" + strhr + "_" + strmin + "_" + strSec + "-" + SerialNo + ".sst";
             string filePath = System.IO.Path.Combine(paths1, strFileName);
 
-            // An empty file is created before the row count is checked. With no rows it stays on
-            // disk empty and will be listed by FindOnlineSavedFiles.
-            if (!System.IO.File.Exists(filePath))
+            // The file is created only when there are rows to save, so no empty file is listed
+            // by FindOnlineSavedFiles.
+            if (!System.IO.File.Exists(filePath) && pList.Items.Count > 0)
             {
                 using (FileStream fs = File.Create(filePath))
                 {

@@ -28,7 +28,7 @@ namespace SyviLio
 
             if (x > 1)
             {
-                while (g < x)
+                while (g <= x)
                 {
                     g *= 10;
                 }

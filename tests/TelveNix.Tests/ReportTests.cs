@@ -187,6 +187,8 @@ namespace TelveNix.Tests
             Assert.Equal("pH", plotted.GraphYLabel);
             Assert.Contains("pH CH1", plotted.Name);
             Assert.Contains("AB15012345", plotted.Name);
+            // The grid step's order of magnitude: a power of ten is its own.
+            Assert.Equal(100f, Utilities.MostSignificantDigit(100f));
         }
     }
 }

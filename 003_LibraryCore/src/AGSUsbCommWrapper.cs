@@ -65,8 +65,9 @@ namespace Library.Core
 
         ~AGSUsbCommWrapper()
         {
-            // The finalizer calls into the native library to close the connection if it is still
-            // open.
+            // The finalizer calls into the native library to stop the listener, whose callbacks
+            // are this wrapper's delegates, and to close the connection if it is still open.
+            StopAGSUsbListener();
             CloseChannel();
         }
 

@@ -14,7 +14,7 @@ namespace Library.Core
             : base((int)ResponseType.CHANNEL_RESPONSE)
         {
             // tokens[0] must be the count. Each following token drops its first two characters, so
-            // "CH_1" gives 1. A non-numeric count, or fewer tokens than the count needs, throws.
+            // "CH1" gives 1. A non-numeric count, or fewer tokens than the count needs, throws.
             m_noChannel = Convert.ToInt32(tokens[0].Trim());
             m_nChannels = new int[m_noChannel];
 
@@ -49,7 +49,7 @@ namespace Library.Core
         /// <summary>
         /// This constant is never used as the command id; the base takes Configuration.SET_CHANNEL.
         /// </summary>
-        public const int CHANNEL_COMMAND_ID = 534;    // SETCHNL CH_1 PH CH_2 MV CH_3 DO CH_4 COND"
+        public const int CHANNEL_COMMAND_ID = 534;    // SETCHNL 2 CH1 CH3
 
         internal ChannelCommand()
             : base((int)Configuration.SET_CHANNEL)
@@ -72,7 +72,7 @@ namespace Library.Core
         /// <returns></returns>
         public override string GetCommandString(string[] arguments)
         {
-            // SETCHNL CH_1 PH CH_2 MV CH_3 DO CH_4 COND"
+            // SETCHNL <count> CHa CHb ..., e.g. SETCHNL 2 CH1 CH3
             string cmdstr = "SETCHNL";
             // Each argument is appended after a single space, and the command ends with a carriage
             // return. With no arguments the result is "SETCHNL\r".

@@ -78,8 +78,7 @@ namespace Library.Core
         }
 
         /// <summary>
-        /// Replies are compared against this text with Contains on the reply, so an empty or
-        /// whitespace-only reply also counts as invalid and is not parsed.
+        /// A reply that contains this text is not parsed, nor is an empty or whitespace-only reply.
         /// </summary>
         private string invalidCmdResponse = "Invalid Command";
 
@@ -152,7 +151,7 @@ namespace Library.Core
                     // untrimmed text is still what gets parsed.
                     string temp = receivedPlain.TrimEnd(' ', '\r', '\n', '>');
                     string tempData = temp.TrimStart(' ', '\r', '\n', '>');
-                    if (!invalidCmdResponse.Contains(tempData))
+                    if (tempData.Length > 0 && !tempData.Contains(invalidCmdResponse))
                     {
                         List<IResponseData> output = deviceTransfer.lastCommand.ParseResponse(e.ReceivedData);
                         ObserversList.Instance.Publish(output);
@@ -334,11 +333,14 @@ namespace Library.Core
                     AutoResetEvent[] eventArray = new AutoResetEvent[] { dataManager.startTransferEvent };
                     WaitHandle.WaitAny(eventArray);
                     // Null after RequestStop, so the stop wake-up sends nothing and the loop ends.
-                    if (dataManager.deviceTransfer.lastCommand != null)
+                    // Kept here because lastCommand is cleared by RequestStop or a failed parse
+                    // while the wait below runs.
+                    ICommand command = dataManager.deviceTransfer.lastCommand;
+                    if (command != null)
                     {
                         try
                         {
-                            dataManager.communicationChannel.SendMessage(dataManager.deviceTransfer.lastCommand.GetCommandString());
+                            dataManager.communicationChannel.SendMessage(command.GetCommandString());
                         }
                         catch(Exception)
                         {
@@ -355,7 +357,7 @@ namespace Library.Core
                         // cleared.
                         if (WaitHandle.WaitAny(serialEventArray, dataManager.deviceTransfer.timeout, true) == WaitHandle.WaitTimeout)
                         {
-                            Console.WriteLine("Time out waiting for " + dataManager.deviceTransfer.lastCommand.GetCommandString());
+                            Console.WriteLine("Time out waiting for " + command.GetCommandString());
                             dataManager.deviceTransfer.lastCommand = null;
                             dataManager.deviceTransfer.cmdInProgress = false;
                             
@@ -404,13 +406,13 @@ namespace Library.Core
         }
 
         /// <summary>
-        /// Compares against CommPortToUse, the same setting RS232 uses, so switching protocol with
-        /// the same port name does not trigger a rebuild.
+        /// Compares against CommPortToUse, the same setting RS232 uses; switching protocol with
+        /// the same port name still rebuilds, so the RS232 channel is closed and no longer used.
         /// </summary>
         public void RecreateUSBCommChannel(string usbPort)
         {
             usingCommProtocol = Protocol.USB;
-            if (usbPort.Trim().CompareTo(GlobalData.CommPortToUse) == 0)
+            if (usbPort.Trim().CompareTo(GlobalData.CommPortToUse) == 0 && communicationChannel == communicationChannelUSB)
             {
                 return;
             }

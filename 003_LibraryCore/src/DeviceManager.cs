@@ -155,13 +155,13 @@ namespace Library.Core
 				}
 			}
 
-			// Stop only sets the flag; a tick already running sees it here and does not restart
-			// the timer.
+			// Stop sets the flag before it stops the timer, so a restart here that comes after that
+			// stop is undone by the second check.
 			if (!forceStopped)
 			{
 				deviceTimer.Start();
 			}
-			else
+			if (forceStopped)
 			{
 				deviceTimer.Stop();
 			}
@@ -203,8 +203,8 @@ namespace Library.Core
 
 		public void Stop()
 		{
-			deviceTimer.Stop();
 			forceStopped = true;
+			deviceTimer.Stop();
 		}
 
 		//method to check if the device is connected or not

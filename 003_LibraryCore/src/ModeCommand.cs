@@ -39,7 +39,7 @@ namespace Library.Core
 
     public class ModeCommand : IModeCommand
     {
-        public const int MODE_COMMAND_ID = 535;    // SETMODE CH_1 <MODE> CH_2 ...
+        public const int MODE_COMMAND_ID = 535;    // SETMODE <MODE> <n>
 
         internal ModeCommand()
             : base((int)Configuration.SET_MODE)
@@ -62,7 +62,7 @@ namespace Library.Core
         /// </summary>
         public override string GetCommandString(string[] arguments)
         {
-            // SETMODE CH_1 PH CH_2 MV CH_3 DO CH_4 COND"
+            // SETMODE <MODE> <n>, e.g. SETMODE PH 1
             string cmdstr = "SETMODE";
             for (int i = 0; i < arguments.Length; i++)
             {

@@ -5,7 +5,8 @@ namespace Library.Core
 {
 	public class ObserversList
 	{
-		private static ObserversList singletonObject;
+		// Built when the class is first used, so two threads cannot each build one.
+		private static ObserversList singletonObject = new ObserversList();
 		private List<Subscription> m_allSubscriptionsList;
 
 		private ObserversList()
@@ -33,7 +34,8 @@ namespace Library.Core
 
 		/// <summary>
 		/// The lock is held while callbacks run, so a callback that calls Subscribe or Unsubscribe
-		/// from another thread blocks until all deliveries finish.
+		/// from another thread blocks until all deliveries finish. Each delivery runs over a copy of
+		/// the list, so a callback may subscribe or unsubscribe on its own thread.
 		/// </summary>
 		public void Publish(List<IResponseData> data)
 		{
@@ -46,7 +48,7 @@ namespace Library.Core
 						IResponseData queuingData = responseData;
 						int subscriptionId = queuingData.GetId();
 						// A subscriber added twice for the same id receives the response twice.
-						foreach (Subscription subscription in m_allSubscriptionsList)
+						foreach (Subscription subscription in m_allSubscriptionsList.ToArray())
 						{
 							Subscription queuingSubscription = subscription;
 							if (queuingSubscription.GetResponseId() == subscriptionId)

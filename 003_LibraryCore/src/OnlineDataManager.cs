@@ -317,6 +317,9 @@ namespace Library.Core
 				onlineDataTimer.Interval = TIMER_MS;
 				error = false;
 
+				// EndReadingLiveData ends the worker, so a later start needs a new thread.
+				if (workerThread.ThreadState == ThreadState.Stopped)
+					workerThread = new Thread(workerObject.DoWork);
 				if (workerThread.ThreadState == ThreadState.Unstarted)
 				{
 					workerThread.Start();
@@ -506,6 +509,12 @@ namespace Library.Core
 		{
 			if (!forceStopped && !error)
 			{
+				// Waits are counted as on the native timer; a lost response then ends in an error.
+				if (waitingForResponse && ++respWaitCount == RESP_WAIT_COUNT)
+				{
+					respWaitCount = 0;
+					error = true;
+				}
 				onlineDataTimer.Enabled = false;
 				onlineDataTimer.Interval = this.TIMER_MS;
 				onlineDataTimer.Start();

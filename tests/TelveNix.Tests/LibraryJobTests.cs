@@ -231,5 +231,80 @@ namespace TelveNix.Tests
                 Assert.Equal(DeviceMode.SALINITY, DeviceMode.Instance.CH4);
             }
         }
+
+        [Fact]
+        public void AsynchronousCommands_GoOverUsb_AfterASerialPort()
+        {
+            meter.Meter("AB", "CH2,ION,CH4,SAL");
+            meter.Detect();
+            meter.StopAll();
+            EventHandler<ErrorEventArgs> onLost = (s, e) => { };
+            DataManager.CurrentInstance.MeterDisconnectedEvent += onLost;
+            try
+            {
+                // A serial port that this machine does not have, then USB with the port setting
+                // already "USB", as a caller hands over a saved setting.
+                DataManager.CurrentInstance.RecreateRS232CommChannel("COM1", "9600");
+                Assert.False(DataManager.CurrentInstance.GetDeviceCurrentMode());
+                GlobalData.CommPortToUse = "USB";
+                DataManager.CurrentInstance.RecreateUSBCommChannel("USB");
+                using (Published modes = new Published(DeviceModeResponseData.GET_MODE_RESPONSE_ID))
+                {
+                    Assert.True(DataManager.CurrentInstance.GetDeviceCurrentMode(false));
+                    Assert.True(MeterFixture.WaitFor(() => modes.Of<DeviceModeResponseData>().Count == 1));
+                }
+            }
+            finally
+            {
+                DataManager.CurrentInstance.MeterDisconnectedEvent -= onLost;
+            }
+        }
+
+        [Fact]
+        public void AsynchronousCommands_AreStillSent_AfterAReplyThatCannotBeParsed()
+        {
+            meter.Meter("AB", "CH1,pH");
+            meter.Detect();
+            meter.StopAll();
+            // Readings cannot be parsed before the meter's model is known.
+            GlobalData.MeterInfo = null;
+            Assert.True(DataManager.CurrentInstance.RetrieveMeasurementData(false));
+            // The worker's wait for that command runs out.
+            Thread.Sleep(1500);
+            using (Published modes = new Published(DeviceModeResponseData.GET_MODE_RESPONSE_ID))
+            {
+                Assert.True(DataManager.CurrentInstance.GetDeviceCurrentMode(false));
+                Assert.True(MeterFixture.WaitFor(() => modes.Of<DeviceModeResponseData>().Count == 1));
+            }
+        }
+
+        /// <summary>Stops listening when its first response comes.</summary>
+        private class FirstOnly : ISubscriber
+        {
+            public int Count;
+
+            public FirstOnly(int id)
+            {
+                SubscribeFor(id);
+            }
+
+            public override void Callback(int respId, IResponseData responseData)
+            {
+                Count++;
+                UnsubscribeFor(respId);
+            }
+        }
+
+        [Fact]
+        public void Subscriber_MayUnsubscribeInItsCallback()
+        {
+            meter.Meter("AB", "CH1,pH");
+            meter.Detect();
+            meter.StopAll();
+            FirstOnly first = new FirstOnly(DeviceModeResponseData.GET_MODE_RESPONSE_ID);
+            Assert.True(DataManager.CurrentInstance.GetDeviceCurrentMode());
+            Assert.True(DataManager.CurrentInstance.GetDeviceCurrentMode());
+            Assert.Equal(1, first.Count);
+        }
     }
 }

@@ -278,8 +278,8 @@ namespace Library.Core
         #region Private Methods
 
         /// <summary>
-        /// Closes whichever channel is current before building a new one. The new channel gets no
-        /// DataReceived or ReadyForNextCommand handlers, unlike those built in the constructor.
+        /// Closes whichever channel is current before taking the RS232 one. ChannelFactory hands out
+        /// one instance per protocol, so it keeps the handlers the constructor gave it.
         /// </summary>
         private void RecreateRS232CommnicationChannel()
         {

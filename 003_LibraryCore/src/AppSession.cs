@@ -49,15 +49,15 @@ namespace Library.Core
             return columns; 
         }
         /// <summary>
-        /// Returns three values for four columns; the order is session, date/time, mode, so it does
-        /// not match the column order one for one.
+        /// Returns three values for four columns: session, mode and date/time fill the first three,
+        /// and Source is left empty.
         /// </summary>
         public List<string> GetColumnValues()
         {
             List<string> columnValues = new List<string>();
             columnValues.Add(SessionId.ToString());
-            columnValues.Add(DateTime.ToString());
             columnValues.Add(SystemMode);
+            columnValues.Add(DateTime.ToString());
             return columnValues;
         }
     }

@@ -69,9 +69,14 @@ namespace Library.Core
             m_channel = channel;
             if (GlobalData.MeterInfo.GetMeterModel() == 2)
             {
-                // Replies too short to hold a header are kept as error text. The fields keep their
-                // defaults.
-                if (tokens.Length <= 3)
+                // Replies too short to hold a header, or the record of their channel (pH 11 tokens,
+                // mV 10, ION 5, conductivity family 7), are kept as error text. The fields keep
+                // their defaults.
+                if (tokens.Length <= 3
+                    || ((m_channel == PH1 || m_channel == PH2) && tokens.Length < 11)
+                    || ((m_channel == MV1 || m_channel == MV2) && tokens.Length < 10)
+                    || ((m_channel == ION1 || m_channel == ION2) && tokens.Length < 5)
+                    || (m_channel >= CONDUCTIVITY && tokens.Length < 7))
                 {
                     errResponse = true;
                     for (int i = 0; i < tokens.Length; i++)
@@ -210,7 +215,8 @@ namespace Library.Core
                 int j = 10;
                 // There is no check against the six-entry array or the group size. An incomplete
                 // last group, or more than six groups, throws out of the constructor. A channel
-                // code with no case never advances j.
+                // code with no case (mV, BOD, OUR, SOUR) has no point layout and keeps only the
+                // header.
                 for (int i = 0; j < tokens.Length; i++)
                 {
                     switch (m_channel)
@@ -267,6 +273,9 @@ namespace Library.Core
 
                                 break;
                             }
+                        default:
+                            j = tokens.Length;
+                            break;
                     }
                 }
             }

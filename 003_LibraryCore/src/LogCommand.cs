@@ -79,6 +79,8 @@ namespace Library.Core
                 // Leading spaces, line breaks and the '>' prompt are stripped before each line, so
                 // blank lines and prompts never produce records.
                 message = message.TrimStart(new char[] { ' ', '\r', '\n', '>' });
+                if (message.Length == 0)
+                    break;
                 linebreakindex = message.IndexOf('\n', index);
                 if (linebreakindex == -1)
                 {

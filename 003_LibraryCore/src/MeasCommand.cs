@@ -56,7 +56,8 @@ namespace Library.Core
         /// Channels are consumed in a fixed order, CH1 to CH4. Each parser reports the last token
         /// index it used, and the tokens after it are passed on to the next channel. When a
         /// channel's mode is 0, its tokens pass through unchanged. A mode value with no matching
-        /// case leaves the next array null and ends parsing there.
+        /// case, or a channel that leaves no tokens, leaves the next array null and ends parsing
+        /// there.
         /// </summary>
         private void TokenizeMeasData(String[] tokens)
         {
@@ -127,9 +128,9 @@ namespace Library.Core
                         m_RespList.Add(pHData);
 
                         //Copying tokens, if any are leftover
-                        if (channelTokens.Length - pHData.GetLastIndex() + 1 > 0)
+                        if (channelTokens.Length - (pHData.GetLastIndex() + 1) > 0)
                         {
-                            channelTokens2 = new string[channelTokens.Length - pHData.GetLastIndex() + 1];
+                            channelTokens2 = new string[channelTokens.Length - (pHData.GetLastIndex() + 1)];
 
                             Array.Copy(
                                 channelTokens,          //sourceArray 
@@ -148,9 +149,9 @@ namespace Library.Core
                         m_RespList.Add(mVData);
 
                         //Copying tokens, if any are leftover
-                        if (channelTokens.Length - mVData.GetLastIndex() + 1 > 0)
+                        if (channelTokens.Length - (mVData.GetLastIndex() + 1) > 0)
                         {
-                            channelTokens2 = new string[channelTokens.Length - mVData.GetLastIndex() + 1];
+                            channelTokens2 = new string[channelTokens.Length - (mVData.GetLastIndex() + 1)];
 
                             Array.Copy(
                                 channelTokens,          //sourceArray 
@@ -170,9 +171,9 @@ namespace Library.Core
                         m_RespList.Add(ionData);
 
                         // see if another channel mode data is available
-                        if (channelTokens.Length - ionData.GetLastIndex() + 1 > 0)
+                        if (channelTokens.Length - (ionData.GetLastIndex() + 1) > 0)
                         {
-                            channelTokens2 = new string[channelTokens.Length - ionData.GetLastIndex() + 1];
+                            channelTokens2 = new string[channelTokens.Length - (ionData.GetLastIndex() + 1)];
 
                             Array.Copy(
                                 channelTokens,          //sourceArray 
@@ -209,9 +210,9 @@ namespace Library.Core
                         m_RespList.Add(pHData);
 
                         //Copying tokens, if any are leftover
-                        if (channelTokens2.Length - pHData.GetLastIndex() + 1 > 0)
+                        if (channelTokens2.Length - (pHData.GetLastIndex() + 1) > 0)
                         {
-                            channelTokens3 = new string[channelTokens2.Length - pHData.GetLastIndex() + 1];
+                            channelTokens3 = new string[channelTokens2.Length - (pHData.GetLastIndex() + 1)];
 
                             Array.Copy(
                                 channelTokens2,          //sourceArray 
@@ -231,9 +232,9 @@ namespace Library.Core
                         m_RespList.Add(mVData);
 
                         // see if another channel mode data is available
-                        if (channelTokens2.Length - mVData.GetLastIndex() + 1 > 0)
+                        if (channelTokens2.Length - (mVData.GetLastIndex() + 1) > 0)
                         {
-                            channelTokens3 = new string[channelTokens2.Length - mVData.GetLastIndex() + 1];
+                            channelTokens3 = new string[channelTokens2.Length - (mVData.GetLastIndex() + 1)];
 
                             Array.Copy(
                                 channelTokens2,          //sourceArray 
@@ -253,9 +254,9 @@ namespace Library.Core
                         m_RespList.Add(ionData);
 
                         // see if another channel mode data is available
-                        if (channelTokens2.Length - ionData.GetLastIndex() + 1 > 0)
+                        if (channelTokens2.Length - (ionData.GetLastIndex() + 1) > 0)
                         {
-                            channelTokens3 = new string[channelTokens2.Length - ionData.GetLastIndex() + 1];
+                            channelTokens3 = new string[channelTokens2.Length - (ionData.GetLastIndex() + 1)];
 
                             Array.Copy(
                                 channelTokens2,          //sourceArray 
@@ -291,9 +292,9 @@ namespace Library.Core
                         m_RespList.Add(doData);
 
                         // see if another channel mode data is available
-                        if (channelTokens3.Length - doData.GetLastIndex() + 1 > 0)
+                        if (channelTokens3.Length - (doData.GetLastIndex() + 1) > 0)
                         {
-                            channelTokens4 = new string[channelTokens3.Length - doData.GetLastIndex() + 1];
+                            channelTokens4 = new string[channelTokens3.Length - (doData.GetLastIndex() + 1)];
 
                             Array.Copy(
                                 channelTokens3,          //sourceArray 
@@ -312,9 +313,9 @@ namespace Library.Core
                         m_RespList.Add(bodData);
 
                         // see if another channel mode data is available
-                        if (channelTokens3.Length - bodData.GetLastIndex() + 1 > 0)
+                        if (channelTokens3.Length - (bodData.GetLastIndex() + 1) > 0)
                         {
-                            channelTokens4 = new string[channelTokens3.Length - bodData.GetLastIndex() + 1];
+                            channelTokens4 = new string[channelTokens3.Length - (bodData.GetLastIndex() + 1)];
 
                             Array.Copy(
                                 channelTokens3,          //sourceArray 
@@ -333,9 +334,9 @@ namespace Library.Core
                         m_RespList.Add(ourData);
 
                         // see if another channel mode data is available
-                        if (channelTokens3.Length - ourData.GetLastIndex() + 1 > 0)
+                        if (channelTokens3.Length - (ourData.GetLastIndex() + 1) > 0)
                         {
-                            channelTokens4 = new string[channelTokens3.Length - ourData.GetLastIndex() + 1];
+                            channelTokens4 = new string[channelTokens3.Length - (ourData.GetLastIndex() + 1)];
 
                             Array.Copy(
                                 channelTokens3,          //sourceArray 
@@ -354,9 +355,9 @@ namespace Library.Core
                         m_RespList.Add(sourData);
 
                         // see if another channel mode data is available
-                        if (channelTokens3.Length - sourData.GetLastIndex() + 1 > 0)
+                        if (channelTokens3.Length - (sourData.GetLastIndex() + 1) > 0)
                         {
-                            channelTokens4 = new string[channelTokens3.Length - sourData.GetLastIndex() + 1];
+                            channelTokens4 = new string[channelTokens3.Length - (sourData.GetLastIndex() + 1)];
 
                             Array.Copy(
                                 channelTokens3,          //sourceArray 
@@ -516,10 +517,14 @@ namespace Library.Core
                     if (timeTokens.Length > 3)
                     {
                         bIsAM = true;
-                        // 12 PM stays at 12, but 12 AM is not mapped to 0, so it also stays at 12.
+                        // 12 PM stays at 12, and 12 AM is mapped to 0.
                         if ( timeTokens[3].ToUpper().Contains("PM") && hour < 12 )
                         {
                             hour += 12;
+                        }
+                        else if ( timeTokens[3].ToUpper().Contains("AM") && hour == 12 )
+                        {
+                            hour = 0;
                         }
                     }
                 }
@@ -551,9 +556,9 @@ namespace Library.Core
                 startMeasTime = startMeasTime.AddSeconds(measRate);
                 TimeSpan timeDiff = startMeasTime.Subtract(thisDataTime);
 
-                // TimeSpan.Seconds is only the seconds component, in the range -59..59. A drift of
-                // 1 minute 5 seconds is reported as 5.
-                int indiDiff = timeDiff.Seconds;
+                // The whole difference in seconds is reported, so a drift of 1 minute 5 seconds is
+                // reported as 65.
+                int indiDiff = (int)timeDiff.TotalSeconds;
                 _OnlineDataManager.SetUpdateRateAdjustment(indiDiff);
                 Console.WriteLine("Adjustment: " + indiDiff);
                 // The month text is rebuilt from the expected time, since adding seconds can roll
@@ -590,15 +595,15 @@ namespace Library.Core
             date = startMeasTime.Day.ToString("D2") + "-" + monthStr + "-" + (startMeasTime.Year - 2000).ToString("D2");
             if (bIsAM)
             {
-                // Hour 0 is written as "00 AM", and hour 12 as "12 AM".
-                if (startMeasTime.Hour > 12)
+                // Hour 0 is written as "12 AM", and hour 12 as "12 PM".
+                if (startMeasTime.Hour >= 12)
                 {
-                    time = (startMeasTime.Hour - 12).ToString("D2") + ":" +
+                    time = ((startMeasTime.Hour + 11) % 12 + 1).ToString("D2") + ":" +
                         startMeasTime.Minute.ToString("D2") + ":" + startMeasTime.Second.ToString("D2") + " PM";
                 }
                 else
                 {
-                    time = (startMeasTime.Hour).ToString("D2") + ":" +
+                    time = ((startMeasTime.Hour + 11) % 12 + 1).ToString("D2") + ":" +
                        startMeasTime.Minute.ToString("D2") + ":" + startMeasTime.Second.ToString("D2") + " AM";
                 }
             }
@@ -664,6 +669,10 @@ namespace Library.Core
                         {
                             hour += 12;
                         }
+                        else if ( timeTokens[3].ToUpper().Contains("AM") && hour == 12 )
+                        {
+                            hour = 0;
+                        }
                     }
                 }
                 else
@@ -689,7 +698,7 @@ namespace Library.Core
                 OnlineDataManager _OnlineDataManager = OnlineDataManager.CurrentInstance;
 
                 startMeasTime = startMeasTime.AddSeconds(measRate);
-                _OnlineDataManager.SetUpdateRateAdjustment(startMeasTime.Subtract(thisDataTime).Seconds);
+                _OnlineDataManager.SetUpdateRateAdjustment((int)startMeasTime.Subtract(thisDataTime).TotalSeconds);
 
                 dateStr = date.Trim(new char[] { ' ', '\r', '\n' });
                 dateTokens = dateStr.Split(new char[] { '-' });
@@ -719,14 +728,14 @@ namespace Library.Core
             date = startMeasTime.Month.ToString("D2") + "-" + startMeasTime.Day.ToString("D2") + "-" + (startMeasTime.Year - 2000).ToString("D2");
             if (bIsAM)
             {
-                if (startMeasTime.Hour > 12)
+                if (startMeasTime.Hour >= 12)
                 {
-                    time = (startMeasTime.Hour - 12).ToString("D2") + ":" +
+                    time = ((startMeasTime.Hour + 11) % 12 + 1).ToString("D2") + ":" +
                         startMeasTime.Minute.ToString("D2") + ":" + startMeasTime.Second.ToString("D2") + " PM";
                 }
                 else
                 {
-                    time = (startMeasTime.Hour).ToString("D2") + ":" +
+                    time = ((startMeasTime.Hour + 11) % 12 + 1).ToString("D2") + ":" +
                        startMeasTime.Minute.ToString("D2") + ":" + startMeasTime.Second.ToString("D2") + " AM";
                 }
             }

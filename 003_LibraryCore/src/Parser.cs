@@ -19,10 +19,12 @@ namespace Library.Core
 
 		/// <summary>
 		/// endIndex is inclusive: (arr, 2, 4) copies three elements; out-of-range bounds throw from
-		/// Array.Copy.
+		/// Array.Copy. A range that ends before it starts, as for a reply shorter than a log header,
+		/// gives an empty array.
 		/// </summary>
 		public static String[] SubArray(String[] array, int startIndex, int endIndex)
 		{
+			if (endIndex < startIndex) return new String[0];
 			String[] newArray = new String[endIndex - startIndex + 1];
 			Array.Copy(array, startIndex, newArray, 0, endIndex - startIndex + 1);
 			return newArray;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Library.Core
 {
@@ -63,6 +64,10 @@ namespace Library.Core
             : base(id)
         {
             m_pHMeasData = new pHMeasData();
+            // A log reply with nothing after its header, such as a short error or warning, sets
+            // no field here; the log record flags it.
+            if (tokens.Length == 0)
+                return;
 
             // The layout depends on the meter model read from GlobalData. That model must be set
             // before any response is parsed, and it is read again in each constructor.
@@ -210,6 +215,8 @@ namespace Library.Core
         {
             // All fields stay strings. Only the model 2 offset is converted to a number and back.
             m_mVMeasData = new mVMeasData();
+            if (tokens.Length == 0)
+                return;
 
             if (GlobalData.MeterInfo.GetMeterModel() == 2)
             {
@@ -225,12 +232,13 @@ namespace Library.Core
                 {
 		            try
     		        {
-			            double mVValue =Convert.ToDouble(m_mVMeasData.m_fmVValue.Trim());
-			            double artMV = Convert.ToDouble(m_mVMeasData.m_fOffsetValue.Trim());
+			            double mVValue =Convert.ToDouble(m_mVMeasData.m_fmVValue.Trim(), CultureInfo.InvariantCulture);
+			            double artMV = Convert.ToDouble(m_mVMeasData.m_fOffsetValue.Trim(), CultureInfo.InvariantCulture);
 			            // With mV 125.4 and token 100.0 the stored offset is "25.4", formatted to
-			            // one decimal.
+			            // one decimal. The meter's text always uses a decimal point, whatever the
+			            // culture of the program.
 			            double offmV = mVValue - artMV;
-			            m_mVMeasData.m_fOffsetValue = String.Format("{0:f1}",offmV);
+			            m_mVMeasData.m_fOffsetValue = String.Format(CultureInfo.InvariantCulture, "{0:f1}",offmV);
 		    	    }
 		        	catch (FormatException ex)
  			        {
@@ -348,6 +356,8 @@ namespace Library.Core
             : base(id)
         {
             m_IonMeasData = new IonMeasData();
+            if (tokens.Length == 0)
+                return;
 
             if (GlobalData.MeterInfo.GetMeterModel() == 2)
             {
@@ -458,6 +468,8 @@ namespace Library.Core
             : base(id)
         {
             m_DOMeasData = new DOMeasData();
+            if (tokens.Length == 0)
+                return;
 
             // DO has a single layout with no model branch. It needs 14 tokens: concentration,
             // current, temperature, pressure, salinity, channel and standard number.
@@ -535,6 +547,8 @@ namespace Library.Core
             : base(id)
         {
             m_BODMeasData = new BODMeasData();
+            if (tokens.Length == 0)
+                return;
 
             // The BOD layout matches DO field for field and needs 14 tokens.
             m_BODMeasData.m_strSampleId = tokens[0].Trim();
@@ -607,6 +621,8 @@ namespace Library.Core
             : base(id)
         {
             m_OURMeasData = new OURMeasData();
+            if (tokens.Length == 0)
+                return;
 
             // The OUR layout matches DO field for field and needs 14 tokens.
             m_OURMeasData.m_strSampleId = tokens[0].Trim();
@@ -679,6 +695,8 @@ namespace Library.Core
             : base(id)
         {
             m_SOURMeasData = new SOURMeasData();
+            if (tokens.Length == 0)
+                return;
 
             // The SOUR layout matches DO field for field and needs 14 tokens.
             m_SOURMeasData.m_strSampleId = tokens[0].Trim();
@@ -751,6 +769,8 @@ namespace Library.Core
             : base(id)
         {
             m_CondMeasData = new CondMeasData();
+            if (tokens.Length == 0)
+                return;
 
             if (GlobalData.MeterInfo.GetMeterModel() == 2)
             {
@@ -883,6 +903,8 @@ namespace Library.Core
             : base(id)
         {
             m_ResistMeasData = new ResistMeasData();
+            if (tokens.Length == 0)
+                return;
 
             if (GlobalData.MeterInfo.GetMeterModel() == 2)
             {

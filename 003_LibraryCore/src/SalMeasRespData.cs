@@ -11,12 +11,17 @@ namespace Library.Core
         public SalinityMeasData m_SalMeasData;
 
         /// <summary>
-        /// Token layout depends on the meter model. Too few tokens throws IndexOutOfRangeException.
+        /// Token layout depends on the meter model. Too few tokens, but at least one, throws
+        /// IndexOutOfRangeException.
         /// </summary>
         public SalMeasRespData(String[] tokens, int id)
             : base(id)
         {
             m_SalMeasData = new SalinityMeasData();
+            // A log reply with nothing after its header, such as a short error or warning, sets
+            // no field here; the log record flags it.
+            if (tokens.Length == 0)
+                return;
             if (GlobalData.MeterInfo.GetMeterModel() == MeterModel.GMP343)
             {
                 //<samplevalue> <value> <unit> <temp__value> <temp_unit><unit><std# info>

@@ -31,18 +31,18 @@ namespace Library.Core
 			m_strDeviceName = tokens[0];
 			try
 			{
-				// With no space, IndexOf gives -1 and Substring throws, so the catch leaves the
-				// device name empty and the model empty.
+				// With no space, IndexOf gives -1, so the whole token is the model, and the second
+				// Substring throws; the catch keeps the whole token as the device name too.
 				int index = m_strDeviceName.IndexOf(' ');
-				// The model keeps its leading space, e.g. "AB-3+ GAMMA" gives name "AB-3+" and
-				// model " GAMMA".
-				m_strModel = m_strDeviceName.Substring(index);
+				// The model starts after the space, e.g. "AB-3+ GAMMA" gives name "AB-3+" and
+				// model "GAMMA".
+				m_strModel = m_strDeviceName.Substring(index + 1);
 				string s = m_strDeviceName.Substring(0, index);
 				m_strDeviceName = s;
 			}
 			catch (Exception)
 			{
-				m_strDeviceName = "";
+				m_strDeviceName = tokens[0];
 			}
 			m_strSerialNo = tokens[1];
 			m_strRevisionNo = tokens[2];

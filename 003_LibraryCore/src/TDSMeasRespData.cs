@@ -12,12 +12,16 @@ namespace Library.Core
 
         /// <summary>
         /// Token positions depend on the meter model and, for GMP343, on whether id is the measured
-        /// id or a log id. Too few tokens throws IndexOutOfRangeException.
+        /// id or a log id. Too few tokens, but at least one, throws IndexOutOfRangeException.
         /// </summary>
         public TDSMeasRespData(String[] tokens, int id)
             : base(id)
         {
             m_TdsMeasData = new TDSMeasData();
+            // A log reply with nothing after its header, such as a short error or warning, sets
+            // no field here; the log record flags it.
+            if (tokens.Length == 0)
+                return;
             if (GlobalData.MeterInfo.GetMeterModel() == MeterModel.GMP343)
             {
                 //<samplevalue> <value> <unit> <temp__value> <temp_unit><unit>

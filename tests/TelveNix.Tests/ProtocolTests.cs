@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
 using Library.Core;
 using Xunit;
 
@@ -65,8 +69,9 @@ namespace TelveNix.Tests
             Assert.Equal(DeviceData.AB, GlobalData.MeterInfo.GetMeterModel());
             Model(XlSys);
             Assert.Equal(DeviceData.XL, GlobalData.MeterInfo.GetMeterModel());
+            // With no space the whole name is the model word.
             Model("AB150,AB15012345,1.05,05-14-24,10:15:30");
-            Assert.Equal(10, GlobalData.MeterInfo.GetMeterModel());
+            Assert.Equal(DeviceData.AB, GlobalData.MeterInfo.GetMeterModel());
             Model("AB-3+ GAMMA,17S9110001,A2-05-16,09-37-11,x");
             Assert.Equal(DeviceData.NONE, GlobalData.MeterInfo.GetMeterModel());
             Assert.ThrowsAny<Exception>(() => Model("NORRITRO AB150,AB15012345"));
@@ -137,6 +142,38 @@ namespace TelveNix.Tests
         }
 
         [Fact]
+        public void Meas_ABlockMissingAtTheEnd_EndsAfterTheChannelsBefore()
+        {
+            const string header = "Example Instruments,XL150,XL15012345,2.10,USER01,14-May-24,10:15:33,";
+            const string ph = "S001,7.01,pH,-2.3,mV,25.0,C,ATC,98.5%,0.0,mV,CH1,3";
+            Model(XlSys);
+            Modes("CH1,pH,CH2,pH");
+            Assert.Equal(new[] { 235 }, Ids(Meas(header + ph)));
+            Modes("CH2,pH,CH3,DO");
+            Assert.Equal(new[] { 236 }, Ids(Meas(header + ph)));
+            Modes("CH3,DO,CH4,COND");
+            Assert.Equal(new[] { 241 }, Ids(Meas(header + "S001,8.26,mg/L,1.25,uA,25.0,C,ATC,760,mmHg,0.0,ppt,CH3,1")));
+        }
+
+        [Fact]
+        public void Meas_AB_mVOffsetReadsTheMetersDecimalPointInAnyCulture()
+        {
+            Model(AbSys);
+            Modes("CH1,mV");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                mVMeasData mv = ((mVMeasRespData)Meas("AB150,AB15012345,05-14-24,10:15:33,S001,125.4,mV,100.0,mV,25.0,C,ATC,2")[0]).m_mVMeasData;
+                Assert.Equal("25.4", mv.m_fOffsetValue);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void Meas_TimestampsFollowTheRateGrid_FromTheMetersFirstTime()
         {
             string[] ab = { "10:15:33", "10:15:36" };
@@ -163,6 +200,43 @@ namespace TelveNix.Tests
             Assert.Equal(new[] { "10:15:33", "10:15:36" }, published);
         }
 
+        static string[] XlTimes(params string[] times)
+        {
+            Model(XlSys);
+            Modes("CH1,pH");
+            MeasCommand.ResetMeasTime();
+            MeasCommand.SetMeasRate(3);
+            return times.Select(t => ((pHMeasRespData)Meas("Example Instruments,XL150,XL15012345,2.10,USER01," + t + ",S001,7.01,pH,-2.3,mV,25.0,C,ATC,98.5%,0.0,mV,CH1,3")[0]).m_pHMeasData)
+                .Select(ph => ph.m_strDate + " " + ph.m_strTime).ToArray();
+        }
+
+        static int RateAdjustment()
+        {
+            object adjust = typeof(OnlineDataManager).GetField("measUpdateAdjust", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(OnlineDataManager.CurrentInstance);
+            return (int)adjust.GetType().GetMethod("GetSecsToAdjust").Invoke(adjust, null);
+        }
+
+        [Fact]
+        public void Meas_TwelveHourTimesKeepNoonAndMidnight()
+        {
+            Assert.Equal("14-May-24 12:00:01 PM", XlTimes("14-May-24,11:59:58 AM", "14-May-24,12:00:01 PM")[1]);
+            Assert.Equal("15-May-24 12:00:01 AM", XlTimes("14-May-24,11:59:58 PM", "15-May-24,12:00:01 AM")[1]);
+            Assert.Equal("15-May-24 01:00:02 AM", XlTimes("15-May-24,12:59:59 AM", "15-May-24,01:00:02 AM")[1]);
+        }
+
+        [Fact]
+        public void Meas_DriftOfMoreThanAMinuteIsReportedWhole()
+        {
+            // The meter's second reading comes 65 s later than the rate grid expects.
+            XlTimes("14-May-24,10:15:33", "14-May-24,10:16:41");
+            Assert.Equal(-65, RateAdjustment());
+            Model(AbSys);
+            MeasCommand.ResetMeasTime();
+            foreach (string t in new[] { "10:15:33", "10:16:41" })
+                Meas("AB150,AB15012345,05-14-24," + t + ",S001,7.01,pH,-2.3,mV,25.0,C,ATC,98.5,%,0.0,mV,3");
+            Assert.Equal(-65, RateAdjustment());
+        }
+
         [Fact]
         public void Log_OneRecordPerLine_AndTheHeaderOfEachModel()
         {
@@ -177,11 +251,25 @@ namespace TelveNix.Tests
             Assert.Equal(new[] { 263 }, Ids(Log("CH4", "TDS", "AB150,AB15012345,05-14-24,10:15:33,S001,706,ppm,0.50,1413,uS,25.0,C,ATC,2.00,%/C,25.0,C,1.000,/cm,2")));
             // A mode the channel does not have consumes the lines and gives nothing.
             Assert.Empty(Log("CH1", "DO", "AB150,AB15012345,05-14-24,10:15:33,S001,8.26"));
-            Assert.ThrowsAny<Exception>(() => Log("CH2", "mV", "AB150,AB15012345"));
+            // A blank line at the end of a reply gives no record.
+            Assert.Single(Log("CH1", "pH", "AB150,AB15012345,05-14-24,10:15:33,S001,7.01,pH,-2.3,mV,25.0,C,ATC,98.5,%,3\n\n\n"));
 
             Model(XlSys);
             r = Log("CH4", "COND", "Example Instruments,XL150,XL15012345,2.10,USER01,14-May-24,10:15:33,S001,1413,uS/cm,1413,uS,25.0,C,ATC,2.00,%/C,25.0,C,1.000,/cm,1.000,CH4,2");
             Assert.Equal("USER01", ((CondLogResponseData)r.Single()).m_CondMeasData.m_strUserId);
+        }
+
+        [Fact]
+        public void Log_ShortErrorReplyGivesAnEmptyRecord_AndTheLogGoesOn()
+        {
+            Model(AbSys);
+            List<IResponseData> r = Log("CH1", "pH", "E,12\nAB150,AB15012345,05-14-24,10:15:33,S001,7.01,pH,-2.3,mV,25.0,C,ATC,98.5,%,3");
+            Assert.Equal(new[] { 251, 251 }, Ids(r));
+            Assert.Equal("", ((pHLogResponseData)r[0]).m_pHMeasData.m_strModel);
+            Assert.Equal("S001", ((pHLogResponseData)r[1]).m_pHMeasData.m_strSampleId);
+            Assert.Equal(new[] { 257 }, Ids(Log("CH3", "DO", "E,12")));
+            Assert.Equal(new[] { 264 }, Ids(Log("CH4", "SAL", "E,12")));
+            Assert.Equal(new[] { 263 }, Ids(Log("CH4", "TDS", "E,12")));
         }
 
         [Fact]
@@ -201,8 +289,11 @@ namespace TelveNix.Tests
             Assert.Equal(CalResponseData.CONDUCTIVITY, cond.m_channel);
             Assert.Equal("12.88", cond.m_CalData[1].m_fPointValue);
 
-            // A line too short for the header is kept as an error and fills nothing.
+            // A line too short for the header, or for the record of its channel, is kept as an
+            // error and fills nothing.
             Assert.Equal("", Cal("CH2", "mV", "AB150,AB15012345,05-14-24").m_strModel);
+            Assert.Equal("", Cal("CH1", "pH", "AB150,AB15012345,05-14-24,10:20:00,E01").m_strModel);
+            Assert.Equal("", Cal("CH2", "mV", "AB150,AB15012345,05-14-24,10:20:00,E01").m_strModel);
         }
 
         [Fact]
@@ -218,6 +309,10 @@ namespace TelveNix.Tests
             Assert.Equal("0.02", dO.m_CalData[0].m_fReading);
             Assert.Equal("1.01", dO.m_CalData[1].m_fCalFactor);
             Assert.ThrowsAny<Exception>(() => Cal("CH4", "COND", "Example Instruments,XL15012345,XL150,14-May-24,10:20:00,CH4,USER01,CAL002,1,1,1,1413"));
+            // mV has no point layout: the record keeps its header and the parse ends.
+            Task<CalResponseData> mv = Task.Run(() => Cal("CH1", "mV", "Example Instruments,XL15012345,XL150,14-May-24,10:20:00,CH1,USER01,CAL004,1,1,25.4,mV"));
+            Assert.True(mv.Wait(5000));
+            Assert.Equal("XL150", mv.Result.m_strModel);
         }
     }
 }

@@ -1903,10 +1903,8 @@ namespace TelveNix
                         items.Add(pHDataCh2.m_strSampleId);
                         items.Add(pHDataCh2.m_strDate + "/" + pHDataCh2.m_strTime + "/" + pHDataCh2.m_strChannel);
                         items.Add(pHDataCh2.m_fTempValue.ToString() + pHDataCh2.m_strTempUnit.ToString());
-                        // These two fields go into a List<string> as they are, so they hold text
-                        // despite the f prefix. No units are appended in this row.
-                        items.Add(pHDataCh2.m_fmVValue);
-                        items.Add(pHDataCh2.m_fOffsetValue);
+                        items.Add(pHDataCh2.m_fmVValue + " " + pHDataCh2.m_strmVUnit);
+                        items.Add(pHDataCh2.m_strSlope);
                         items.Add(pHDataCh2.m_strStdNo);
                         items.Add(pHDataCh2.m_strModel + "/" + pHDataCh2.m_strSerialNo);
 

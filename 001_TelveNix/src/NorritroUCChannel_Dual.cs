@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 using Library.Core;
@@ -118,6 +119,7 @@ namespace TelveNix
                         this.textBox_mV_TOP.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
                         this.textBox_Slope_TOP.Text = pData.m_strSlope;
                         this.Label_Slope_TOP.Text = "Slope";
+                        this.LABEL_MV_TOP.Text = "mV";
                         this.textBox_AutoRead_TOP.Text = pData.m_strStdNo;
 
                         this.LABEL_MODE_TOP.Text = "pH Measurement";
@@ -167,6 +169,7 @@ namespace TelveNix
                         this.textBox_SampleID_TOP.Text = pData.m_strSampleId;
                         this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
                         this.textBox_Temp_TOP.Text = pData.m_fTempValue + pData.m_strTempUnit;
+                        this.textBox_mV_TOP.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
 
                         // Relative mV is corrected only when the unit reads "R.MV" (case and
                         // padding ignored) and the offset holds a value. An offset containing
@@ -180,23 +183,23 @@ namespace TelveNix
                             // value.
                             if (GlobalData.MeterInfo.GetMeterModel() == 2)
                             {
-                                double fRMV = Convert.ToDouble(pData.m_fmVValue.Trim());
-                                double fBgmV = Convert.ToDouble(pData.m_fOffsetValue.Trim());
+                                double fRMV = Convert.ToDouble(pData.m_fmVValue.Trim(), CultureInfo.InvariantCulture);
+                                double fBgmV = Convert.ToDouble(pData.m_fOffsetValue.Trim(), CultureInfo.InvariantCulture);
                                 // For example, 125.4 read minus an offset of 20.0 gives 105.4,
                                 // shown as "105.4 R.mV" by the one-decimal format.
                                 double fmV = fRMV - fBgmV;
-                                string strResult = string.Format("{0:f1}", fmV);
+                                string strResult = string.Format(CultureInfo.InvariantCulture, "{0:f1}", fmV);
                                 this.textBox_mV_TOP.Text = strResult + " " + pData.m_strmVUnit;
 
                             }
                             else
                             {
-                                double fRMV = Convert.ToDouble(pData.m_fmVValue.Trim());
-                                double fBgmV = Convert.ToDouble(pData.m_fOffsetValue.Trim());
+                                double fRMV = Convert.ToDouble(pData.m_fmVValue.Trim(), CultureInfo.InvariantCulture);
+                                double fBgmV = Convert.ToDouble(pData.m_fOffsetValue.Trim(), CultureInfo.InvariantCulture);
                                 double fmV = fRMV - fBgmV;
                                 // Overwriting the reading here makes AddListItem_mV_Ch1 below log
                                 // the offset-corrected value rather than the raw one.
-                                pData.m_fmVValue = string.Format("{0:f1}", fmV);
+                                pData.m_fmVValue = string.Format(CultureInfo.InvariantCulture, "{0:f1}", fmV);
                                 this.textBox_mV_TOP.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
                             }
                         }//if
@@ -212,6 +215,7 @@ namespace TelveNix
                             this.textBox_Slope_TOP.Text = "----";
                         }
                         this.Label_Slope_TOP.Text = "mV Offset";
+                        this.LABEL_MV_TOP.Text = "mV";
                         // Relative and plain mV have no standard number, so the field is shown as
                         // "----".
                         this.textBox_AutoRead_TOP.Text = "----";
@@ -258,6 +262,7 @@ namespace TelveNix
                         this.textBox_mV_TOP.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
                         this.textBox_Slope_TOP.Text = pData.m_strSlope;
                         this.Label_Slope_TOP.Text = "Slope";
+                        this.LABEL_MV_TOP.Text = "mV";
                         this.textBox_AutoRead_TOP.Text = pData.m_strStdNo;
 
                         this.LABEL_MODE_TOP.Text = "ION Measurement";
@@ -305,6 +310,7 @@ namespace TelveNix
                             this.textBox_mV_TOP.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
                             this.textBox_Slope_TOP.Text = pData.m_strSlope;
                             this.Label_Slope_TOP.Text = "Slope";
+                            this.LABEL_MV_TOP.Text = "mV";
                             this.textBox_AutoRead_TOP.Text = pData.m_strStdNo;
 
                             this.LABEL_MODE_TOP.Text = "pH Measurement";
@@ -340,6 +346,7 @@ namespace TelveNix
                             this.textBox_mV_BOTTOM.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
                             this.textBox_Slope_BOTTOM.Text = pData.m_strSlope;
                             this.LABEL_SLOPE_BOTTOM.Text = "Slope";
+                            this.LABEL_MV_BOTTOM.Text = "mV";
                             this.textBox_AutoRead_BOTTOM.Text = pData.m_strStdNo;
 
                             this.LABEL_MODE_BOTTOM.Text = "pH Measurement";
@@ -399,6 +406,7 @@ namespace TelveNix
                             this.textBox_SampleID_TOP.Text = pData.m_strSampleId;
                             this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
                             this.textBox_Temp_TOP.Text = pData.m_fTempValue + pData.m_strTempUnit;
+                            this.textBox_mV_TOP.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
 
                             // The same relative-mV correction as channel 1. Only the non-model-2
                             // path changes pData, so only there does the logged row hold the
@@ -408,21 +416,21 @@ namespace TelveNix
                             {
                                 if (GlobalData.MeterInfo.GetMeterModel() == 2)
                                 {
-                                    double fRMV = Convert.ToDouble(pData.m_fmVValue.Trim());
-                                    double fBgmV = Convert.ToDouble(pData.m_fOffsetValue.Trim());
+                                    double fRMV = Convert.ToDouble(pData.m_fmVValue.Trim(), CultureInfo.InvariantCulture);
+                                    double fBgmV = Convert.ToDouble(pData.m_fOffsetValue.Trim(), CultureInfo.InvariantCulture);
                                     double fmV = fRMV - fBgmV;
-                                    string strResult = string.Format("{0:f1}", fmV);
+                                    string strResult = string.Format(CultureInfo.InvariantCulture, "{0:f1}", fmV);
                                     this.textBox_mV_TOP.Text = strResult + " " + pData.m_strmVUnit;
 
                                 }
                                 else
                                 {
-                                    double fRMV = Convert.ToDouble(pData.m_fmVValue.Trim());
-                                    double fBgmV = Convert.ToDouble(pData.m_fOffsetValue.Trim());
+                                    double fRMV = Convert.ToDouble(pData.m_fmVValue.Trim(), CultureInfo.InvariantCulture);
+                                    double fBgmV = Convert.ToDouble(pData.m_fOffsetValue.Trim(), CultureInfo.InvariantCulture);
                                     double fmV = fRMV - fBgmV;
                                     // Overwriting the reading makes the channel 2 list row below
                                     // log the corrected value.
-                                    pData.m_fmVValue = string.Format("{0:f1}", fmV);
+                                    pData.m_fmVValue = string.Format(CultureInfo.InvariantCulture, "{0:f1}", fmV);
                                     this.textBox_mV_TOP.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
                                 }
                             }//if
@@ -436,6 +444,7 @@ namespace TelveNix
                                 this.textBox_Slope_TOP.Text = "----";
                             }
                             this.Label_Slope_TOP.Text = "mV Offset";
+                            this.LABEL_MV_TOP.Text = "mV";
 
                             this.LABEL_MODE_TOP.Text = (pData.m_strmVUnit.ToUpper().Trim().CompareTo("R.MV") == 0)
                             ? "Relative mV Measurement" : "mV Measurement";
@@ -476,6 +485,7 @@ namespace TelveNix
                             this.textBox_SampleID_BOTTOM.Text = pData.m_strSampleId;
                             this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
                             this.textBox_Temp_BOTTOM.Text = pData.m_fTempValue + pData.m_strTempUnit;
+                            this.textBox_mV_BOTTOM.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
 
                             // The correction is repeated here for the bottom panel. The rules for
                             // "R.MV", "---" and model 2 are the same as above.
@@ -484,20 +494,20 @@ namespace TelveNix
                             {
                                 if (GlobalData.MeterInfo.GetMeterModel() == 2)
                                 {
-                                    double fRMV = Convert.ToDouble(pData.m_fmVValue.Trim());
-                                    double fBgmV = Convert.ToDouble(pData.m_fOffsetValue.Trim());
+                                    double fRMV = Convert.ToDouble(pData.m_fmVValue.Trim(), CultureInfo.InvariantCulture);
+                                    double fBgmV = Convert.ToDouble(pData.m_fOffsetValue.Trim(), CultureInfo.InvariantCulture);
                                     double fmV = fRMV - fBgmV;
-                                    string strResult = string.Format("{0:f1}", fmV);
+                                    string strResult = string.Format(CultureInfo.InvariantCulture, "{0:f1}", fmV);
                                     this.textBox_mV_BOTTOM.Text = strResult + " " + pData.m_strmVUnit;
 
                                 }
                                 else
                                 {
-                                    double fRMV = Convert.ToDouble(pData.m_fmVValue.Trim());
-                                    double fBgmV = Convert.ToDouble(pData.m_fOffsetValue.Trim());
+                                    double fRMV = Convert.ToDouble(pData.m_fmVValue.Trim(), CultureInfo.InvariantCulture);
+                                    double fBgmV = Convert.ToDouble(pData.m_fOffsetValue.Trim(), CultureInfo.InvariantCulture);
                                     double fmV = fRMV - fBgmV;
                                     // The channel 2 list row below picks up this corrected value.
-                                    pData.m_fmVValue = string.Format("{0:f1}", fmV);
+                                    pData.m_fmVValue = string.Format(CultureInfo.InvariantCulture, "{0:f1}", fmV);
                                     this.textBox_mV_BOTTOM.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
                                 }
                             }//if
@@ -511,6 +521,7 @@ namespace TelveNix
                                 this.textBox_Slope_BOTTOM.Text = "----";
                             }
                             this.LABEL_SLOPE_BOTTOM.Text = "mV Offset";
+                            this.LABEL_MV_BOTTOM.Text = "mV";
                             //add to listview
                             this.AddListItem_mV_Ch2(pData);
                             
@@ -552,6 +563,7 @@ namespace TelveNix
                             this.textBox_mV_TOP.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
                             this.textBox_Slope_TOP.Text = pData.m_strSlope;
                             this.Label_Slope_TOP.Text = "Slope";
+                            this.LABEL_MV_TOP.Text = "mV";
                             this.textBox_AutoRead_TOP.Text = pData.m_strStdNo;
 
                             this.LABEL_MODE_TOP.Text = "ION Measurement";
@@ -588,6 +600,7 @@ namespace TelveNix
                             this.textBox_mV_BOTTOM.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
                             this.textBox_Slope_BOTTOM.Text = pData.m_strSlope;
                             this.LABEL_SLOPE_BOTTOM.Text = "Slope";
+                            this.LABEL_MV_BOTTOM.Text = "mV";
                             this.textBox_AutoRead_BOTTOM.Text = pData.m_strStdNo;
 
                             //add to listview
@@ -628,8 +641,7 @@ namespace TelveNix
                             this.LABEL_MODE_TOP.Text = "DO in " + pData.m_strConcentrationUnit;
                             this.LABEL_CHANNEL_TOP.Text = "CH3";
                             // In DO-style modes the mV and slope rows are relabelled to carry
-                            // salinity and pressure. A later pH or ION reading does not set the mV
-                            // label back.
+                            // salinity and pressure.
                             this.LABEL_MV_TOP.Text = "Salinity";
                             this.Label_Slope_TOP.Text = "Pressure";
 

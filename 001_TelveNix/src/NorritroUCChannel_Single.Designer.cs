@@ -574,29 +574,30 @@ namespace TelveNix
                         this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
 
                         this.textBox_Temp_SCNL.Text = pData.m_fTempValue + pData.m_strTempUnit;
+                        this.textBox_mV_SCNL.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
 
                         // change mv 
                         if (pData.m_strmVUnit.ToUpper().Trim().CompareTo("R.MV") == 0 && pData.m_fOffsetValue.IndexOf("---") < 0)
                         {
                             if (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2)
                             {
-                                double dmv = System.Convert.ToDouble(pData.m_fmVValue.Trim());
-                                double doffset = System.Convert.ToDouble(pData.m_fOffsetValue.Trim());
+                                double dmv = System.Convert.ToDouble(pData.m_fmVValue.Trim(), System.Globalization.CultureInfo.InvariantCulture);
+                                double doffset = System.Convert.ToDouble(pData.m_fOffsetValue.Trim(), System.Globalization.CultureInfo.InvariantCulture);
 
                                 double doutput = dmv - doffset;
 
-                                string mvVal = string.Format("{0:f1}", doutput);
+                                string mvVal = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:f1}", doutput);
                                 this.textBox_mV_SCNL.Text = mvVal + " mV";
 
                             }
                             else
                             {
-                                double dmv = System.Convert.ToDouble(pData.m_fmVValue.Trim());
-                                double doffset = System.Convert.ToDouble(pData.m_fOffsetValue.Trim());
+                                double dmv = System.Convert.ToDouble(pData.m_fmVValue.Trim(), System.Globalization.CultureInfo.InvariantCulture);
+                                double doffset = System.Convert.ToDouble(pData.m_fOffsetValue.Trim(), System.Globalization.CultureInfo.InvariantCulture);
 
                                 double doutput = dmv - doffset;
                                 
-                                pData.m_fmVValue = string.Format("{0:f1}", doutput);
+                                pData.m_fmVValue = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:f1}", doutput);
                                 this.textBox_mV_SCNL.Text = pData.m_fmVValue + " mV";
                             }
                         }
@@ -747,29 +748,30 @@ namespace TelveNix
                         this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
 
                         this.textBox_Temp_SCNL.Text = pData.m_fTempValue + pData.m_strTempUnit;
+                        this.textBox_mV_SCNL.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
 
                         // change mv 
                         if (pData.m_strmVUnit.ToUpper().Trim().CompareTo("R.MV") == 0 && pData.m_fOffsetValue.IndexOf("---") < 0)
                         {
                             if (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2)
                             {
-                                double dmv = System.Convert.ToDouble(pData.m_fmVValue.Trim());
-                                double doffset = System.Convert.ToDouble(pData.m_fOffsetValue.Trim());
+                                double dmv = System.Convert.ToDouble(pData.m_fmVValue.Trim(), System.Globalization.CultureInfo.InvariantCulture);
+                                double doffset = System.Convert.ToDouble(pData.m_fOffsetValue.Trim(), System.Globalization.CultureInfo.InvariantCulture);
 
                                 double doutput = dmv - doffset;
 
-                                string mvVal = string.Format("{0:f1}", doutput);
+                                string mvVal = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:f1}", doutput);
                                 this.textBox_mV_SCNL.Text = mvVal + " mV";
 
                             }
                             else
                             {
-                                double dmv = System.Convert.ToDouble(pData.m_fmVValue.Trim());
-                                double doffset = System.Convert.ToDouble(pData.m_fOffsetValue.Trim());
+                                double dmv = System.Convert.ToDouble(pData.m_fmVValue.Trim(), System.Globalization.CultureInfo.InvariantCulture);
+                                double doffset = System.Convert.ToDouble(pData.m_fOffsetValue.Trim(), System.Globalization.CultureInfo.InvariantCulture);
 
                                 double doutput = dmv - doffset;
 
-                                pData.m_fmVValue = string.Format("{0:f1}", doutput);
+                                pData.m_fmVValue = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:f1}", doutput);
                                 this.textBox_mV_SCNL.Text = pData.m_fmVValue + " mV";
                             }
                         }

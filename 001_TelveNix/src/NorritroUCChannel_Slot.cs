@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 using Library.Core;
@@ -64,8 +65,8 @@ namespace TelveNix
 
             if (bRelative && pData.m_fOffsetValue.IndexOf("---") < 0)
             {
-                double fmV = Convert.ToDouble(pData.m_fmVValue.Trim()) - Convert.ToDouble(pData.m_fOffsetValue.Trim());
-                string strResult = string.Format("{0:f1}", fmV);
+                double fmV = Convert.ToDouble(pData.m_fmVValue.Trim(), CultureInfo.InvariantCulture) - Convert.ToDouble(pData.m_fOffsetValue.Trim(), CultureInfo.InvariantCulture);
+                string strResult = string.Format(CultureInfo.InvariantCulture, "{0:f1}", fmV);
                 if (GlobalData.MeterInfo == null || GlobalData.MeterInfo.GetMeterModel() != 2)
                 {
                     pData.m_fmVValue = strResult;

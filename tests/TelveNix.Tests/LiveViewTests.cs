@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -68,6 +69,42 @@ namespace TelveNix.Tests
                 Assert.All(program.Rows(list), row => Assert.True(row.Length == columns && !row.Contains("")));
                 Assert.Equal("AB150/AB15012345", program.Rows(list).Last().Last());
             }
+
+            // Channel 1 from pH to mV: its mV box shows the mV reading, not the last pH reading's mV.
+            meter.Meter("AB", "CH1,mV,CH2,pH");
+            ListView mV1 = ProgramFixture.List(program.Showing<NorritroUCChannel_Dual>("mV_CH1", "pH_CH2"), "mV_CH1");
+            program.NewReadings(mV1, 1);
+            program.Ui(() =>
+            {
+                Assert.Equal(mV1.Items[mV1.Items.Count - 1].Text, ProgramFixture.Field<TextBox>(dual, "textBox_mV_TOP").Text);
+                return 0;
+            });
+        }
+
+        [Fact]
+        public void RelativeMv_IsShownAndListedLessItsOffset_WhereTheDecimalSeparatorIsAComma()
+        {
+            program.Live(meter, "XL", "CH1,mV");
+            NorritroUCChannel_Single single = program.Showing<NorritroUCChannel_Single>("mV_CH1");
+            ListView list = ProgramFixture.List(single, "mV_CH1");
+            program.NewReadings(list, 1);
+            meter.StopAll();
+            // Delivered as on a system whose locale writes decimals with a comma (the culture goes
+            // with the reading onto the UI thread).
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                // The meter in relative mV mode: 125.4 read, the zero set at 25.4.
+                single.UpdateOnlineData_mV_Ch1(new Library.Core.mVMeasData { m_strSampleId = "S900", m_fmVValue = "125.4", m_strmVUnit = "R.mV",
+                    m_fOffsetValue = "25.4", m_strOffsetUnit = "mV", m_fTempValue = "25.0", m_strTempUnit = "CATC", m_strModel = "XL150", m_strSerialNo = "XL15012345" });
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal("100.0 mV", program.Text(single, "textBox_mV_SCNL"));
+            Assert.Equal("100.0 R.mV", program.Rows(list).Single(r => r[1] == "S900")[0]);
         }
 
         [Fact]

@@ -42,9 +42,6 @@ namespace TelveNix
 
                 Microsoft.Office.Interop.Excel.Range head = newSheet_0[bounds, bounds0];
 
-                // AutoFit runs before any text is written, so widths are set from empty cells, not
-                // from the headers.
-                head.EntireColumn.AutoFit();
                 head.Font.Name = "Arial";
                 head.Font.Bold = true;
                 head.Font.Size = 12;
@@ -81,6 +78,8 @@ namespace TelveNix
                     startColVal = 1;
                     startRowVal++;
                 }
+                // AutoFit runs once the headers and data are written, so widths fit them.
+                head.EntireColumn.AutoFit();
 
                 DateTime cur_d_t = DateTime.Now;
                 string cur_ = cur_d_t.ToString().Replace(':', '_');
@@ -145,7 +144,6 @@ namespace TelveNix
                     Microsoft.Office.Interop.Excel.Range bounds0 = (Microsoft.Office.Interop.Excel.Range)newSheet_0.Cells[1, colCount];
 
                     Microsoft.Office.Interop.Excel.Range head = newSheet_0[bounds, bounds0];
-                    head.EntireColumn.AutoFit();
 
                     head.Font.Name = "Arial";
                     head.Font.Bold = true;
@@ -180,6 +178,7 @@ namespace TelveNix
                         startColVal = 1;
                         startRowVal++;
                     }
+                    head.EntireColumn.AutoFit();
 
 
                     // The format is left to Excel, which picks it from the file name's extension.
@@ -208,11 +207,10 @@ namespace TelveNix
                     //to load list view
                     StringBuilder sb = new StringBuilder();
                     // Every header and value is followed by a comma, so each line ends in a
-                    // trailing comma; text holding commas or quotes is written as is without
-                    // quoting.
+                    // trailing comma; text holding a comma, quote or line break is quoted.
                     foreach (ColumnHeader ch in lvView.Columns)
                     {
-                        sb.Append(ch.Text + ",");
+                        sb.Append(CsvField(ch.Text) + ",");
                     }
                     sb.AppendLine();
                     foreach (ListViewItem li in lvView.Items)
@@ -224,7 +222,7 @@ namespace TelveNix
                             if (subitem.Text.Trim() == string.Empty)
                                 sb.Append(" ,");
                             else
-                                sb.Append(subitem.Text + ",");
+                                sb.Append(CsvField(subitem.Text) + ",");
                         }
                         sb.AppendLine();
                     }
@@ -239,8 +237,20 @@ namespace TelveNix
 
 
 
+        /// <summary>
+        /// A CSV field: text holding a comma, quote or line break is put in quotes, its quotes
+        /// doubled; other text is written as it is.
+        /// </summary>
+        private static string CsvField(string text)
+        {
+            if (text.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
+                return text;
+            return "\"" + text.Replace("\"", "\"\"") + "\"";
+        }
+
         public void SaveListViewInFile(ListView lv, string prmPath)
         {
+            StreamWriter sw_P = null;
             try
             {
                 if (lv.Items.Count == 0)
@@ -254,7 +264,7 @@ namespace TelveNix
                 int colCount = lv.Columns.Count;
 
                 // false means overwrite; AutoFlush pushes each write straight to disk.
-                StreamWriter sw_P = new StreamWriter(prmPath, false);
+                sw_P = new StreamWriter(prmPath, false);
                 sw_P.AutoFlush = true;
 
                 //from headers write to app
@@ -303,6 +313,8 @@ namespace TelveNix
             }
             catch (Exception exp)
             {
+                if (sw_P != null)
+                    sw_P.Close();
                 MessageBox.Show(exp.Message);
             }
 

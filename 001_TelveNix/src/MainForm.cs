@@ -1337,7 +1337,7 @@ namespace TelveNix
                 {
                     View_SChannel = new NorritroUCChannel_Single();
                 }
-                this.SuspendLayout();
+                this.Invoke(new MethodInvoker(this.SuspendLayout));
                 Base_Panel.Invoke(
                     new EventHandler(
                         delegate
@@ -1398,7 +1398,7 @@ namespace TelveNix
                             }
                         }));
 
-                this.ResumeLayout();
+                this.Invoke(new MethodInvoker(this.ResumeLayout));
             }
             else if (channelCount == 2)
             {
@@ -1407,7 +1407,7 @@ namespace TelveNix
                     View_DualChannel = new NorritroUCChannel_Dual();
                 }
 
-                this.SuspendLayout();
+                this.Invoke(new MethodInvoker(this.SuspendLayout));
                 Base_Panel.Invoke(
                     new EventHandler(
                         delegate
@@ -1460,7 +1460,7 @@ namespace TelveNix
                             }
                         }));
 
-                this.ResumeLayout();
+                this.Invoke(new MethodInvoker(this.ResumeLayout));
             }
             else if (channelCount == 3)
             {
@@ -1468,7 +1468,7 @@ namespace TelveNix
                 {
                     View_TriChannel = new NorritroUCChannel_Tri();
                 }
-                this.SuspendLayout();
+                this.Invoke(new MethodInvoker(this.SuspendLayout));
                 Base_Panel.Invoke(
                     new EventHandler(
                         delegate
@@ -1524,7 +1524,7 @@ namespace TelveNix
 
 
 
-                this.ResumeLayout();
+                this.Invoke(new MethodInvoker(this.ResumeLayout));
             }
             else if (channelCount == 4)
             {
@@ -1534,7 +1534,7 @@ namespace TelveNix
                     View_QuChannel = new NorritroUCChannel_Quad();
                 }
 
-                this.SuspendLayout();
+                this.Invoke(new MethodInvoker(this.SuspendLayout));
 
                 Base_Panel.Invoke(
                     new EventHandler(
@@ -1589,7 +1589,7 @@ namespace TelveNix
                             }
                         }));
 
-                this.ResumeLayout();
+                this.Invoke(new MethodInvoker(this.ResumeLayout));
                  
             }
 
@@ -2117,6 +2117,7 @@ namespace TelveNix
                 SysDB.SelUpdateRate = GlobalData.UpdateRateToUse;
                 AccumFilemanger.WriteSysDB_XML(SysDB);
             }
+            rateDialog.Dispose();
         }
 
         /// <summary>
@@ -2199,6 +2200,7 @@ namespace TelveNix
         {
             HelpDialog hdo = new HelpDialog();
             hdo.ShowDialog();
+            hdo.Dispose();
         }
       
         private void LiveData_CheckedChanged(object sender, EventArgs e)
@@ -2209,6 +2211,7 @@ namespace TelveNix
         {
             AboutDialog adb = new AboutDialog();
             adb.ShowDialog();
+            adb.Dispose();
         }
         private void Radio_Online_SavedData_CheckedChanged(object sender, EventArgs e)
         {

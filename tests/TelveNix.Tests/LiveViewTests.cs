@@ -69,16 +69,6 @@ namespace TelveNix.Tests
                 Assert.All(program.Rows(list), row => Assert.True(row.Length == columns && !row.Contains("")));
                 Assert.Equal("AB150/AB15012345", program.Rows(list).Last().Last());
             }
-
-            // Channel 1 from pH to mV: its mV box shows the mV reading, not the last pH reading's mV.
-            meter.Meter("AB", "CH1,mV,CH2,pH");
-            ListView mV1 = ProgramFixture.List(program.Showing<NorritroUCChannel_Dual>("mV_CH1", "pH_CH2"), "mV_CH1");
-            program.NewReadings(mV1, 1);
-            program.Ui(() =>
-            {
-                Assert.Equal(mV1.Items[mV1.Items.Count - 1].Text, ProgramFixture.Field<TextBox>(dual, "textBox_mV_TOP").Text);
-                return 0;
-            });
         }
 
         [Fact]

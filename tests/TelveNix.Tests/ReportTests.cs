@@ -88,7 +88,7 @@ namespace TelveNix.Tests
                 Assert.EndsWith("/CH3", r[2]);
             });
             Assert.All(ReadLog("AB", "CH4,TDS", "TDS"), r => Assert.EndsWith(" ppm", r[0]));
-            // Channel 2 pH: the mV with its unit, and the slope (the meter's 98.5%) under Slope.
+            // Channel 2 pH: the mV with its unit, and the slope (a percentage) under Slope.
             Assert.All(ReadLog("XL", "CH2,pH", "pH2"), r =>
             {
                 Assert.EndsWith(" mV", r[4]);

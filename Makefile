@@ -1,7 +1,7 @@
 # Builds the native stand-ins (stubs/) and the .NET projects, and runs the tests or the program.
 #   make test   build everything and run all tests (under xvfb-run: the tests create controls)
 #   make run    build and start TelveNix.exe against the simulated meter
-APP_OUT = 001_TelveNix/bin/Debug/net48
+APP_OUT = TelveNix/bin/Debug/net48
 
 .PHONY: build test run
 build:

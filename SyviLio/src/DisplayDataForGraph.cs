@@ -196,10 +196,8 @@ namespace SyviLio
 
         private void LIST_VIEW_ONLINE_SAVED_DATA_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            System.Windows.Forms.ListView.SelectedListViewItemCollection LIST_VIEW_ONLINE_SAVED = LIST_VIEW_ONLINE_SAVED_DATA.SelectedItems;
-
             // MultiSelect is off, so the selection holds at most one item.
-            System.Windows.Forms.ListViewItem file = LIST_VIEW_ONLINE_SAVED[0];
+            System.Windows.Forms.ListViewItem file = LIST_VIEW_ONLINE_SAVED_DATA.SelectedItems[0];
             string FILENAME = file.Text;
             string FILE_DATE_TIME = file.SubItems[1].Text;
             string FILE_SERIAL_NUMBER = file.SubItems[2].Text;
@@ -208,7 +206,7 @@ namespace SyviLio
             // The serial is trimmed before use, so the path, the length check and the title all
             // use the same value.
             FILE_SERIAL_NUMBER = FILE_SERIAL_NUMBER.Trim();
-            string file_path = FILENAME + "-" + FILE_DATE_TIME + "-" + FILE_SERIAL_NUMBER;
+            string baseName = FILENAME + "-" + FILE_DATE_TIME + "-" + FILE_SERIAL_NUMBER;
             nMode = FILENAME;
             string[] DATETIME = FILE_DATE_TIME.Split('_');
             // The date-time column must split on '_' into at least six parts, or this throws.
@@ -233,7 +231,7 @@ namespace SyviLio
             if (FILE_SERIAL_NUMBER.Length > 2)
             {          
                 FileManager MngrObj = new FileManager();
-                MngrObj.LoadOnlineDataInDataSource (ref ArrayDataSource, file_path, FILE_SERIAL_NUMBER);
+                MngrObj.LoadOnlineDataInDataSource (ref ArrayDataSource, baseName, FILE_SERIAL_NUMBER);
 
                 double YD0 = ArrayDataSource.YD0;
                 double YD1 = ArrayDataSource.YD1;
@@ -265,7 +263,7 @@ namespace SyviLio
                     }
                 }
                 ArrayDataSource.SetDisplayRangeY((float)MinY, (float)MaxY);
-                ArrayDataSource.SetGridDistanceY((GridDistY));
+                ArrayDataSource.SetGridDistanceY(GridDistY);
 
                 // The first substring match in this chain wins, so branch order decides the label
                 // when a name holds several keys.

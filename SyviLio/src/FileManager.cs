@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using TelveNix;
 
 namespace SyviLio
@@ -15,7 +14,7 @@ namespace SyviLio
         private string FileNameSysDB = "norritrocommSysDB.bib";
 
         /// <summary>
-        /// The help file ships beside the program; WriteHelFileLocation records its full path in
+        /// The help file ships beside the program; WriteHelpFileLocation records its full path in
         /// FileNameHelpLocation, next to the settings file.
         /// </summary>
         private string FileNameHelp = "norritroCommHelp.txt";
@@ -25,7 +24,7 @@ namespace SyviLio
         /// Fills SysDB from the settings file. A missing or unreadable file leaves SysDB as it
         /// is, so the defaults stay; fields the file lacks keep their defaults.
         /// </summary>
-        public void ReadSysDB_XLM(ref SystemData SysDB)
+        public void ReadSysDB_XML(ref SystemData SysDB)
         {
             string RoamingDIrectorypath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string filePath = System.IO.Path.Combine(RoamingDIrectorypath, FileNameSysDB);
@@ -74,7 +73,7 @@ namespace SyviLio
         /// <summary>
         /// Records where the help file of this program is, for HelpDialog.
         /// </summary>
-        public void WriteHelFileLocation()
+        public void WriteHelpFileLocation()
         {
             string RoamingDIrectorypath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string helpFile = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FileNameHelp);
@@ -91,10 +90,10 @@ namespace SyviLio
         }
 
         /// <summary>
-        /// The help file path WriteHelFileLocation recorded; without a record, the help file beside
+        /// The help file path WriteHelpFileLocation recorded; without a record, the help file beside
         /// this program.
         /// </summary>
-        public string ReadHelFileLocation()
+        public string ReadHelpFileLocation()
         {
             string RoamingDIrectorypath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string locationFile = System.IO.Path.Combine(RoamingDIrectorypath, FileNameHelpLocation);
@@ -118,22 +117,20 @@ namespace SyviLio
         public void SaveOnlineData(System.Windows.Forms.ListView pList,string SerialNo)
         {
             string RoamingDIrectorypath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            string paths = System.IO.Path.Combine(RoamingDIrectorypath, "OnlinDatas");
+            string dataFolder = System.IO.Path.Combine(RoamingDIrectorypath, "OnlinDatas");
 
             // The serial is trimmed before it becomes a folder name, so " A1 " and "A1" share one
             // folder. A null serial throws here.
             SerialNo = SerialNo.Trim();
-            string paths1 = System.IO.Path.Combine(paths, SerialNo);
+            string serialFolder = System.IO.Path.Combine(dataFolder, SerialNo);
 
-            System.IO.DirectoryInfo objDir2 = new System.IO.DirectoryInfo(paths1);
+            System.IO.DirectoryInfo serialDir = new System.IO.DirectoryInfo(serialFolder);
 
-            if (!objDir2.Exists)
+            if (!serialDir.Exists)
             {
-                objDir2.Create();
+                serialDir.Create();
             }
 
-            // Not read afterwards; the file name uses pList.Name directly.
-            string PrintName = pList.Name;
             DateTime now = DateTime.Now;
             string strYr = now.Year.ToString();
             string strMnt = now.Month.ToString();
@@ -146,7 +143,7 @@ namespace SyviLio
             // zero-padded, so 9:05:03 gives "9_5_3". FindOnlineSavedFiles splits on "-", so a dash
             // in the list name or serial yields extra columns.
             string strFileName = pList.Name + "-" + strYr + "_" + strMnt + "_" + strDay + "_" + strhr + "_" + strmin + "_" + strSec + "-" + SerialNo + ".sst";
-            string filePath = System.IO.Path.Combine(paths1, strFileName);
+            string filePath = System.IO.Path.Combine(serialFolder, strFileName);
 
             // The file is created only when there are rows to save, so no empty file is listed
             // by FindOnlineSavedFiles.
@@ -169,29 +166,29 @@ namespace SyviLio
             }
         }
         /// <summary>
-        /// strfileNmae is the base name without ".sst", as listed by FindOnlineSavedFiles. The same
+        /// strBaseName is the base name without ".sst", as listed by FindOnlineSavedFiles. The same
         /// folder rules apply as in SaveOnlineData.
         /// </summary>
-        public void LoadOnlineData(ref System.Windows.Forms.ListView pList, string strfileNmae, string SerialNo)
+        public void LoadOnlineData(ref System.Windows.Forms.ListView pList, string strBaseName, string SerialNo)
         {
             string RoamingDIrectorypath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            string paths = System.IO.Path.Combine(RoamingDIrectorypath, "OnlinDatas");
+            string dataFolder = System.IO.Path.Combine(RoamingDIrectorypath, "OnlinDatas");
 
             SerialNo = SerialNo.Trim();
-            string paths1 = System.IO.Path.Combine(paths, SerialNo);
+            string serialFolder = System.IO.Path.Combine(dataFolder, SerialNo);
 
-            System.IO.DirectoryInfo objDir2 = new System.IO.DirectoryInfo(paths1);
+            System.IO.DirectoryInfo serialDir = new System.IO.DirectoryInfo(serialFolder);
 
             // A missing serial folder gets the same message as a missing file, and nothing is
             // created on load.
-            if (!objDir2.Exists)
+            if (!serialDir.Exists)
             {
                 System.Windows.Forms.MessageBox.Show("File does not exist.");
                 return;
             }
 
-            string strFileName = strfileNmae + ".sst";
-            string filePath = System.IO.Path.Combine(paths1, strFileName);
+            string strFileName = strBaseName + ".sst";
+            string filePath = System.IO.Path.Combine(serialFolder, strFileName);
 
             if (System.IO.File.Exists(filePath))
             {
@@ -207,24 +204,24 @@ namespace SyviLio
         /// This is the same lookup as LoadOnlineData, but the rows go into a DataSource rather than
         /// a list view.
         /// </summary>
-        public void LoadOnlineDataInDataSource(ref DataSource DataScr, string strfileNmae, string SerialNo)
+        public void LoadOnlineDataInDataSource(ref DataSource DataScr, string strBaseName, string SerialNo)
         {
             string RoamingDIrectorypath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            string paths = System.IO.Path.Combine(RoamingDIrectorypath, "OnlinDatas");
+            string dataFolder = System.IO.Path.Combine(RoamingDIrectorypath, "OnlinDatas");
 
             SerialNo = SerialNo.Trim();
-            string paths1 = System.IO.Path.Combine(paths, SerialNo);
+            string serialFolder = System.IO.Path.Combine(dataFolder, SerialNo);
 
-            System.IO.DirectoryInfo objDir2 = new System.IO.DirectoryInfo(paths1);
+            System.IO.DirectoryInfo serialDir = new System.IO.DirectoryInfo(serialFolder);
 
-            if (!objDir2.Exists)
+            if (!serialDir.Exists)
             {
                 System.Windows.Forms.MessageBox.Show("File does not exist.");
                 return;
             }
 
-            string strFileName = strfileNmae + ".sst";
-            string filePath = System.IO.Path.Combine(paths1, strFileName);
+            string strFileName = strBaseName + ".sst";
+            string filePath = System.IO.Path.Combine(serialFolder, strFileName);
 
             if (System.IO.File.Exists(filePath))
             {
@@ -242,24 +239,24 @@ namespace SyviLio
         /// captures. The caller chooses the name, so saving again with the same name writes into
         /// the existing file.
         /// </summary>
-        public void SaveReportData(string strfileNmae,System.Windows.Forms.ListView pList, string SerialNo)
+        public void SaveReportData(string strBaseName,System.Windows.Forms.ListView pList, string SerialNo)
         {
             string RoamingDIrectorypath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            string paths = System.IO.Path.Combine(RoamingDIrectorypath, "Datas");
+            string dataFolder = System.IO.Path.Combine(RoamingDIrectorypath, "Datas");
      
             SerialNo = SerialNo.Trim();
-            string paths1 = System.IO.Path.Combine(paths, SerialNo);
+            string serialFolder = System.IO.Path.Combine(dataFolder, SerialNo);
 
-            System.IO.DirectoryInfo objDir2 = new System.IO.DirectoryInfo(paths1);
+            System.IO.DirectoryInfo serialDir = new System.IO.DirectoryInfo(serialFolder);
 
-            if (!objDir2.Exists)
+            if (!serialDir.Exists)
             {
-                objDir2.Create();
+                serialDir.Create();
             }
           
 
-            string strFileName = strfileNmae + ".sst";
-            string filePath = System.IO.Path.Combine(paths1, strFileName);
+            string strFileName = strBaseName + ".sst";
+            string filePath = System.IO.Path.Combine(serialFolder, strFileName);
 
             // As with online saves, this empty file is left in place when the list has no rows.
             if (!System.IO.File.Exists(filePath))
@@ -284,24 +281,24 @@ namespace SyviLio
         /// <summary>
         /// This only looks in the Datas folder, so online captures cannot be opened through here.
         /// </summary>
-        public void LoadReportData(ref System.Windows.Forms.ListView pList, string strfileNmae, string SerialNo)
+        public void LoadReportData(ref System.Windows.Forms.ListView pList, string strBaseName, string SerialNo)
         {
             string RoamingDIrectorypath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            string paths = System.IO.Path.Combine(RoamingDIrectorypath, "Datas");
+            string dataFolder = System.IO.Path.Combine(RoamingDIrectorypath, "Datas");
 
             SerialNo = SerialNo.Trim();
-            string paths1 = System.IO.Path.Combine(paths, SerialNo);
+            string serialFolder = System.IO.Path.Combine(dataFolder, SerialNo);
 
-            System.IO.DirectoryInfo objDir2 = new System.IO.DirectoryInfo(paths1);
+            System.IO.DirectoryInfo serialDir = new System.IO.DirectoryInfo(serialFolder);
 
-            if (!objDir2.Exists)
+            if (!serialDir.Exists)
             {
                 System.Windows.Forms.MessageBox.Show("File does not exist.");
                 return;
             }
 
-            string strFileName = strfileNmae + ".sst";
-            string filePath = System.IO.Path.Combine(paths1, strFileName);
+            string strFileName = strBaseName + ".sst";
+            string filePath = System.IO.Path.Combine(serialFolder, strFileName);
 
             // Only this loader reports success. The online loaders stay silent when they succeed.
             if (System.IO.File.Exists(filePath) )
@@ -323,38 +320,37 @@ namespace SyviLio
         public void FindOnlineSavedFiles(ref System.Windows.Forms.ListView pList)
         {
             string RoamingDIrectorypath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            string paths = System.IO.Path.Combine(RoamingDIrectorypath, "OnlinDatas");
+            string dataFolder = System.IO.Path.Combine(RoamingDIrectorypath, "OnlinDatas");
 
-            System.IO.DirectoryInfo objDir2 = new System.IO.DirectoryInfo(paths);
-            if (objDir2.Exists)
+            System.IO.DirectoryInfo dataDir = new System.IO.DirectoryInfo(dataFolder);
+            if (dataDir.Exists)
             {
-                IEnumerable<string> Directories = System.IO.Directory.GetDirectories(paths);
+                IEnumerable<string> Directories = System.IO.Directory.GetDirectories(dataFolder);
                 foreach (string dir in Directories)
                 {
                     foreach (var fi in System.IO.Directory.GetFiles(dir, "*.sst"))
                     {
 
-                        string strName = fi;
                         // This takes the last path segment, which is the file name.
-                        string[] strNameArr = strName.Split(new string[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries);
-                        int count = strNameArr.Count();
-                        string strName1 = "";
+                        string[] strNameArr = fi.Split(new string[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries);
+                        int count = strNameArr.Length;
+                        string fileName = "";
                         if (count > 0)
                         {
-                            strName1 = strNameArr[count - 1];
+                            fileName = strNameArr[count - 1];
                         }
                         else
                         {
-                            strName1 = strNameArr[0];
+                            fileName = strNameArr[0];
                         }
                         // The extension becomes a trailing space, so the last column (the serial)
                         // ends with " ".
-                        strName1 = strName1.Replace(".sst", " ");
+                        fileName = fileName.Replace(".sst", " ");
                         // This gives columns of list name, timestamp and serial. Each "-" splits
                         // off a column, and empty pieces are dropped.
-                        string[] strName2 = strName1.Split(new string[] { "-" }, StringSplitOptions.RemoveEmptyEntries);
-                        System.Windows.Forms.ListViewItem oLi2 = new System.Windows.Forms.ListViewItem(strName2.ToArray());
-                        pList.Items.Add(oLi2);
+                        string[] columns = fileName.Split(new string[] { "-" }, StringSplitOptions.RemoveEmptyEntries);
+                        System.Windows.Forms.ListViewItem item = new System.Windows.Forms.ListViewItem(columns);
+                        pList.Items.Add(item);
                     }
                 }
             }

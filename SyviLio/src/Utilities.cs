@@ -1,18 +1,7 @@
 using System;
-using System.Net.NetworkInformation;
-using System.Windows;
 
 namespace SyviLio
 {
-   public class OrderedItem
-    {
-        public string ItemName;
-        public string Description;
-        public decimal UnitPrice;
-        public int Quantity;
-        public System.Windows.Forms.ListView ListViewCh1;
-    }
-
     public class Utilities
     {
         /// <summary>
@@ -24,7 +13,7 @@ namespace SyviLio
             // Find the order of our whole number
             float g = 1;
             float x = Math.Abs(Value);
-            float Sgn = 1 * Math.Sign(Value);
+            float Sgn = Math.Sign(Value);
 
             if (x > 1)
             {

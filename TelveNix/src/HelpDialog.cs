@@ -8,7 +8,7 @@ namespace TelveNix
 {
     /// <summary>
     /// Help: shows the program's help file, the plain text file that ships beside the program,
-    /// found where FileManager.WriteHelFileLocation recorded it.
+    /// found where FileManager.WriteHelpFileLocation recorded it.
     /// </summary>
     public partial class HelpDialog : Form
     {
@@ -16,7 +16,7 @@ namespace TelveNix
         {
             InitializeComponent();
 
-            string helpFile = new FileManager().ReadHelFileLocation();
+            string helpFile = new FileManager().ReadHelpFileLocation();
             try
             {
                 // Lines joins with the platform's line ending, which a multiline TextBox needs.

@@ -634,7 +634,7 @@ namespace TelveNix
             norritroToolTip = new ToolTip();
             
 
-            AccumFilemanger.ReadSysDB_XLM(ref SysDB ); 
+            AccumFilemanger.ReadSysDB_XML(ref SysDB ); 
             
              
               // Channel state read from the saved settings is dropped, so no layout is chosen
@@ -700,7 +700,7 @@ namespace TelveNix
             this.OnlineDataReceived += new DataReceivedEventHandler(DataManager_OnlineDataReceived);
             this.ModeUpdateReceived += new ModeUpdateHandler(DataManager_ModeUpdateReceived);
 
-            AccumFilemanger.WriteHelFileLocation();
+            AccumFilemanger.WriteHelpFileLocation();
         }
 
         public void InitializeListView()

@@ -159,7 +159,7 @@ namespace TelveNix.Tests
             Func<SystemData> read = () =>
             {
                 object[] args = { new SystemData() };
-                type.GetMethod("ReadSysDB_XLM").Invoke(files, args);
+                type.GetMethod("ReadSysDB_XML").Invoke(files, args);
                 return (SystemData)args[0];
             };
             string path = Path.Combine(program.AppData, "norritrocommSysDB.bib");

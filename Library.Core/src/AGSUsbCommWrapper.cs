@@ -220,8 +220,7 @@ namespace Library.Core
                 Open();
             }
 
-            // cmdLength and echoIndex feed RejectByte, which nothing here calls; the values are
-            // set twice.
+            // cmdLength and echoIndex feed RejectByte, which nothing here calls.
             cmdLength = data.Length - 1;
             echoIndex = 0;
 
@@ -229,8 +228,6 @@ namespace Library.Core
 
             // Copy array to input variable
             IntPtr input = System.Runtime.InteropServices.Marshal.AllocHGlobal(data.Length);     //unmanaged block allocate
-            cmdLength = data.Length - 1;
-            echoIndex = 0;
             for (int i = 0; i < data.Length; i++)
             {
                 System.Runtime.InteropServices.Marshal.WriteByte(new IntPtr(input.ToInt64() + i), data[i]);
@@ -322,9 +319,7 @@ namespace Library.Core
         //This is fix part for the string check function
         private bool HasValidData(string buffer)
         {
-            string temp = buffer;
-            temp = temp.Trim(new char[] { ' ', '\n', '\r' });
-            return temp.Length > 0;
+            return buffer.Trim(' ', '\n', '\r').Length > 0;
         }
 
     }

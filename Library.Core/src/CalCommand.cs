@@ -35,42 +35,42 @@ namespace Library.Core
 			if (arguments[0].CompareTo("CH1") == 0)
 			{
 				if (arguments[1].CompareTo("pH") == 0)
-					m_nChannel = 1;
+					m_nChannel = CalResponseData.PH1;
 				else if (arguments[1].CompareTo("mV") == 0)
-					m_nChannel = 2;
+					m_nChannel = CalResponseData.MV1;
 				else if (arguments[1].CompareTo("ION") == 0)
-					m_nChannel = 3;
+					m_nChannel = CalResponseData.ION1;
 			}
 			else if (arguments[0].CompareTo("CH2") == 0)
 			{
 				if (arguments[1].CompareTo("pH") == 0)
-					m_nChannel = 4;
+					m_nChannel = CalResponseData.PH2;
 				else if (arguments[1].CompareTo("mV") == 0)
-					m_nChannel = 5;
+					m_nChannel = CalResponseData.MV2;
 				else if (arguments[1].CompareTo("ION") == 0)
-					m_nChannel = 6;
+					m_nChannel = CalResponseData.ION2;
 			}
 			else if (arguments[0].CompareTo("CH3") == 0)
 			{
 				if (arguments[1].CompareTo("DO") == 0)
-					m_nChannel = 7;
+					m_nChannel = CalResponseData.DO;
 				else if (arguments[1].CompareTo("BOD") == 0)
-					m_nChannel = 8;
+					m_nChannel = CalResponseData.BOD;
 				else if (arguments[1].CompareTo("OUR") == 0)
-					m_nChannel = 9;
+					m_nChannel = CalResponseData.OUR;
 				else if (arguments[1].CompareTo("SOUR") == 0)
-					m_nChannel = 10;
+					m_nChannel = CalResponseData.SOUR;
 			}
 			else if (arguments[0].CompareTo("CH4") == 0)
 			{
 				if (arguments[1].CompareTo("COND") == 0)
-					m_nChannel = 11;
+					m_nChannel = CalResponseData.CONDUCTIVITY;
 				else if (arguments[1].CompareTo("RES") == 0)
-					m_nChannel = 12;
+					m_nChannel = CalResponseData.RESISTIVITY;
 				else if (arguments[1].CompareTo("SAL") == 0)
-					m_nChannel = 14;
+					m_nChannel = CalResponseData.SALINITY;
 				else if (arguments[1].CompareTo("TDS") == 0)
-					m_nChannel = 13;
+					m_nChannel = CalResponseData.TDS;
 			}
 
 
@@ -92,7 +92,7 @@ namespace Library.Core
 		/// </summary>
 		public override List<IResponseData> ParseResponse(string message)
 		{
-			message = (String)message.TrimStart(new char[] { ' ', '\r', '\n', '>' });
+			message = message.TrimStart(new char[] { ' ', '\r', '\n', '>' });
 			String[] response = Parser.ParseMessage(message);
 			CalResponseData data = new CalResponseData(m_nChannel, response);
 			m_RespList.Add(data);

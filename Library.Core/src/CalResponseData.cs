@@ -67,7 +67,7 @@ namespace Library.Core
             : base(GET_CAL_RESPONSE_ID)
         {
             m_channel = channel;
-            if (GlobalData.MeterInfo.GetMeterModel() == 2)
+            if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB)
             {
                 // Replies too short to hold a header, or the record of their channel (pH 11 tokens,
                 // mV 10, ION 5, conductivity family 7), are kept as error text. The fields keep
@@ -95,8 +95,7 @@ namespace Library.Core
                 m_strUserId = "";
                 m_strCalLogId = "";
 
-                // The literal 1 here is the same value as PH1.
-                if (m_channel == 1 || m_channel == PH2 )
+                if (m_channel == PH1 || m_channel == PH2 )
                 {
                     m_strBufferGroup = tokens[4];
                     m_fOffset = tokens[5];

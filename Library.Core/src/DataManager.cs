@@ -54,8 +54,8 @@ namespace Library.Core
         /// Set when the port settings change; the channel is rebuilt lazily on the next command,
         /// not at once.
         /// </summary>
-        private bool m_RecreateRS232Communciation;
-        private bool m_RecreateUSBCommunciation;
+        private bool m_RecreateRS232Communication;
+        private bool m_RecreateUSBCommunication;
 
          /// <summary>
         /// This function gets singleton instance of the DataManager class
@@ -88,8 +88,8 @@ namespace Library.Core
         /// </summary>
         private DataManager()
         {
-            m_RecreateRS232Communciation = false;
-            m_RecreateUSBCommunciation = false;
+            m_RecreateRS232Communication = false;
+            m_RecreateUSBCommunication = false;
 
             communicationChannelRS232 = ChannelFactory.GetCommunicationChannel(Protocol.RS232);
             communicationChannel = communicationChannelRS232;
@@ -146,11 +146,9 @@ namespace Library.Core
                     {
                         calDataReceivingEvent.Set();
                     }
-                    string receivedPlain = e.ReceivedData;
                     // Trims prompt and line breaks from both ends only for the comparison; the
                     // untrimmed text is still what gets parsed.
-                    string temp = receivedPlain.TrimEnd(' ', '\r', '\n', '>');
-                    string tempData = temp.TrimStart(' ', '\r', '\n', '>');
+                    string tempData = e.ReceivedData.TrimEnd(' ', '\r', '\n', '>').TrimStart(' ', '\r', '\n', '>');
                     if (tempData.Length > 0 && !tempData.Contains(invalidCmdResponse))
                     {
                         List<IResponseData> output = deviceTransfer.lastCommand.ParseResponse(e.ReceivedData);
@@ -281,7 +279,7 @@ namespace Library.Core
         /// Closes whichever channel is current before taking the RS232 one. ChannelFactory hands out
         /// one instance per protocol, so it keeps the handlers the constructor gave it.
         /// </summary>
-        private void RecreateRS232CommnicationChannel()
+        private void RecreateRS232CommunicationChannel()
         {
             if (communicationChannel != null)
             {
@@ -292,13 +290,13 @@ namespace Library.Core
             communicationChannelRS232.Prompt = ">";
             communicationChannel = communicationChannelRS232;
 
-            m_RecreateRS232Communciation = false;
+            m_RecreateRS232Communication = false;
 
         }
 
         
 
-        private void RecreateUSBCommnicationChannel()
+        private void RecreateUSBCommunicationChannel()
         {
             if (communicationChannel != null)
             {
@@ -309,7 +307,7 @@ namespace Library.Core
             communicationChannelUSB.Prompt = ">";
             communicationChannel = communicationChannelUSB;
 
-            m_RecreateUSBCommunciation = false;
+            m_RecreateUSBCommunication = false;
 
         }
         #endregion
@@ -402,7 +400,7 @@ namespace Library.Core
             }
             GlobalData.CommPortToUse = comPort;
             GlobalData.BaudRateToUse = baudRate;
-            m_RecreateRS232Communciation = true;
+            m_RecreateRS232Communication = true;
         }
 
         /// <summary>
@@ -417,7 +415,7 @@ namespace Library.Core
                 return;
             }
             GlobalData.CommPortToUse = usbPort;
-            m_RecreateUSBCommunciation = true;
+            m_RecreateUSBCommunication = true;
         }
 
         /// <summary>
@@ -435,17 +433,17 @@ namespace Library.Core
             ICommunicationChannel tempChannel = null;
             if (usingCommProtocol == Protocol.RS232)
             {
-                if (m_RecreateRS232Communciation)
+                if (m_RecreateRS232Communication)
                 {
-                    RecreateRS232CommnicationChannel();
+                    RecreateRS232CommunicationChannel();
                 }
                 tempChannel = communicationChannelRS232;
             }
             else if (usingCommProtocol == Protocol.USB)
             {
-                if (m_RecreateUSBCommunciation)
+                if (m_RecreateUSBCommunication)
                 {
-                    RecreateUSBCommnicationChannel();
+                    RecreateUSBCommunicationChannel();
                 }
                 tempChannel = communicationChannelUSB;
             }
@@ -503,17 +501,17 @@ namespace Library.Core
             ICommunicationChannel tempChannel = null;
             if (usingCommProtocol == Protocol.RS232)
             {
-                if (m_RecreateRS232Communciation)
+                if (m_RecreateRS232Communication)
                 {
-                    RecreateRS232CommnicationChannel();
+                    RecreateRS232CommunicationChannel();
                 }
                 tempChannel = communicationChannelRS232;
             }
             else if (usingCommProtocol == Protocol.USB)
             {
-                if (m_RecreateUSBCommunciation)
+                if (m_RecreateUSBCommunication)
                 {
-                    RecreateUSBCommnicationChannel();
+                    RecreateUSBCommunicationChannel();
                 }
                 tempChannel = communicationChannelUSB;
             }
@@ -565,17 +563,17 @@ namespace Library.Core
             ICommunicationChannel tempChannel = null;
             if (usingCommProtocol == Protocol.RS232)
             {
-                if (m_RecreateRS232Communciation)
+                if (m_RecreateRS232Communication)
                 {
-                    RecreateRS232CommnicationChannel();
+                    RecreateRS232CommunicationChannel();
                 }
                 tempChannel = communicationChannelRS232;
             }
             else if (usingCommProtocol == Protocol.USB)
             {
-                if (m_RecreateUSBCommunciation)
+                if (m_RecreateUSBCommunication)
                 {
-                    RecreateUSBCommnicationChannel();
+                    RecreateUSBCommunicationChannel();
                 }
                 tempChannel = communicationChannelUSB;
             }
@@ -631,17 +629,17 @@ namespace Library.Core
             ICommunicationChannel tempChannel = null;
             if (usingCommProtocol == Protocol.RS232)
             {
-                if (m_RecreateRS232Communciation)
+                if (m_RecreateRS232Communication)
                 {
-                    RecreateRS232CommnicationChannel();
+                    RecreateRS232CommunicationChannel();
                 }
                 tempChannel = communicationChannelRS232;
             }
             else if (usingCommProtocol == Protocol.USB)
             {
-                if (m_RecreateUSBCommunciation)
+                if (m_RecreateUSBCommunication)
                 {
-                    RecreateUSBCommnicationChannel();
+                    RecreateUSBCommunicationChannel();
                 }
                 tempChannel = communicationChannelUSB;
             }
@@ -698,17 +696,17 @@ namespace Library.Core
             ICommunicationChannel tempChannel = null;
             if (usingCommProtocol == Protocol.RS232)
             {
-                if (m_RecreateRS232Communciation)
+                if (m_RecreateRS232Communication)
                 {
-                    RecreateRS232CommnicationChannel();
+                    RecreateRS232CommunicationChannel();
                 }
                 tempChannel = communicationChannelRS232;
             }
             else if (usingCommProtocol == Protocol.USB)
             {
-                if (m_RecreateUSBCommunciation)
+                if (m_RecreateUSBCommunication)
                 {
-                    RecreateUSBCommnicationChannel();
+                    RecreateUSBCommunicationChannel();
                 }
                 tempChannel = communicationChannelUSB;
             }
@@ -781,17 +779,17 @@ namespace Library.Core
             ICommunicationChannel tempChannel = null;
             if (usingCommProtocol == Protocol.RS232)
             {
-                if (m_RecreateRS232Communciation)
+                if (m_RecreateRS232Communication)
                 {
-                    RecreateRS232CommnicationChannel();
+                    RecreateRS232CommunicationChannel();
                 }
                 tempChannel = communicationChannelRS232;
             }
             else if (usingCommProtocol == Protocol.USB)
             {
-                if (m_RecreateUSBCommunciation)
+                if (m_RecreateUSBCommunication)
                 {
-                    RecreateUSBCommnicationChannel();
+                    RecreateUSBCommunicationChannel();
                 }
                 tempChannel = communicationChannelUSB;
             }
@@ -855,17 +853,17 @@ namespace Library.Core
             ICommunicationChannel tempChannel = null;
             if (usingCommProtocol == Protocol.RS232)
             {
-                if (m_RecreateRS232Communciation)
+                if (m_RecreateRS232Communication)
                 {
-                    RecreateRS232CommnicationChannel();
+                    RecreateRS232CommunicationChannel();
                 }
                 tempChannel = communicationChannelRS232;
             }
             else if (usingCommProtocol == Protocol.USB)
             {
-                if (m_RecreateUSBCommunciation)
+                if (m_RecreateUSBCommunication)
                 {
-                    RecreateUSBCommnicationChannel();
+                    RecreateUSBCommunicationChannel();
                 }
                 tempChannel = communicationChannelUSB;
             }
@@ -923,17 +921,17 @@ namespace Library.Core
             ICommunicationChannel tempChannel = null;
             if (usingCommProtocol == Protocol.RS232)
             {
-                if (m_RecreateRS232Communciation)
+                if (m_RecreateRS232Communication)
                 {
-                    RecreateRS232CommnicationChannel();
+                    RecreateRS232CommunicationChannel();
                 }
                 tempChannel = communicationChannelRS232;
             }
             else if (usingCommProtocol == Protocol.USB)
             {
-                if (m_RecreateUSBCommunciation)
+                if (m_RecreateUSBCommunication)
                 {
-                    RecreateUSBCommnicationChannel();
+                    RecreateUSBCommunicationChannel();
                 }
                 tempChannel = communicationChannelUSB;
             }
@@ -991,17 +989,17 @@ namespace Library.Core
             ICommunicationChannel tempChannel = null;
             if (usingCommProtocol == Protocol.RS232)
             {
-                if (m_RecreateRS232Communciation)
+                if (m_RecreateRS232Communication)
                 {
-                    RecreateRS232CommnicationChannel();
+                    RecreateRS232CommunicationChannel();
                 }
                 tempChannel = communicationChannelRS232;
             }
             else if (usingCommProtocol == Protocol.USB)
             {
-                if (m_RecreateUSBCommunciation)
+                if (m_RecreateUSBCommunication)
                 {
-                    RecreateUSBCommnicationChannel();
+                    RecreateUSBCommunicationChannel();
                 }
                 tempChannel = communicationChannelUSB;
             }

@@ -196,11 +196,11 @@ namespace Library.Core
                 m_channel_3_Data.m_strConcentrationUnit = resp.m_DOMeasData.m_strConcentrationUnit;
                 m_channel_3_Data.m_fCurrentValue = resp.m_DOMeasData.m_fCurrentValue;
                 m_channel_3_Data.m_strCurrentUnit = resp.m_DOMeasData.m_strCurrentUnit;
-                m_channel_3_Data.m_fTempValue = resp.m_DOMeasData.m_fTempValue; ;
-                m_channel_3_Data.m_strTempUnit = resp.m_DOMeasData.m_strTempUnit; ;
-                m_channel_3_Data.m_fPressureValue = resp.m_DOMeasData.m_fPressureValue; ;
+                m_channel_3_Data.m_fTempValue = resp.m_DOMeasData.m_fTempValue;
+                m_channel_3_Data.m_strTempUnit = resp.m_DOMeasData.m_strTempUnit;
+                m_channel_3_Data.m_fPressureValue = resp.m_DOMeasData.m_fPressureValue;
                 m_channel_3_Data.m_strPressureUnit = resp.m_DOMeasData.m_strPressureUnit;
-                m_channel_3_Data.m_fSalinityValue = resp.m_DOMeasData.m_fSalinityValue; ;
+                m_channel_3_Data.m_fSalinityValue = resp.m_DOMeasData.m_fSalinityValue;
                 m_channel_3_Data.m_strSalinityUnit = resp.m_DOMeasData.m_strSalinityUnit;
                 m_channel_3_Data.m_strChannel = resp.m_DOMeasData.m_strChannel;
                 m_channel_3_Data.m_strStdNo = resp.m_DOMeasData.m_strStdNo;
@@ -211,17 +211,17 @@ namespace Library.Core
             {
                 // The BOD, OUR and SOUR replies come in separate types, which is why each branch
                 // repeats the same copy.
-                BODMeasRespData resp = (BODMeasRespData)responseData; ;
+                BODMeasRespData resp = (BODMeasRespData)responseData;
                 m_channel_3_Data.m_strSampleId = resp.m_BODMeasData.m_strSampleId;
                 m_channel_3_Data.m_fConcentrationValue = resp.m_BODMeasData.m_fConcentrationValue;
                 m_channel_3_Data.m_strConcentrationUnit = resp.m_BODMeasData.m_strConcentrationUnit;
                 m_channel_3_Data.m_fCurrentValue = resp.m_BODMeasData.m_fCurrentValue;
                 m_channel_3_Data.m_strCurrentUnit = resp.m_BODMeasData.m_strCurrentUnit;
-                m_channel_3_Data.m_fTempValue = resp.m_BODMeasData.m_fTempValue; ;
-                m_channel_3_Data.m_strTempUnit = resp.m_BODMeasData.m_strTempUnit; ;
-                m_channel_3_Data.m_fPressureValue = resp.m_BODMeasData.m_fPressureValue; ;
+                m_channel_3_Data.m_fTempValue = resp.m_BODMeasData.m_fTempValue;
+                m_channel_3_Data.m_strTempUnit = resp.m_BODMeasData.m_strTempUnit;
+                m_channel_3_Data.m_fPressureValue = resp.m_BODMeasData.m_fPressureValue;
                 m_channel_3_Data.m_strPressureUnit = resp.m_BODMeasData.m_strPressureUnit;
-                m_channel_3_Data.m_fSalinityValue = resp.m_BODMeasData.m_fSalinityValue; ;
+                m_channel_3_Data.m_fSalinityValue = resp.m_BODMeasData.m_fSalinityValue;
                 m_channel_3_Data.m_strSalinityUnit = resp.m_BODMeasData.m_strSalinityUnit;
                 m_channel_3_Data.m_strChannel = resp.m_BODMeasData.m_strChannel;
                 m_channel_3_Data.m_strStdNo = resp.m_BODMeasData.m_strStdNo;
@@ -236,11 +236,11 @@ namespace Library.Core
                 m_channel_3_Data.m_strConcentrationUnit = resp.m_OURMeasData.m_strConcentrationUnit;
                 m_channel_3_Data.m_fCurrentValue = resp.m_OURMeasData.m_fCurrentValue;
                 m_channel_3_Data.m_strCurrentUnit = resp.m_OURMeasData.m_strCurrentUnit;
-                m_channel_3_Data.m_fTempValue = resp.m_OURMeasData.m_fTempValue; ;
-                m_channel_3_Data.m_strTempUnit = resp.m_OURMeasData.m_strTempUnit; ;
-                m_channel_3_Data.m_fPressureValue = resp.m_OURMeasData.m_fPressureValue; ;
+                m_channel_3_Data.m_fTempValue = resp.m_OURMeasData.m_fTempValue;
+                m_channel_3_Data.m_strTempUnit = resp.m_OURMeasData.m_strTempUnit;
+                m_channel_3_Data.m_fPressureValue = resp.m_OURMeasData.m_fPressureValue;
                 m_channel_3_Data.m_strPressureUnit = resp.m_OURMeasData.m_strPressureUnit;
-                m_channel_3_Data.m_fSalinityValue = resp.m_OURMeasData.m_fSalinityValue; ;
+                m_channel_3_Data.m_fSalinityValue = resp.m_OURMeasData.m_fSalinityValue;
                 m_channel_3_Data.m_strSalinityUnit = resp.m_OURMeasData.m_strSalinityUnit;
                 m_channel_3_Data.m_strChannel = resp.m_OURMeasData.m_strChannel;
                 m_channel_3_Data.m_strStdNo = resp.m_OURMeasData.m_strStdNo;
@@ -249,17 +249,17 @@ namespace Library.Core
             }
             else if (respId == (int)Configuration.GET_SOUR_MEAS)
             {
-                SOURMeasRespData resp = (SOURMeasRespData)responseData; ;
+                SOURMeasRespData resp = (SOURMeasRespData)responseData;
                 m_channel_3_Data.m_strSampleId = resp.m_SOURMeasData.m_strSampleId;
                 m_channel_3_Data.m_fConcentrationValue = resp.m_SOURMeasData.m_fConcentrationValue;
                 m_channel_3_Data.m_strConcentrationUnit = resp.m_SOURMeasData.m_strConcentrationUnit;
                 m_channel_3_Data.m_fCurrentValue = resp.m_SOURMeasData.m_fCurrentValue;
                 m_channel_3_Data.m_strCurrentUnit = resp.m_SOURMeasData.m_strCurrentUnit;
-                m_channel_3_Data.m_fTempValue = resp.m_SOURMeasData.m_fTempValue; ;
-                m_channel_3_Data.m_strTempUnit = resp.m_SOURMeasData.m_strTempUnit; ;
-                m_channel_3_Data.m_fPressureValue = resp.m_SOURMeasData.m_fPressureValue; ;
+                m_channel_3_Data.m_fTempValue = resp.m_SOURMeasData.m_fTempValue;
+                m_channel_3_Data.m_strTempUnit = resp.m_SOURMeasData.m_strTempUnit;
+                m_channel_3_Data.m_fPressureValue = resp.m_SOURMeasData.m_fPressureValue;
                 m_channel_3_Data.m_strPressureUnit = resp.m_SOURMeasData.m_strPressureUnit;
-                m_channel_3_Data.m_fSalinityValue = resp.m_SOURMeasData.m_fSalinityValue; ;
+                m_channel_3_Data.m_fSalinityValue = resp.m_SOURMeasData.m_fSalinityValue;
                 m_channel_3_Data.m_strSalinityUnit = resp.m_SOURMeasData.m_strSalinityUnit;
                 m_channel_3_Data.m_strChannel = resp.m_SOURMeasData.m_strChannel;
                 m_channel_3_Data.m_strStdNo = resp.m_SOURMeasData.m_strStdNo;

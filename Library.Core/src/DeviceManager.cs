@@ -267,7 +267,6 @@ namespace Library.Core
 					//
 					currentlyConnectedMeter = null;
 
-					currentlyConnectedMeter = null;
 					if (GlobalData.SessionData != null)
 					{
 						GlobalData.SessionData.DeviceInfo = string.Empty;

@@ -177,8 +177,7 @@ namespace Library.Core
 		{
 			// Leading and trailing line feeds are stripped before tokenizing, so a reply framed by
 			// blank lines parses the same as a bare one.
-			string tmp = message.TrimStart('\n');
-			message = tmp.TrimEnd('\n');
+			message = message.TrimStart('\n').TrimEnd('\n');
 			string[] tokens = Parser.ParseMessage(message);
 			DeviceModeResponseData resp = new DeviceModeResponseData(tokens);
 

@@ -59,8 +59,7 @@ namespace Library.Core
             channel = arguments[0];
             parameter = arguments[1];
 
-            string commandString = "GETLOG" + " " + channel + " " + parameter + '\r';
-            return commandString;
+            return "GETLOG" + " " + channel + " " + parameter + '\r';
         }
 
         /// <summary>
@@ -116,19 +115,19 @@ namespace Library.Core
                     if (parameter.CompareTo("pH") == 0)
                     {
                         String[] tokens = Parser.ParseMessage(line);
-                        pHLogResponseData respdataph = new pHLogResponseData(tokens, 251);
+                        pHLogResponseData respdataph = new pHLogResponseData(tokens, pHLogResponseData.CH1_pH_LOG_RESPONSE_ID);
                         m_RespList.Add(respdataph);
                     }
                     else if (parameter.CompareTo("mV") == 0)
                     {
                         String[] tokens = Parser.ParseMessage(line);
-                        mVLogResponseData respdatamv = new mVLogResponseData(tokens, 253);
+                        mVLogResponseData respdatamv = new mVLogResponseData(tokens, mVLogResponseData.CH1_mV_LOG_RESPONSE_ID);
                         m_RespList.Add(respdatamv);
                     }
                     else if (parameter.CompareTo("ION") == 0)
                     {
                         String[] tokens = Parser.ParseMessage(line);
-                        IonLogResponseData respdataion = new IonLogResponseData(tokens, 255);
+                        IonLogResponseData respdataion = new IonLogResponseData(tokens, IonLogResponseData.CH1_ION_LOG_RESPONSE_ID);
                         m_RespList.Add(respdataion);
                     }
                 }
@@ -138,19 +137,19 @@ namespace Library.Core
                     if (parameter.CompareTo("pH") == 0)
                     {
                         String[] tokens = Parser.ParseMessage(line);
-                        pHLogResponseData respdataph = new pHLogResponseData(tokens, 252);
+                        pHLogResponseData respdataph = new pHLogResponseData(tokens, pHLogResponseData.CH2_pH_LOG_RESPONSE_ID);
                         m_RespList.Add(respdataph);
                     }
                     else if (parameter.CompareTo("mV") == 0)
                     {
                         String[] tokens = Parser.ParseMessage(line);
-                        mVLogResponseData respdatamv = new mVLogResponseData(tokens, 254);
+                        mVLogResponseData respdatamv = new mVLogResponseData(tokens, mVLogResponseData.CH2_mV_LOG_RESPONSE_ID);
                         m_RespList.Add(respdatamv);
                     }
                     else if (parameter.CompareTo("ION") == 0)
                     {
                         String[] tokens = Parser.ParseMessage(line);
-                        IonLogResponseData respdataion = new IonLogResponseData(tokens, 256);
+                        IonLogResponseData respdataion = new IonLogResponseData(tokens, IonLogResponseData.CH2_ION_LOG_RESPONSE_ID);
                         m_RespList.Add(respdataion);
                     }
                 }
@@ -160,25 +159,25 @@ namespace Library.Core
                     if (parameter.CompareTo("DO") == 0)
                     {
                         String[] tokens = Parser.ParseMessage(line);
-                        DOLogResponseData respdatado = new DOLogResponseData(tokens, 257);
+                        DOLogResponseData respdatado = new DOLogResponseData(tokens, DOLogResponseData.CH3_DO_LOG_RESPONSE_ID);
                         m_RespList.Add(respdatado);
                     }
                     else if (parameter.CompareTo("BOD") == 0)
                     {
                         String[] tokens = Parser.ParseMessage(line);
-                        BODLogResponseData respdatabod = new BODLogResponseData(tokens, 258);
+                        BODLogResponseData respdatabod = new BODLogResponseData(tokens, BODLogResponseData.CH3_BOD_LOG_RESPONSE_ID);
                         m_RespList.Add(respdatabod);
                     }
                     else if (parameter.CompareTo("OUR") == 0)
                     {
                         String[] tokens = Parser.ParseMessage(line);
-                        OURLogResponseData respdataour = new OURLogResponseData(tokens, 259);
+                        OURLogResponseData respdataour = new OURLogResponseData(tokens, OURLogResponseData.CH3_OUR_LOG_RESPONSE_ID);
                         m_RespList.Add(respdataour);
                     }
                     else if (parameter.CompareTo("SOUR") == 0)
                     {
                         String[] tokens = Parser.ParseMessage(line);
-                        SOURLogResponseData respdatasour = new SOURLogResponseData(tokens, 260);
+                        SOURLogResponseData respdatasour = new SOURLogResponseData(tokens, SOURLogResponseData.CH3_SOUR_LOG_RESPONSE_ID);
                         m_RespList.Add(respdatasour);
                     }
                 }
@@ -188,13 +187,13 @@ namespace Library.Core
                     if (parameter.CompareTo("COND") == 0)
                     {
                         String[] tokens = Parser.ParseMessage(line);
-                        CondLogResponseData respdatacond = new CondLogResponseData(tokens, 261);
+                        CondLogResponseData respdatacond = new CondLogResponseData(tokens, CondLogResponseData.CH4_COND_LOG_RESPONSE_ID);
                         m_RespList.Add(respdatacond);
                     }
                     else if (parameter.CompareTo("RES") == 0)
                     {
                         String[] tokens = Parser.ParseMessage(line);
-                        ResistLogResponseData respdataresist = new ResistLogResponseData(tokens, 262);
+                        ResistLogResponseData respdataresist = new ResistLogResponseData(tokens, ResistLogResponseData.CH4_RESIST_LOG_RESPONSE_ID);
                         m_RespList.Add(respdataresist);
                     }
                     else if (parameter.CompareTo("SAL") == 0)

@@ -69,7 +69,7 @@ namespace Library.Core
             String[] channelTokens3 = null;
             String[] channelTokens4 = null;
 
-            if (GlobalData.MeterInfo.GetMeterModel() == 2)
+            if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB)
             {
                 headerCount = 4;
             }
@@ -81,7 +81,7 @@ namespace Library.Core
 
             BaseMeasData headerData = new BaseMeasData();
 
-            if (GlobalData.MeterInfo.GetMeterModel() == 2)
+            if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB)
             {
                 headerData.m_strCompany = "";
                 headerData.m_strModel = tokens[0].Trim();
@@ -119,11 +119,11 @@ namespace Library.Core
 
             switch (DeviceMode.Instance.CH1) 
             {
-                case 1:
+                case DeviceMode.PH:
                     {
                         // The second argument is the response id for this channel and mode. CH1
                         // uses 235, 237 and 239, and CH2 uses 236, 238 and 240.
-                        pHMeasRespData pHData = new pHMeasRespData(channelTokens, 235);
+                        pHMeasRespData pHData = new pHMeasRespData(channelTokens, pHMeasRespData.CH1_pH_MEAS_RESPONSE_ID);
                         pHData.m_pHMeasData.SetHeader(headerData);
                         m_RespList.Add(pHData);
 
@@ -142,9 +142,9 @@ namespace Library.Core
                         break;
                     }
 
-                case 2:
+                case DeviceMode.MV:
                     {
-                        mVMeasRespData mVData = new mVMeasRespData(channelTokens, 237);
+                        mVMeasRespData mVData = new mVMeasRespData(channelTokens, mVMeasRespData.CH1_mV_MEAS_RESPONSE_ID);
                         mVData.m_mVMeasData.SetHeader(headerData);
                         m_RespList.Add(mVData);
 
@@ -164,9 +164,9 @@ namespace Library.Core
                         break;
                     }
 
-                case 3:
+                case DeviceMode.ION:
                     {
-                        IonMeasRespData ionData = new IonMeasRespData(channelTokens, 239);
+                        IonMeasRespData ionData = new IonMeasRespData(channelTokens, IonMeasRespData.CH1_ION_MEAS_RESPONSE_ID);
                         ionData.m_IonMeasData.SetHeader(headerData);
                         m_RespList.Add(ionData);
 
@@ -186,7 +186,7 @@ namespace Library.Core
                         break;
                     }
                 // Mode 0 means CH1 is off. All tokens go to CH2 untouched.
-                case 0:
+                case DeviceMode.NONE:
                     {
                         channelTokens2 = new String[channelTokens.Length];
                         channelTokens.CopyTo(channelTokens2, 0);
@@ -201,11 +201,11 @@ namespace Library.Core
 
             switch (DeviceMode.Instance.CH2)
             {
-                case 1:
+                case DeviceMode.PH:
                     {
                         // Same pattern as CH1, but fed only the tokens left after CH1 and with CH2
                         // response ids.
-                        pHMeasRespData pHData = new pHMeasRespData(channelTokens2, 236);
+                        pHMeasRespData pHData = new pHMeasRespData(channelTokens2, pHMeasRespData.CH2_pH_MEAS_RESPONSE_ID);
                         pHData.m_pHMeasData.SetHeader(headerData);
                         m_RespList.Add(pHData);
 
@@ -225,9 +225,9 @@ namespace Library.Core
                         break;
                     }
 
-                case 2:
+                case DeviceMode.MV:
                     {
-                        mVMeasRespData mVData = new mVMeasRespData(channelTokens2, 238);
+                        mVMeasRespData mVData = new mVMeasRespData(channelTokens2, mVMeasRespData.CH2_mV_MEAS_RESPONSE_ID);
                         mVData.m_mVMeasData.SetHeader(headerData);
                         m_RespList.Add(mVData);
 
@@ -247,9 +247,9 @@ namespace Library.Core
                         break;
                     }
 
-                case 3:
+                case DeviceMode.ION:
                     {
-                        IonMeasRespData ionData = new IonMeasRespData(channelTokens2, 240);
+                        IonMeasRespData ionData = new IonMeasRespData(channelTokens2, IonMeasRespData.CH2_ION_MEAS_RESPONSE_ID);
                         ionData.m_IonMeasData.SetHeader(headerData);
                         m_RespList.Add(ionData);
 
@@ -269,7 +269,7 @@ namespace Library.Core
                         break;
                     }
 
-                case 0:
+                case DeviceMode.NONE:
                     {
                         channelTokens3 = new String[channelTokens2.Length];
                         channelTokens2.CopyTo(channelTokens3, 0);
@@ -285,9 +285,9 @@ namespace Library.Core
             // CH3 modes are 4 to 7, mapped to DO, BOD, OUR and SOUR with ids 241 to 244.
             switch (DeviceMode.Instance.CH3)
             {
-                case 4:
+                case DeviceMode.DO:
                     {
-                        DOMeasRespData doData = new DOMeasRespData(channelTokens3, 241);
+                        DOMeasRespData doData = new DOMeasRespData(channelTokens3, DOMeasRespData.DO_MEAS_RESPONSE_ID);
                         doData.m_DOMeasData.SetHeader(headerData);
                         m_RespList.Add(doData);
 
@@ -306,9 +306,9 @@ namespace Library.Core
                         break;
                     }
 
-                case 5:
+                case DeviceMode.BOD:
                     {
-                        BODMeasRespData bodData = new BODMeasRespData(channelTokens3, 242);
+                        BODMeasRespData bodData = new BODMeasRespData(channelTokens3, BODMeasRespData.BOD_MEAS_RESPONSE_ID);
                         bodData.m_BODMeasData.SetHeader(headerData);
                         m_RespList.Add(bodData);
 
@@ -327,9 +327,9 @@ namespace Library.Core
                         break;
                     }
 
-                case 6:
+                case DeviceMode.OUR:
                     {
-                        OURMeasRespData ourData = new OURMeasRespData(channelTokens3, 243);
+                        OURMeasRespData ourData = new OURMeasRespData(channelTokens3, OURMeasRespData.OUR_MEAS_RESPONSE_ID);
                         ourData.m_OURMeasData.SetHeader(headerData);
                         m_RespList.Add(ourData);
 
@@ -348,9 +348,9 @@ namespace Library.Core
                         break;
                     }
 
-                case 7:
+                case DeviceMode.SOUR:
                     {
-                        SOURMeasRespData sourData = new SOURMeasRespData(channelTokens3, 244);
+                        SOURMeasRespData sourData = new SOURMeasRespData(channelTokens3, SOURMeasRespData.SOUR_MEAS_RESPONSE_ID);
                         sourData.m_SOURMeasData.SetHeader(headerData);
                         m_RespList.Add(sourData);
 
@@ -369,7 +369,7 @@ namespace Library.Core
                         break;
                     }
 
-                case 0:
+                case DeviceMode.NONE:
                     {
                         channelTokens4 = new String[channelTokens3.Length];
                         channelTokens3.CopyTo(channelTokens4, 0);
@@ -386,38 +386,38 @@ namespace Library.Core
             // to 11 map to ids 245 to 248.
             switch (DeviceMode.Instance.CH4)
             {
-                case 8:
+                case DeviceMode.CONDUCTIVITY:
                     {
-                        CondMeasRespData condData = new CondMeasRespData(channelTokens4, 245);
+                        CondMeasRespData condData = new CondMeasRespData(channelTokens4, CondMeasRespData.COND_MEAS_RESPONSE_ID);
                         condData.m_CondMeasData.SetHeader(headerData);
                         m_RespList.Add(condData);
                         break;
                     }
 
-                case 9:
+                case DeviceMode.RESISTIVITY:
                     {
-                        ResistMeasRespData resistData = new ResistMeasRespData(channelTokens4, 246);
+                        ResistMeasRespData resistData = new ResistMeasRespData(channelTokens4, ResistMeasRespData.RESIST_MEAS_RESPONSE_ID);
                         resistData.m_ResistMeasData.SetHeader(headerData);
                         m_RespList.Add(resistData);
                         break;
                     }
 
-                case 10:
+                case DeviceMode.TDS:
                     {
-                        TDSMeasRespData tdsData = new TDSMeasRespData(channelTokens4, 247);
+                        TDSMeasRespData tdsData = new TDSMeasRespData(channelTokens4, TDSMeasRespData.TDS_MEAS_RESPONSE_ID);
                         tdsData.m_TdsMeasData.SetHeader(headerData);
                         m_RespList.Add(tdsData);
                         break;
                     }
 
-                case 11:
+                case DeviceMode.SALINITY:
                     {
-                        SalMeasRespData salData = new SalMeasRespData(channelTokens4, 248);
+                        SalMeasRespData salData = new SalMeasRespData(channelTokens4, SalMeasRespData.SAL_MEAS_RESPONSE_ID);
                         salData.m_SalMeasData.SetHeader(headerData);
                         m_RespList.Add(salData);
                         break;
                     }
-                case 0:
+                case DeviceMode.NONE:
                     {
                         break;
                     }
@@ -456,7 +456,7 @@ namespace Library.Core
 
             string dateStr = date;
             string timeStr = time;
-            bool bIsAM = false;
+            bool hasAmPm = false;
             string monthStr = "";
             string[] dateTokens;
             string[] timeTokens;
@@ -506,7 +506,7 @@ namespace Library.Core
 
                 // Parse the time string
                 timeStr = timeStr.TrimEnd(new char[] { ',', ' ', '\r' });
-                timeTokens = timeStr.Split(new char[] { ':', ' ' }); ;
+                timeTokens = timeStr.Split(new char[] { ':', ' ' });
                 if (timeTokens.Length >= 3)
                 {
                     // Get the value of the time.
@@ -516,7 +516,7 @@ namespace Library.Core
 
                     if (timeTokens.Length > 3)
                     {
-                        bIsAM = true;
+                        hasAmPm = true;
                         // 12 PM stays at 12, and 12 AM is mapped to 0.
                         if ( timeTokens[3].ToUpper().Contains("PM") && hour < 12 )
                         {
@@ -548,8 +548,6 @@ namespace Library.Core
             }
             else
             {
-                OnlineDataManager _OnlineDataManager = OnlineDataManager.CurrentInstance;
-
                 // The expected time comes from the previous expected time plus the rate, not from
                 // the meter's clock. Errors do not accumulate. For example, start 10:00:00 with
                 // rate 3 gives an expected 10:00:03; if the meter says 10:00:05, the drift is -2.
@@ -558,9 +556,9 @@ namespace Library.Core
 
                 // The whole difference in seconds is reported, so a drift of 1 minute 5 seconds is
                 // reported as 65.
-                int indiDiff = (int)timeDiff.TotalSeconds;
-                _OnlineDataManager.SetUpdateRateAdjustment(indiDiff);
-                Console.WriteLine("Adjustment: " + indiDiff);
+                int driftSeconds = (int)timeDiff.TotalSeconds;
+                OnlineDataManager.CurrentInstance.SetUpdateRateAdjustment(driftSeconds);
+                Console.WriteLine("Adjustment: " + driftSeconds);
                 // The month text is rebuilt from the expected time, since adding seconds can roll
                 // into the next month.
                 switch (startMeasTime.Month)
@@ -583,17 +581,17 @@ namespace Library.Core
                 // Reads the original, untrimmed argument again, only to decide whether the output
                 // should keep the AM/PM form.
                 timeStr = time.TrimEnd(new char[] { ',', ' ', '\r' });
-                timeTokens = timeStr.Split(new char[] { ':', ' ' }); ;
+                timeTokens = timeStr.Split(new char[] { ':', ' ' });
                 if (timeTokens.Length > 3)
                 {
-                    bIsAM = true;
+                    hasAmPm = true;
                 }
             }
 
             // The output uses the same layout as the input. The year is written as two digits
             // relative to 2000.
             date = startMeasTime.Day.ToString("D2") + "-" + monthStr + "-" + (startMeasTime.Year - 2000).ToString("D2");
-            if (bIsAM)
+            if (hasAmPm)
             {
                 // Hour 0 is written as "12 AM", and hour 12 as "12 PM".
                 if (startMeasTime.Hour >= 12)
@@ -628,7 +626,7 @@ namespace Library.Core
 
             string dateStr = date;
             string timeStr = time;
-            bool bIsAM = false;
+            bool hasAmPm = false;
             string[] dateTokens;
             string[] timeTokens;
 
@@ -654,7 +652,7 @@ namespace Library.Core
 
                 // Parse the time string
                 timeStr = timeStr.TrimEnd(new char[] { ',', ' ', '\r' });
-                timeTokens = timeStr.Split(new char[] { ':', ' ' }); ;
+                timeTokens = timeStr.Split(new char[] { ':', ' ' });
                 if (timeTokens.Length >= 3)
                 {
                     // Get the value of the time.
@@ -664,7 +662,7 @@ namespace Library.Core
 
                     if (timeTokens.Length > 3)
                     {
-                        bIsAM = true;
+                        hasAmPm = true;
                         if ( timeTokens[3].ToUpper().Contains("PM") && hour < 12 )
                         {
                             hour += 12;
@@ -685,8 +683,6 @@ namespace Library.Core
                 return;
             }
 
-            thisDataTime = new DateTime(year, month, day, hour, minute, second);
-
             if (startMeasTime.Year == 1 && startMeasTime.Month == 1 &&
                 startMeasTime.Day == 1 && startMeasTime.Hour == 0 &&
                 startMeasTime.Minute == 0 && startMeasTime.Second == 0)
@@ -695,10 +691,8 @@ namespace Library.Core
             }
             else
             {
-                OnlineDataManager _OnlineDataManager = OnlineDataManager.CurrentInstance;
-
                 startMeasTime = startMeasTime.AddSeconds(measRate);
-                _OnlineDataManager.SetUpdateRateAdjustment((int)startMeasTime.Subtract(thisDataTime).TotalSeconds);
+                OnlineDataManager.CurrentInstance.SetUpdateRateAdjustment((int)startMeasTime.Subtract(thisDataTime).TotalSeconds);
 
                 dateStr = date.Trim(new char[] { ' ', '\r', '\n' });
                 dateTokens = dateStr.Split(new char[] { '-' });
@@ -717,16 +711,16 @@ namespace Library.Core
             
 
                 timeStr = time.TrimEnd(new char[] { ',', ' ', '\r' });
-                timeTokens = timeStr.Split(new char[] { ':', ' ' }); ;
+                timeTokens = timeStr.Split(new char[] { ':', ' ' });
                 if (timeTokens.Length > 3)
                 {
-                    bIsAM = true;
+                    hasAmPm = true;
                 }
             }
 
             // Written back as "MM-DD-YY". For example, 3 Feb 2024 gives "02-03-24".
             date = startMeasTime.Month.ToString("D2") + "-" + startMeasTime.Day.ToString("D2") + "-" + (startMeasTime.Year - 2000).ToString("D2");
-            if (bIsAM)
+            if (hasAmPm)
             {
                 if (startMeasTime.Hour >= 12)
                 {

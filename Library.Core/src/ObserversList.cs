@@ -44,17 +44,13 @@ namespace Library.Core
 			{
 				foreach (IResponseData responseData in data)
 				{
+					int subscriptionId = responseData.GetId();
+					// A subscriber added twice for the same id receives the response twice.
+					foreach (Subscription subscription in m_allSubscriptionsList.ToArray())
 					{
-						IResponseData queuingData = responseData;
-						int subscriptionId = queuingData.GetId();
-						// A subscriber added twice for the same id receives the response twice.
-						foreach (Subscription subscription in m_allSubscriptionsList.ToArray())
+						if (subscription.GetResponseId() == subscriptionId)
 						{
-							Subscription queuingSubscription = subscription;
-							if (queuingSubscription.GetResponseId() == subscriptionId)
-							{
-								queuingSubscription.GetSubscriber().Callback(subscriptionId, queuingData);
-							}
+							subscription.GetSubscriber().Callback(subscriptionId, responseData);
 						}
 					}
 				}

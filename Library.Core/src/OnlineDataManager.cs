@@ -53,10 +53,10 @@ namespace Library.Core
 
 		#region Interop
 
-		[DllImport("winmm.dll", SetLastError=true)]
+		[DllImport(WINMM, SetLastError=true)]
 		static extern uint timeSetEvent(uint uDelay, uint uResolution, 
 						[MarshalAs(UnmanagedType.FunctionPtr)] MMTimerProc lpTimeProc, uint dwUser, int fuEvent);
-		[DllImport("winmm.dll")]
+		[DllImport(WINMM)]
 		static extern uint timeKillEvent(uint uTimerID);
 
 		private const string WINMM = "winmm.dll";
@@ -86,7 +86,7 @@ namespace Library.Core
 		/// Held in a field so the delegate passed to timeSetEvent stays reachable while the native
 		/// timer can still call it.
 		/// </summary>
-		private MMTimerProc hookProcDelegate;
+		private MMTimerProc timerProcDelegate;
 		private Thread	workerThread;
 		private Worker	workerObject = new Worker();
 		class Worker
@@ -186,7 +186,7 @@ namespace Library.Core
 			setErrorEvent = new AutoResetEvent(false);
 			timerId = 0;
 			// One delegate instance is reused for every timeSetEvent call.
-			hookProcDelegate = new MMTimerProc(TimerFunction);
+			timerProcDelegate = new MMTimerProc(TimerFunction);
 			workerThread = new Thread(workerObject.DoWork);
 		}
 		
@@ -252,7 +252,7 @@ namespace Library.Core
 				forceStopped = false;
 				// Passes 0 as the resolution; the last argument is TIME_PERIODIC, so the callback
 				// repeats every TIMER_MS.
-				timerId = timeSetEvent((uint)TIMER_MS, 0, hookProcDelegate, 0, TIME_PERIODIC);
+				timerId = timeSetEvent((uint)TIMER_MS, 0, timerProcDelegate, 0, TIME_PERIODIC);
 			}
 			else
 			{
@@ -340,7 +340,7 @@ namespace Library.Core
 				{
 					// A native timer that already exists is kept, so a repeated start does not
 					// create a second one.
-					timerId = timeSetEvent((uint)TIMER_MS, 0, hookProcDelegate, 0, TIME_PERIODIC);
+					timerId = timeSetEvent((uint)TIMER_MS, 0, timerProcDelegate, 0, TIME_PERIODIC);
 				}
 
 				// 혹시 HW 장애가 발생하면 thread timer로 데이터 갱신;
@@ -869,7 +869,7 @@ namespace Library.Core
 						nextCmd = 0;
 						respWaitCount = RESP_WAIT_COUNT;
 
-						Console.WriteLine(DateTime.Now.ToLongTimeString().ToString());
+						Console.WriteLine(DateTime.Now.ToLongTimeString());
 				
 						if(!DataManager.CurrentInstance.RetrieveMeasurementData(true))
 						{

@@ -12,7 +12,7 @@ namespace Library.Core
 			if (String.IsNullOrEmpty(message)) return null;
 			// Trailing commas are removed so no empty last field appears, e.g. "a,b,\r" splits to
 			// {"a","b"}.
-			message = (String)message.TrimEnd(new char[] { ',', ' ', '\r' }); // additional 'space' added in case that last character is ','.
+			message = message.TrimEnd(new char[] { ',', ' ', '\r' }); // additional 'space' added in case that last character is ','.
 			char[] chSeparator = new char[] { ',' };
 			return message.Split(chSeparator);
 		}

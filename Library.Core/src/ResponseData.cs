@@ -71,7 +71,7 @@ namespace Library.Core
 
             // The layout depends on the meter model read from GlobalData. That model must be set
             // before any response is parsed, and it is read again in each constructor.
-            if (GlobalData.MeterInfo.GetMeterModel() == 2)
+            if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB)
             {
                 m_pHMeasData.m_strSampleId = tokens[0].Trim();
                 m_pHMeasData.m_fpHValue = tokens[1].Trim();
@@ -145,9 +145,9 @@ namespace Library.Core
         /// Constructor
         /// </summary>
         public pHLogResponseData(String[] tokens, int id)
-            : base(Parser.SubArray(tokens, (GlobalData.MeterInfo.GetMeterModel() == 2) ? 4 : 7, tokens.Length - 1), id)
+            : base(Parser.SubArray(tokens, (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? 4 : 7, tokens.Length - 1), id)
         {
-            if (GlobalData.MeterInfo.GetMeterModel() == 2)
+            if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB)
             {
                 // A record too short to hold the header is not thrown away. It is flagged:
                 // errResponse is set and the header fields stay unset.
@@ -218,7 +218,7 @@ namespace Library.Core
             if (tokens.Length == 0)
                 return;
 
-            if (GlobalData.MeterInfo.GetMeterModel() == 2)
+            if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB)
             {
                 m_mVMeasData.m_strSampleId = tokens[0].Trim();
                 m_mVMeasData.m_fmVValue = tokens[1].Trim();
@@ -296,9 +296,9 @@ namespace Library.Core
         /// Constructor
         /// </summary>
         public mVLogResponseData(String[] tokens, int id)
-            : base(Parser.SubArray(tokens, (GlobalData.MeterInfo.GetMeterModel() == 2) ? 4 : 7, tokens.Length - 1), id)
+            : base(Parser.SubArray(tokens, (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? 4 : 7, tokens.Length - 1), id)
         {
-            if (GlobalData.MeterInfo.GetMeterModel() == 2)
+            if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB)
             {
                 if (tokens.Length < 4)
                 {
@@ -359,7 +359,7 @@ namespace Library.Core
             if (tokens.Length == 0)
                 return;
 
-            if (GlobalData.MeterInfo.GetMeterModel() == 2)
+            if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB)
             {
                 m_IonMeasData.m_strSampleId = tokens[0].Trim();
                 m_IonMeasData.m_fIonValue = tokens[1].Trim();
@@ -409,9 +409,9 @@ namespace Library.Core
         /// Constructor
         /// </summary>
         public IonLogResponseData(String[] tokens, int id)
-            : base(Parser.SubArray(tokens, (GlobalData.MeterInfo.GetMeterModel() == 2) ? 4 : 7, tokens.Length - 1), id)
+            : base(Parser.SubArray(tokens, (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? 4 : 7, tokens.Length - 1), id)
         {
-            if (GlobalData.MeterInfo.GetMeterModel() == 2)
+            if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB)
             {
                 if (tokens.Length < 4)
                 {
@@ -772,7 +772,7 @@ namespace Library.Core
             if (tokens.Length == 0)
                 return;
 
-            if (GlobalData.MeterInfo.GetMeterModel() == 2)
+            if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB)
             {
                 m_CondMeasData.m_strSampleId = tokens[0].Trim();
                 m_CondMeasData.m_fConductivityValue = tokens[1].Trim();
@@ -842,9 +842,9 @@ namespace Library.Core
         /// Constructor
         /// </summary>
         public CondLogResponseData(String[] tokens, int id)
-            : base(Parser.SubArray(tokens, (GlobalData.MeterInfo.GetMeterModel() == 2) ? 4 : 7, tokens.Length - 1), id)
+            : base(Parser.SubArray(tokens, (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? 4 : 7, tokens.Length - 1), id)
         {
-            if (GlobalData.MeterInfo.GetMeterModel() == 2)
+            if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB)
             {
                 if (tokens.Length < 4)
                 {
@@ -906,7 +906,7 @@ namespace Library.Core
             if (tokens.Length == 0)
                 return;
 
-            if (GlobalData.MeterInfo.GetMeterModel() == 2)
+            if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB)
             {
                 m_ResistMeasData.m_strSampleId = tokens[0].Trim();
                 m_ResistMeasData.m_fResistivityValue = tokens[1].Trim();
@@ -981,9 +981,9 @@ namespace Library.Core
         /// Constructor
         /// </summary>
         public ResistLogResponseData(String[] tokens, int id)
-            : base(Parser.SubArray(tokens, (GlobalData.MeterInfo.GetMeterModel() == 2) ? 4 : 7, tokens.Length - 1), id)
+            : base(Parser.SubArray(tokens, (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? 4 : 7, tokens.Length - 1), id)
         {
-            if (GlobalData.MeterInfo.GetMeterModel() == 2)
+            if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB)
             {
                 if (tokens.Length < 4)
                 {

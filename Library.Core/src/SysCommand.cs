@@ -37,8 +37,7 @@ namespace Library.Core
 				// The model starts after the space, e.g. "AB-3+ GAMMA" gives name "AB-3+" and
 				// model "GAMMA".
 				m_strModel = m_strDeviceName.Substring(index + 1);
-				string s = m_strDeviceName.Substring(0, index);
-				m_strDeviceName = s;
+				m_strDeviceName = m_strDeviceName.Substring(0, index);
 			}
 			catch (Exception)
 			{

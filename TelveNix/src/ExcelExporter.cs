@@ -23,24 +23,24 @@ namespace TelveNix
 
             try
             {
-                var newApp_0 = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+                var excelApp = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
                 // This adds a default workbook first; the workbook added below becomes the active
                 // one, so ActiveSheet refers to its sheet.
-                newApp_0.Application.Workbooks.Add(true);
-                newApp_0.Visible = true;
+                excelApp.Application.Workbooks.Add(true);
+                excelApp.Visible = true;
 
-                var newWorkBook_1 = newApp_0.Workbooks.Add(Microsoft.Office.Interop.Excel.XlSheetType.xlWorksheet);
+                var workbook = excelApp.Workbooks.Add(Microsoft.Office.Interop.Excel.XlSheetType.xlWorksheet);
 
-                Microsoft.Office.Interop.Excel.Worksheet newSheet_0 = (Microsoft.Office.Interop.Excel.Worksheet)newApp_0.ActiveSheet;
+                Microsoft.Office.Interop.Excel.Worksheet sheet = (Microsoft.Office.Interop.Excel.Worksheet)excelApp.ActiveSheet;
 
                 int colCount= lvView.Columns.Count;
 
                 // The header range runs from A1 to the cell under the last list column; with one
                 // column both corners are the same cell.
-                Microsoft.Office.Interop.Excel.Range bounds = (Microsoft.Office.Interop.Excel.Range)newSheet_0.Cells[1, 1];
-                Microsoft.Office.Interop.Excel.Range bounds0 = (Microsoft.Office.Interop.Excel.Range)newSheet_0.Cells[1, colCount];
+                Microsoft.Office.Interop.Excel.Range firstHeaderCell = (Microsoft.Office.Interop.Excel.Range)sheet.Cells[1, 1];
+                Microsoft.Office.Interop.Excel.Range lastHeaderCell = (Microsoft.Office.Interop.Excel.Range)sheet.Cells[1, colCount];
 
-                Microsoft.Office.Interop.Excel.Range head = newSheet_0[bounds, bounds0];
+                Microsoft.Office.Interop.Excel.Range head = sheet[firstHeaderCell, lastHeaderCell];
 
                 head.Font.Name = "Arial";
                 head.Font.Bold = true;
@@ -50,7 +50,7 @@ namespace TelveNix
 
                 for (int i = 0; i < lvView.Columns.Count; i++)
                 {
-                    newApp_0.Cells[1, i + 1] = lvView.Columns[i].Text;
+                    excelApp.Cells[1, i + 1] = lvView.Columns[i].Text;
                 }
 
                 int startRowVal = 2;
@@ -63,7 +63,7 @@ namespace TelveNix
                 {
                     
                     //Add items
-                    newSheet_0.Cells[startRowVal,startColVal] =lvitems.Text.ToString();
+                    sheet.Cells[startRowVal,startColVal] =lvitems.Text;
 
                     // SubItems[0] is the item's own text, so this loop rewrites column 1 with the
                     // same value and then continues across; a row spans as many columns as the
@@ -71,7 +71,7 @@ namespace TelveNix
                     foreach (ListViewItem.ListViewSubItem subItem in lvitems.SubItems)
                     {
                         //Add items
-                        newSheet_0.Cells[startRowVal, startColVal] = subItem.Text.ToString();
+                        sheet.Cells[startRowVal, startColVal] = subItem.Text;
                         startColVal++;
                     }
                     //Move to new row by resetting column and increaqing row
@@ -81,18 +81,15 @@ namespace TelveNix
                 // AutoFit runs once the headers and data are written, so widths fit them.
                 head.EntireColumn.AutoFit();
 
-                DateTime cur_d_t = DateTime.Now;
-                string cur_ = cur_d_t.ToString().Replace(':', '_');
-
                 // No separator is inserted, so prmPath must end with a directory separator or the
                 // name is joined onto the last folder name.
-                newWorkBook_1.SaveAs(prmPath+prmBookName+".xlsx", Microsoft.Office.Interop.Excel.XlFileFormat.xlOpenXMLWorkbook, Type.Missing,
+                workbook.SaveAs(prmPath+prmBookName+".xlsx", Microsoft.Office.Interop.Excel.XlFileFormat.xlOpenXMLWorkbook, Type.Missing,
                                                Type.Missing, true, false, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing,
                                            Type.Missing, Type.Missing, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
                 // Closing without saving changes is fine here because SaveAs has already written
                 // the file.
-                newWorkBook_1.Close(false, Type.Missing, Type.Missing);
-                newApp_0.Quit();
+                workbook.Close(false, Type.Missing, Type.Missing);
+                excelApp.Quit();
             }
             catch(Exception ms)
             {
@@ -127,23 +124,23 @@ namespace TelveNix
 
                 if (savefiledlg.FilterIndex == 1)
                 {
-                    Microsoft.Office.Interop.Excel._Application newApp_0 = new Microsoft.Office.Interop.Excel.Application();
+                    Microsoft.Office.Interop.Excel._Application excelApp = new Microsoft.Office.Interop.Excel.Application();
 
-                    Microsoft.Office.Interop.Excel.Workbook newBook = newApp_0.Workbooks.Add(1);
+                    Microsoft.Office.Interop.Excel.Workbook newBook = excelApp.Workbooks.Add(1);
 
-                    Microsoft.Office.Interop.Excel.Worksheet newSheet_0 = (Microsoft.Office.Interop.Excel.Worksheet)newBook.Worksheets[1];
+                    Microsoft.Office.Interop.Excel.Worksheet sheet = (Microsoft.Office.Interop.Excel.Worksheet)newBook.Worksheets[1];
 
-                    newApp_0.Visible = false;
+                    excelApp.Visible = false;
 
                     int colCount = lvView.Columns.Count;
                     int rowcount = lvView.Items.Count;
 
 
                     //start range as int
-                    Microsoft.Office.Interop.Excel.Range bounds = (Microsoft.Office.Interop.Excel.Range)newSheet_0.Cells[1, 1];
-                    Microsoft.Office.Interop.Excel.Range bounds0 = (Microsoft.Office.Interop.Excel.Range)newSheet_0.Cells[1, colCount];
+                    Microsoft.Office.Interop.Excel.Range firstHeaderCell = (Microsoft.Office.Interop.Excel.Range)sheet.Cells[1, 1];
+                    Microsoft.Office.Interop.Excel.Range lastHeaderCell = (Microsoft.Office.Interop.Excel.Range)sheet.Cells[1, colCount];
 
-                    Microsoft.Office.Interop.Excel.Range head = newSheet_0[bounds, bounds0];
+                    Microsoft.Office.Interop.Excel.Range head = sheet[firstHeaderCell, lastHeaderCell];
 
                     head.Font.Name = "Arial";
                     head.Font.Bold = true;
@@ -156,7 +153,7 @@ namespace TelveNix
 
                     for (int i = 0; i < lvView.Columns.Count; i++)
                     {
-                        newApp_0.Cells[1, i + 1] = lvView.Columns[i].Text;
+                        excelApp.Cells[1, i + 1] = lvView.Columns[i].Text;
                     }
 
                     int startRowVal = 2;
@@ -168,7 +165,7 @@ namespace TelveNix
                         foreach (ListViewItem.ListViewSubItem subItem in lvitems.SubItems)
                         {
                             //Add items
-                            newSheet_0.Cells[startRowVal, startColVal] = subItem.Text;
+                            sheet.Cells[startRowVal, startColVal] = subItem.Text;
                             startColVal++;
 
 
@@ -186,7 +183,7 @@ namespace TelveNix
 
                     newBook.Close(false, Type.Missing, Type.Missing);
 
-                    newApp_0.Quit();
+                    excelApp.Quit();
 
                     MessageBoxYesNo mbyn =
         new MessageBoxYesNo("Exported file is saved in  '" + savefiledlg.FileName + "' ",
@@ -273,7 +270,7 @@ namespace TelveNix
                 {
                     // Every field, headers included, starts with a tab, so a line begins with an
                     // empty field; LoadlistView skips index 0 for this reason.
-                    sw_P.Write("\t" + lv.Columns[i].Text.ToString());
+                    sw_P.Write("\t" + lv.Columns[i].Text);
                 }
 
                 int rowcount = 1;
@@ -302,7 +299,7 @@ namespace TelveNix
                         // SubItems[j] throws when an item has fewer subitems than there are
                         // columns; the exception is caught and shown below, leaving a partly
                         // written file.
-                        rowval = rowval + "\t" + lv.Items[i].SubItems[j].Text.ToString();
+                        rowval = rowval + "\t" + lv.Items[i].SubItems[j].Text;
                     }
 
                     sw_P.WriteLine(rowval);

@@ -24,19 +24,19 @@ namespace TelveNix
         private Panel Measurement_Panel;
         private Panel panel5;
         private Panel HEADING_PANEL;
-        private Label ProjectName;
+        private Label LABEL_SERIAL_NO_CAPTION;
         private Label Label_Device_Connection_Status;
-        private Label SerialPort;
+        private Label LABEL_COMM_STATUS_CAPTION;
         private System.Windows.Forms.Timer timer1;
         private System.IO.Ports.SerialPort serialPort1;
         private Label LABEL_MODEL_NAME;
         private Label LABEL_SERIAL_NO;
         private Label label44;
         private Panel Base_Panel;
-        private Button button2;
+        private Button BUTTON_COMM_SETUP;
         private Button BUTTON_UPDATE_RATE;
         private Button BUTTON_HELP;
-        private Button BUTTON_TOP_PANEL_SAVE_CURRENT_SETTING;
+        private Button BUTTON_ABOUT;
         private Panel ReportMenu_Panel;
         private GroupBox Group_Box_ReportMenu;
         private RadioButton LiveData;
@@ -53,10 +53,10 @@ namespace TelveNix
 
         public event EventHandler<ErrorEventArgs> MeterDisconnectedEvent;
 
-        private PictureBox PIXTURE_BOX_NONE;
+        private PictureBox PICTURE_BOX_NONE;
         private Panel PANEL_METER_IMAGE;
-        private PictureBox PIXTURE_BOX_AB;
-        private PictureBox PIXTURE_BOX_XL;
+        private PictureBox PICTURE_BOX_AB;
+        private PictureBox PICTURE_BOX_XL;
         private Button BUTTON_START_STOP;
         private NorritroUCChannel_Base g_CurrentView;
         private NorritroUCChannel_Single View_SChannel;
@@ -88,7 +88,7 @@ namespace TelveNix
         private SalinityMeasData salDataCh4;
         private MainForm.DataHandler dataHandler;
         private SystemData SysDB;
-        private FileManager AccumFilemanger;
+        private FileManager fileManager;
         private ToolTip norritroToolTip;
         
         private CommunicationSettings comSettingDialog;
@@ -96,26 +96,26 @@ namespace TelveNix
         private Thread MsOfficeThread;
 
         // Channel measurement modes reported by the device
-        private const int MODE_NONE = 0;
+        private const int MODE_NONE = DeviceMode.NONE;
         /// <summary>
         /// Device mode codes form one range across all channels: CH1/CH2 use 1–3, CH3 uses 4–7 and
         /// CH4 uses 8–11, with 0 meaning the channel is off.
         /// </summary>
-        private const int MODE_PH = 1;
-        private const int MODE_MV = 2;
-        private const int MODE_ION = 3;
-        private const int MODE_DO = 4;
-        private const int MODE_BOD = 5;
-        private const int MODE_OUR = 6;
-        private const int MODE_SOUR = 7;
-        private const int MODE_COND = 8;
-        private const int MODE_RES = 9;
-        private const int MODE_TDS = 10;
-        private const int MODE_SAL = 11;
+        private const int MODE_PH = DeviceMode.PH;
+        private const int MODE_MV = DeviceMode.MV;
+        private const int MODE_ION = DeviceMode.ION;
+        private const int MODE_DO = DeviceMode.DO;
+        private const int MODE_BOD = DeviceMode.BOD;
+        private const int MODE_OUR = DeviceMode.OUR;
+        private const int MODE_SOUR = DeviceMode.SOUR;
+        private const int MODE_COND = DeviceMode.CONDUCTIVITY;
+        private const int MODE_RES = DeviceMode.RESISTIVITY;
+        private const int MODE_TDS = DeviceMode.TDS;
+        private const int MODE_SAL = DeviceMode.SALINITY;
 
         // Meter models
-        private const int METER_MODEL_XL = 1;
-        private const int METER_MODEL_AB = 2;
+        private const int METER_MODEL_XL = DeviceData.XL;
+        private const int METER_MODEL_AB = DeviceData.AB;
 
         protected override void Dispose(bool disposing)
         {
@@ -130,12 +130,12 @@ namespace TelveNix
             ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
             TOP_BUTTON_PANEL = new Panel();
             BUTTON_HELP = new Button();
-            BUTTON_TOP_PANEL_SAVE_CURRENT_SETTING = new Button();
+            BUTTON_ABOUT = new Button();
             BUTTON_UPDATE_RATE = new Button();
-            this.button2 = new Button();
+            this.BUTTON_COMM_SETUP = new Button();
             panel2 = new Panel();
             PANEL_METER_IMAGE = new Panel();
-            PIXTURE_BOX_NONE = new PictureBox();
+            PICTURE_BOX_NONE = new PictureBox();
             ReportMenu_Panel = new Panel();
             BUTTON_START_STOP = new Button();
             Group_Box_ReportMenu = new GroupBox();
@@ -144,8 +144,8 @@ namespace TelveNix
             Radio_Graph = new RadioButton();
             Radio_CalData = new RadioButton();
             Radio_LogData = new RadioButton();
-            PIXTURE_BOX_XL = new PictureBox();
-            PIXTURE_BOX_AB = new PictureBox();
+            PICTURE_BOX_XL = new PictureBox();
+            PICTURE_BOX_AB = new PictureBox();
             Measurement_Panel = new Panel();
             Base_Panel = new Panel();
             PANEL_SPLASH = new Panel();
@@ -157,19 +157,19 @@ namespace TelveNix
             LABEL_SERIAL_NO = new Label();
             label44 = new Label();
             Label_Device_Connection_Status = new Label();
-            ProjectName = new Label();
-            SerialPort = new Label();
+            LABEL_SERIAL_NO_CAPTION = new Label();
+            LABEL_COMM_STATUS_CAPTION = new Label();
             timer1 = new System.Windows.Forms.Timer(components);
             serialPort1 = new System.IO.Ports.SerialPort(components);
             
             TOP_BUTTON_PANEL.SuspendLayout();
             panel2.SuspendLayout();
             PANEL_METER_IMAGE.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(PIXTURE_BOX_NONE)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(PICTURE_BOX_NONE)).BeginInit();
             ReportMenu_Panel.SuspendLayout();
             Group_Box_ReportMenu.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(PIXTURE_BOX_XL)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(PIXTURE_BOX_AB)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(PICTURE_BOX_XL)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(PICTURE_BOX_AB)).BeginInit();
             Measurement_Panel.SuspendLayout();
             Base_Panel.SuspendLayout();
             PANEL_SPLASH.SuspendLayout();
@@ -182,9 +182,9 @@ namespace TelveNix
             TOP_BUTTON_PANEL.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             TOP_BUTTON_PANEL.BackColor = Color.CadetBlue;
             TOP_BUTTON_PANEL.Controls.Add(BUTTON_HELP);
-            TOP_BUTTON_PANEL.Controls.Add(BUTTON_TOP_PANEL_SAVE_CURRENT_SETTING);
+            TOP_BUTTON_PANEL.Controls.Add(BUTTON_ABOUT);
             TOP_BUTTON_PANEL.Controls.Add(BUTTON_UPDATE_RATE);
-            TOP_BUTTON_PANEL.Controls.Add(this.button2);
+            TOP_BUTTON_PANEL.Controls.Add(this.BUTTON_COMM_SETUP);
             TOP_BUTTON_PANEL.Location = new Point(166, -6);
             TOP_BUTTON_PANEL.Name = "TOP_BUTTON_PANEL";
             TOP_BUTTON_PANEL.Size = new Size(1118, 55);
@@ -203,17 +203,17 @@ namespace TelveNix
             BUTTON_HELP.UseVisualStyleBackColor = false;
             BUTTON_HELP.Click += new System.EventHandler(BUTTON_HELP_Click);
             // 
-            // BUTTON_TOP_PANEL_SAVE_CURRENT_SETTING
+            // BUTTON_ABOUT
             // 
-            BUTTON_TOP_PANEL_SAVE_CURRENT_SETTING.BackColor = Color.FromArgb(192, 192, 0);
-            BUTTON_TOP_PANEL_SAVE_CURRENT_SETTING.Font = new Font("Microsoft Sans Serif", 9.0f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            BUTTON_TOP_PANEL_SAVE_CURRENT_SETTING.Location = new Point(895, 14);
-            BUTTON_TOP_PANEL_SAVE_CURRENT_SETTING.Name = "BUTTON_TOP_PANEL_SAVE_CURRENT_SETTING";
-            BUTTON_TOP_PANEL_SAVE_CURRENT_SETTING.Size = new Size(189, 24);
-            BUTTON_TOP_PANEL_SAVE_CURRENT_SETTING.TabIndex = 5;
-            BUTTON_TOP_PANEL_SAVE_CURRENT_SETTING.Text = "About ";
-            BUTTON_TOP_PANEL_SAVE_CURRENT_SETTING.UseVisualStyleBackColor = false;
-            BUTTON_TOP_PANEL_SAVE_CURRENT_SETTING.Click += new System.EventHandler(BUTTON_TOP_PANEL_SAVE_CURRENT_SETTING_Click);
+            BUTTON_ABOUT.BackColor = Color.FromArgb(192, 192, 0);
+            BUTTON_ABOUT.Font = new Font("Microsoft Sans Serif", 9.0f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            BUTTON_ABOUT.Location = new Point(895, 14);
+            BUTTON_ABOUT.Name = "BUTTON_ABOUT";
+            BUTTON_ABOUT.Size = new Size(189, 24);
+            BUTTON_ABOUT.TabIndex = 5;
+            BUTTON_ABOUT.Text = "About ";
+            BUTTON_ABOUT.UseVisualStyleBackColor = false;
+            BUTTON_ABOUT.Click += new System.EventHandler(BUTTON_ABOUT_Click);
             // 
             // BUTTON_UPDATE_RATE
             // 
@@ -227,17 +227,17 @@ namespace TelveNix
             BUTTON_UPDATE_RATE.UseVisualStyleBackColor = false;
             BUTTON_UPDATE_RATE.Click += new System.EventHandler(BUTTON_UPDATE_RATE_Click);
             // 
-            // button2
+            // BUTTON_COMM_SETUP
             // 
-            this.button2.BackColor = Color.FromArgb(192, 192, 0);
-            this.button2.Font = new Font("Microsoft Sans Serif", 9.0f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            this.button2.Location = new Point(52, 14);
-            this.button2.Name = "button2";
-            this.button2.Size = new Size(189, 24);
-            this.button2.TabIndex = 1;
-            this.button2.Text = "Communication Setup";
-            this.button2.UseVisualStyleBackColor = false;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.BUTTON_COMM_SETUP.BackColor = Color.FromArgb(192, 192, 0);
+            this.BUTTON_COMM_SETUP.Font = new Font("Microsoft Sans Serif", 9.0f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.BUTTON_COMM_SETUP.Location = new Point(52, 14);
+            this.BUTTON_COMM_SETUP.Name = "BUTTON_COMM_SETUP";
+            this.BUTTON_COMM_SETUP.Size = new Size(189, 24);
+            this.BUTTON_COMM_SETUP.TabIndex = 1;
+            this.BUTTON_COMM_SETUP.Text = "Communication Setup";
+            this.BUTTON_COMM_SETUP.UseVisualStyleBackColor = false;
+            this.BUTTON_COMM_SETUP.Click += new System.EventHandler(this.BUTTON_COMM_SETUP_Click);
             // 
             // panel2
             // 
@@ -253,22 +253,22 @@ namespace TelveNix
             // 
             // PANEL_METER_IMAGE
             // 
-            PANEL_METER_IMAGE.Controls.Add(PIXTURE_BOX_NONE);
+            PANEL_METER_IMAGE.Controls.Add(PICTURE_BOX_NONE);
             PANEL_METER_IMAGE.Location = new Point(2, 5);
             PANEL_METER_IMAGE.Name = "PANEL_METER_IMAGE";
             PANEL_METER_IMAGE.Size = new Size(158, 152);
             PANEL_METER_IMAGE.TabIndex = 6;
             // 
-            // PIXTURE_BOX_NONE
+            // PICTURE_BOX_NONE
             // 
-            PIXTURE_BOX_NONE.BackColor = Color.FromArgb(192, 192, 255);
-            PIXTURE_BOX_NONE.Image = Resources.XL150_AB_Combine;
-            PIXTURE_BOX_NONE.Location = new Point(1, 2);
-            PIXTURE_BOX_NONE.Name = "PIXTURE_BOX_NONE";
-            PIXTURE_BOX_NONE.Size = new Size(157, 150);
-            PIXTURE_BOX_NONE.SizeMode = PictureBoxSizeMode.CenterImage;
-            PIXTURE_BOX_NONE.TabIndex = 5;
-            PIXTURE_BOX_NONE.TabStop = false;
+            PICTURE_BOX_NONE.BackColor = Color.FromArgb(192, 192, 255);
+            PICTURE_BOX_NONE.Image = Resources.XL150_AB_Combine;
+            PICTURE_BOX_NONE.Location = new Point(1, 2);
+            PICTURE_BOX_NONE.Name = "PICTURE_BOX_NONE";
+            PICTURE_BOX_NONE.Size = new Size(157, 150);
+            PICTURE_BOX_NONE.SizeMode = PictureBoxSizeMode.CenterImage;
+            PICTURE_BOX_NONE.TabIndex = 5;
+            PICTURE_BOX_NONE.TabStop = false;
             // 
             // ReportMenu_Panel
             // 
@@ -411,27 +411,27 @@ namespace TelveNix
             Radio_LogData.Click += new System.EventHandler(Radio_LogData_Click_1);
             Radio_LogData.MouseHover += new System.EventHandler(Radio_LogData_MouseHover);
             // 
-            // PIXTURE_BOX_XL
+            // PICTURE_BOX_XL
             // 
-            PIXTURE_BOX_XL.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            PIXTURE_BOX_XL.BackColor = Color.FromArgb(192, 192, 255);
-            PIXTURE_BOX_XL.Image = Resources.XL150_Front24;
-            PIXTURE_BOX_XL.Location = new Point(17, 52);
-            PIXTURE_BOX_XL.Name = "PIXTURE_BOX_XL";
-            PIXTURE_BOX_XL.Size = new Size(110, 144);
-            PIXTURE_BOX_XL.SizeMode = PictureBoxSizeMode.CenterImage;
-            PIXTURE_BOX_XL.TabIndex = 6;
-            PIXTURE_BOX_XL.TabStop = false;
+            PICTURE_BOX_XL.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            PICTURE_BOX_XL.BackColor = Color.FromArgb(192, 192, 255);
+            PICTURE_BOX_XL.Image = Resources.XL150_Front24;
+            PICTURE_BOX_XL.Location = new Point(17, 52);
+            PICTURE_BOX_XL.Name = "PICTURE_BOX_XL";
+            PICTURE_BOX_XL.Size = new Size(110, 144);
+            PICTURE_BOX_XL.SizeMode = PictureBoxSizeMode.CenterImage;
+            PICTURE_BOX_XL.TabIndex = 6;
+            PICTURE_BOX_XL.TabStop = false;
             // 
-            // PIXTURE_BOX_AB
+            // PICTURE_BOX_AB
             // 
-            PIXTURE_BOX_AB.BackColor = Color.FromArgb(192, 192, 255);
-            PIXTURE_BOX_AB.Image = Resources.AB150_Frontal11;
-            PIXTURE_BOX_AB.Location = new Point(73, 2);
-            PIXTURE_BOX_AB.Name = "PIXTURE_BOX_AB";
-            PIXTURE_BOX_AB.Size = new Size(82, 65);
-            PIXTURE_BOX_AB.TabIndex = 7;
-            PIXTURE_BOX_AB.TabStop = false;
+            PICTURE_BOX_AB.BackColor = Color.FromArgb(192, 192, 255);
+            PICTURE_BOX_AB.Image = Resources.AB150_Frontal11;
+            PICTURE_BOX_AB.Location = new Point(73, 2);
+            PICTURE_BOX_AB.Name = "PICTURE_BOX_AB";
+            PICTURE_BOX_AB.Size = new Size(82, 65);
+            PICTURE_BOX_AB.TabIndex = 7;
+            PICTURE_BOX_AB.TabStop = false;
             // 
             // Measurement_Panel
             // 
@@ -502,8 +502,8 @@ namespace TelveNix
             HEADING_PANEL.Controls.Add(LABEL_SERIAL_NO);
             HEADING_PANEL.Controls.Add(label44);
             HEADING_PANEL.Controls.Add(Label_Device_Connection_Status);
-            HEADING_PANEL.Controls.Add(ProjectName);
-            HEADING_PANEL.Controls.Add(SerialPort);
+            HEADING_PANEL.Controls.Add(LABEL_SERIAL_NO_CAPTION);
+            HEADING_PANEL.Controls.Add(LABEL_COMM_STATUS_CAPTION);
             HEADING_PANEL.Location = new Point(165, 47);
             HEADING_PANEL.Name = "HEADING_PANEL";
             HEADING_PANEL.Size = new Size(1379, 33);
@@ -553,27 +553,27 @@ namespace TelveNix
             Label_Device_Connection_Status.TabIndex = 3;
             Label_Device_Connection_Status.Text = "Device not responding";
             // 
-            // ProjectName
+            // LABEL_SERIAL_NO_CAPTION
             // 
-            ProjectName.AutoSize = true;
-            ProjectName.Font = new Font("Arial Narrow", 11.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            ProjectName.ForeColor = Color.LightGoldenrodYellow;
-            ProjectName.Location = new Point(161, 5);
-            ProjectName.Name = "ProjectName";
-            ProjectName.Size = new Size(95, 20);
-            ProjectName.TabIndex = 1;
-            ProjectName.Text = "Serial Number :";
+            LABEL_SERIAL_NO_CAPTION.AutoSize = true;
+            LABEL_SERIAL_NO_CAPTION.Font = new Font("Arial Narrow", 11.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            LABEL_SERIAL_NO_CAPTION.ForeColor = Color.LightGoldenrodYellow;
+            LABEL_SERIAL_NO_CAPTION.Location = new Point(161, 5);
+            LABEL_SERIAL_NO_CAPTION.Name = "LABEL_SERIAL_NO_CAPTION";
+            LABEL_SERIAL_NO_CAPTION.Size = new Size(95, 20);
+            LABEL_SERIAL_NO_CAPTION.TabIndex = 1;
+            LABEL_SERIAL_NO_CAPTION.Text = "Serial Number :";
             // 
-            // SerialPort
+            // LABEL_COMM_STATUS_CAPTION
             // 
-            SerialPort.AutoSize = true;
-            SerialPort.Font = new Font("Arial Narrow", 11.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            SerialPort.ForeColor = Color.LightGoldenrodYellow;
-            SerialPort.Location = new Point(408, 5);
-            SerialPort.Name = "SerialPort";
-            SerialPort.Size = new Size(138, 20);
-            SerialPort.TabIndex = 2;
-            SerialPort.Text = "Communication Status:";
+            LABEL_COMM_STATUS_CAPTION.AutoSize = true;
+            LABEL_COMM_STATUS_CAPTION.Font = new Font("Arial Narrow", 11.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            LABEL_COMM_STATUS_CAPTION.ForeColor = Color.LightGoldenrodYellow;
+            LABEL_COMM_STATUS_CAPTION.Location = new Point(408, 5);
+            LABEL_COMM_STATUS_CAPTION.Name = "LABEL_COMM_STATUS_CAPTION";
+            LABEL_COMM_STATUS_CAPTION.Size = new Size(138, 20);
+            LABEL_COMM_STATUS_CAPTION.TabIndex = 2;
+            LABEL_COMM_STATUS_CAPTION.Text = "Communication Status:";
             // 
             // MainForm
             // 
@@ -592,15 +592,15 @@ namespace TelveNix
             this.WindowState = FormWindowState.Maximized;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MainForm_FormClosed);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.MainForm_Load);
             TOP_BUTTON_PANEL.ResumeLayout(false);
             panel2.ResumeLayout(false);
             PANEL_METER_IMAGE.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(PIXTURE_BOX_NONE)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(PICTURE_BOX_NONE)).EndInit();
             ReportMenu_Panel.ResumeLayout(false);
             Group_Box_ReportMenu.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(PIXTURE_BOX_XL)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(PIXTURE_BOX_AB)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(PICTURE_BOX_XL)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(PICTURE_BOX_AB)).EndInit();
             Measurement_Panel.ResumeLayout(false);
             Base_Panel.ResumeLayout(false);
             PANEL_SPLASH.ResumeLayout(false);
@@ -630,11 +630,11 @@ namespace TelveNix
 
             BtnStateChange = new bool[14];
             SysDB = new SystemData();
-            AccumFilemanger = new FileManager();
+            fileManager = new FileManager();
             norritroToolTip = new ToolTip();
             
 
-            AccumFilemanger.ReadSysDB_XML(ref SysDB ); 
+            fileManager.ReadSysDB_XML(ref SysDB ); 
             
              
               // Channel state read from the saved settings is dropped, so no layout is chosen
@@ -700,7 +700,7 @@ namespace TelveNix
             this.OnlineDataReceived += new DataReceivedEventHandler(DataManager_OnlineDataReceived);
             this.ModeUpdateReceived += new ModeUpdateHandler(DataManager_ModeUpdateReceived);
 
-            AccumFilemanger.WriteHelpFileLocation();
+            fileManager.WriteHelpFileLocation();
         }
 
         public void InitializeListView()
@@ -748,7 +748,7 @@ namespace TelveNix
             dataHandler.ResetUpdateRate();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void MainForm_Load(object sender, EventArgs e)
         {
             CoreComponent core = CoreComponent.Instance;
             // The form's event is passed by ref so the communication layer can raise
@@ -814,22 +814,22 @@ namespace TelveNix
         public class DataHandler : ISubscriber
         {
             // Response identifiers
-            private const int RESP_SYS_CHECK = 232;
-            private const int RESP_PH_CH1 = 235;
-            private const int RESP_PH_CH2 = 236;
-            private const int RESP_MV_CH1 = 237;
-            private const int RESP_MV_CH2 = 238;
-            private const int RESP_ION_CH1 = 239;
-            private const int RESP_ION_CH2 = 240;
-            private const int RESP_DO = 241;
-            private const int RESP_BOD = 242;
-            private const int RESP_OUR = 243;
-            private const int RESP_SOUR = 244;
-            private const int RESP_COND = 245;
-            private const int RESP_RESIST = 246;
-            private const int RESP_TDS = 247;
-            private const int RESP_SAL = 248;
-            private const int RESP_DEVICE_MODE = 249;
+            private const int RESP_SYS_CHECK = SysResponseData.SYS_RESPONSE_ID;
+            private const int RESP_PH_CH1 = pHMeasRespData.CH1_pH_MEAS_RESPONSE_ID;
+            private const int RESP_PH_CH2 = pHMeasRespData.CH2_pH_MEAS_RESPONSE_ID;
+            private const int RESP_MV_CH1 = mVMeasRespData.CH1_mV_MEAS_RESPONSE_ID;
+            private const int RESP_MV_CH2 = mVMeasRespData.CH2_mV_MEAS_RESPONSE_ID;
+            private const int RESP_ION_CH1 = IonMeasRespData.CH1_ION_MEAS_RESPONSE_ID;
+            private const int RESP_ION_CH2 = IonMeasRespData.CH2_ION_MEAS_RESPONSE_ID;
+            private const int RESP_DO = DOMeasRespData.DO_MEAS_RESPONSE_ID;
+            private const int RESP_BOD = BODMeasRespData.BOD_MEAS_RESPONSE_ID;
+            private const int RESP_OUR = OURMeasRespData.OUR_MEAS_RESPONSE_ID;
+            private const int RESP_SOUR = SOURMeasRespData.SOUR_MEAS_RESPONSE_ID;
+            private const int RESP_COND = CondMeasRespData.COND_MEAS_RESPONSE_ID;
+            private const int RESP_RESIST = ResistMeasRespData.RESIST_MEAS_RESPONSE_ID;
+            private const int RESP_TDS = TDSMeasRespData.TDS_MEAS_RESPONSE_ID;
+            private const int RESP_SAL = SalMeasRespData.SAL_MEAS_RESPONSE_ID;
+            private const int RESP_DEVICE_MODE = DeviceModeResponseData.GET_MODE_RESPONSE_ID;
 
             private MainForm myParent;
             private int ch1UpdateCounter;
@@ -1248,8 +1248,8 @@ namespace TelveNix
             if (SysDB.Channel_3) channelCount++;
             if (SysDB.Channel_4) channelCount++;
 
-            // Check this before counting helps. DataManager_ModeUpdateReceived dereferences
-            // GlobalData.MeterInfo without a null check.
+            // With no meter connected this says so and returns, whatever the channel count:
+            // DataManager_ModeUpdateReceived dereferences GlobalData.MeterInfo without a null check.
             if (GlobalData.MeterInfo == null)
             {
                 MessageBox.Show("No meter is connected to display online data.");
@@ -1288,11 +1288,11 @@ namespace TelveNix
                      {
                          try
                          {
-                             if (!PANEL_METER_IMAGE.Controls.Contains(PIXTURE_BOX_XL))
+                             if (!PANEL_METER_IMAGE.Controls.Contains(PICTURE_BOX_XL))
                              {
                                  PANEL_METER_IMAGE.Controls.Clear();
-                                 PANEL_METER_IMAGE.Controls.Add(PIXTURE_BOX_XL);
-                                 PIXTURE_BOX_XL.Dock = DockStyle.Fill;
+                                 PANEL_METER_IMAGE.Controls.Add(PICTURE_BOX_XL);
+                                 PICTURE_BOX_XL.Dock = DockStyle.Fill;
                              }
                          }
                          catch (Exception e)
@@ -1312,11 +1312,11 @@ namespace TelveNix
                      {
                          try
                          {
-                             if (!PANEL_METER_IMAGE.Controls.Contains(PIXTURE_BOX_AB))
+                             if (!PANEL_METER_IMAGE.Controls.Contains(PICTURE_BOX_AB))
                              {
                                  PANEL_METER_IMAGE.Controls.Clear();
-                                 PANEL_METER_IMAGE.Controls.Add(PIXTURE_BOX_AB);
-                                 PIXTURE_BOX_AB.Dock = DockStyle.Fill;
+                                 PANEL_METER_IMAGE.Controls.Add(PICTURE_BOX_AB);
+                                 PICTURE_BOX_AB.Dock = DockStyle.Fill;
                              }
                          }
                          catch (Exception e)
@@ -1849,11 +1849,11 @@ namespace TelveNix
                                      {
                                          try
                                          {
-                                             if (!PANEL_METER_IMAGE.Controls.Contains(PIXTURE_BOX_AB))
+                                             if (!PANEL_METER_IMAGE.Controls.Contains(PICTURE_BOX_AB))
                                              {
                                                  PANEL_METER_IMAGE.Controls.Clear();
-                                                 PANEL_METER_IMAGE.Controls.Add(PIXTURE_BOX_AB);
-                                                 PIXTURE_BOX_AB.Dock = DockStyle.Fill;
+                                                 PANEL_METER_IMAGE.Controls.Add(PICTURE_BOX_AB);
+                                                 PICTURE_BOX_AB.Dock = DockStyle.Fill;
                                              }
                                          }
                                          catch (Exception ex)
@@ -1874,11 +1874,11 @@ namespace TelveNix
                                      {
                                          try
                                          {
-                                             if (!PANEL_METER_IMAGE.Controls.Contains(PIXTURE_BOX_XL))
+                                             if (!PANEL_METER_IMAGE.Controls.Contains(PICTURE_BOX_XL))
                                              {
                                                  PANEL_METER_IMAGE.Controls.Clear();
-                                                 PANEL_METER_IMAGE.Controls.Add(PIXTURE_BOX_XL);
-                                                 PIXTURE_BOX_XL.Dock = DockStyle.Fill;
+                                                 PANEL_METER_IMAGE.Controls.Add(PICTURE_BOX_XL);
+                                                 PICTURE_BOX_XL.Dock = DockStyle.Fill;
                                              }
                                          }
                                          catch (Exception ex)
@@ -1940,8 +1940,8 @@ namespace TelveNix
                         BUTTON_START_STOP.Image = ((System.Drawing.Image)(resources.GetObject("BUTTON_START_STOP.Image")));
 
                         PANEL_METER_IMAGE.Controls.Clear();
-                        PANEL_METER_IMAGE.Controls.Add(PIXTURE_BOX_NONE);
-                        PIXTURE_BOX_NONE.Dock = DockStyle.Fill;
+                        PANEL_METER_IMAGE.Controls.Add(PICTURE_BOX_NONE);
+                        PICTURE_BOX_NONE.Dock = DockStyle.Fill;
                     }
                     catch (Exception ex)
                     {
@@ -2096,7 +2096,7 @@ namespace TelveNix
         {
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void BUTTON_COMM_SETUP_Click(object sender, EventArgs e)
         {
             if (comSettingDialog.ShowDialog() == DialogResult.OK)
             {
@@ -2104,7 +2104,7 @@ namespace TelveNix
                 // keeps it for the next start.
                 SysDB.SelComPort = GlobalData.CommPortToUse;
                 SysDB.SelBaudRate = GlobalData.BaudRateToUse;
-                AccumFilemanger.WriteSysDB_XML(SysDB);
+                fileManager.WriteSysDB_XML(SysDB);
             }
         }
 
@@ -2115,7 +2115,7 @@ namespace TelveNix
             {
                 // Only UpdateRateToUse is saved. OnlineDataRateToUse is not set here.
                 SysDB.SelUpdateRate = GlobalData.UpdateRateToUse;
-                AccumFilemanger.WriteSysDB_XML(SysDB);
+                fileManager.WriteSysDB_XML(SysDB);
             }
             rateDialog.Dispose();
         }
@@ -2152,11 +2152,11 @@ namespace TelveNix
                          {
                              try
                              {
-                                 if (!PANEL_METER_IMAGE.Controls.Contains(PIXTURE_BOX_AB))
+                                 if (!PANEL_METER_IMAGE.Controls.Contains(PICTURE_BOX_AB))
                                  {
                                      PANEL_METER_IMAGE.Controls.Clear();
-                                     PANEL_METER_IMAGE.Controls.Add(PIXTURE_BOX_AB);
-                                     PIXTURE_BOX_AB.Dock = DockStyle.Fill;
+                                     PANEL_METER_IMAGE.Controls.Add(PICTURE_BOX_AB);
+                                     PICTURE_BOX_AB.Dock = DockStyle.Fill;
                                  }
                              }
                              catch (Exception e)
@@ -2175,11 +2175,11 @@ namespace TelveNix
                          {
                              try
                              {
-                                 if (!PANEL_METER_IMAGE.Controls.Contains(PIXTURE_BOX_XL))
+                                 if (!PANEL_METER_IMAGE.Controls.Contains(PICTURE_BOX_XL))
                                  {
                                      PANEL_METER_IMAGE.Controls.Clear();
-                                     PANEL_METER_IMAGE.Controls.Add(PIXTURE_BOX_XL);
-                                     PIXTURE_BOX_XL.Dock = DockStyle.Fill;
+                                     PANEL_METER_IMAGE.Controls.Add(PICTURE_BOX_XL);
+                                     PICTURE_BOX_XL.Dock = DockStyle.Fill;
                                  }
                              }
                              catch (Exception e)
@@ -2207,7 +2207,7 @@ namespace TelveNix
         {
         }
       
-        private void BUTTON_TOP_PANEL_SAVE_CURRENT_SETTING_Click(object sender, EventArgs e)
+        private void BUTTON_ABOUT_Click(object sender, EventArgs e)
         {
             AboutDialog adb = new AboutDialog();
             adb.ShowDialog();
@@ -2313,7 +2313,7 @@ namespace TelveNix
                     SysDB.CurMode_Ch3 = 0;
                     SysDB.CurMode_Ch4 = 0;
 
-                    AccumFilemanger.WriteSysDB_XML(SysDB); 
+                    fileManager.WriteSysDB_XML(SysDB); 
                 }
             }
         }

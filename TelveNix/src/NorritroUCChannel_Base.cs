@@ -196,7 +196,7 @@ namespace TelveNix
             items.Add(pData.m_strDate + "/" + pData.m_strTime + "/" + pData.m_strChannel);
             items.Add(strTemp);
             items.AddRange(values);
-            items.Add((this.nMeterModel == 2) ? "N.A" : pData.m_strUserId);
+            items.Add((this.nMeterModel == DeviceData.AB) ? "N.A" : pData.m_strUserId);
             items.Add(pData.m_strModel + "/" + pData.m_strSerialNo);
 
             ListViewItem item = new ListViewItem(items.ToArray());

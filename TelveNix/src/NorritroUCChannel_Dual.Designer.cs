@@ -23,7 +23,7 @@ namespace TelveNix
             this.TAB_PAGE1_DUALCHNL = new System.Windows.Forms.TabPage();
             this.TAB_PAGE2_DUALCHNL = new System.Windows.Forms.TabPage();
             this.tabControl3 = new System.Windows.Forms.TabControl();
-            this.Paramter_ch1 = new System.Windows.Forms.TabPage();
+            this.Parameter_ch1 = new System.Windows.Forms.TabPage();
             this.textBox_Slope_TOP = new System.Windows.Forms.TextBox();
             this.textBox_mV_TOP = new System.Windows.Forms.TextBox();
             this.textBox_Temp_TOP = new System.Windows.Forms.TextBox();
@@ -68,12 +68,12 @@ namespace TelveNix
             this.LABEL_READING_BOTTOM = new System.Windows.Forms.Label();
             this.PANNEL_BUTTON = new System.Windows.Forms.Panel();
             this.BUTTON_CLEAR_BOTTOM = new System.Windows.Forms.Button();
-            this.TEXT_RECOD_NO_BOTTOM = new System.Windows.Forms.TextBox();
+            this.TEXT_RECORD_NO_BOTTOM = new System.Windows.Forms.TextBox();
             this.BUTTON_SAVE_BOTTOM = new System.Windows.Forms.Button();
             this.BUTTON_EXPOR_BOTTOMT = new System.Windows.Forms.Button();
             this.panel2 = new System.Windows.Forms.Panel();
             this.BUTTON_CLEAR_TOP = new System.Windows.Forms.Button();
-            this.TEXT_RECOD_NO_TOP = new System.Windows.Forms.TextBox();
+            this.TEXT_RECORD_NO_TOP = new System.Windows.Forms.TextBox();
             this.BUTTON_SAVE_TOP = new System.Windows.Forms.Button();
             this.BUTTON_EXPORT_TOP = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
@@ -82,7 +82,7 @@ namespace TelveNix
             this.TAB_CTRL_TOP_DUALCHNL.SuspendLayout();
             this.TAB_PAGE2_DUALCHNL.SuspendLayout();
             this.tabControl3.SuspendLayout();
-            this.Paramter_ch1.SuspendLayout();
+            this.Parameter_ch1.SuspendLayout();
             this.PANEL_DISPLAY_SCHNL.SuspendLayout();
             this.PANEL_BOTTOM_DUALCHNL.SuspendLayout();
             this.TAB_CTRL_BOTTOM_DUALCHNL.SuspendLayout();
@@ -137,35 +137,35 @@ namespace TelveNix
             // 
             // tabControl3
             // 
-            this.tabControl3.Controls.Add(this.Paramter_ch1);
+            this.tabControl3.Controls.Add(this.Parameter_ch1);
             this.tabControl3.Location = new System.Drawing.Point(5, 134);
             this.tabControl3.Name = "tabControl3";
             this.tabControl3.SelectedIndex = 0;
             this.tabControl3.Size = new System.Drawing.Size(865, 137);
             this.tabControl3.TabIndex = 26;
             // 
-            // Paramter_ch1
+            // Parameter_ch1
             // 
-            this.Paramter_ch1.Controls.Add(this.textBox_Slope_TOP);
-            this.Paramter_ch1.Controls.Add(this.textBox_mV_TOP);
-            this.Paramter_ch1.Controls.Add(this.textBox_Temp_TOP);
-            this.Paramter_ch1.Controls.Add(this.textBox_AutoRead_TOP);
-            this.Paramter_ch1.Controls.Add(this.textBox_UserID_TOP);
-            this.Paramter_ch1.Controls.Add(this.textBox_SampleID_TOP);
-            this.Paramter_ch1.Controls.Add(this.Label_Slope_TOP);
-            this.Paramter_ch1.Controls.Add(this.LABEL_MV_TOP);
-            this.Paramter_ch1.Controls.Add(this.label15);
-            this.Paramter_ch1.Controls.Add(this.Label_Autoread);
-            this.Paramter_ch1.Controls.Add(this.UserID_ch1);
-            this.Paramter_ch1.Controls.Add(this.SampleID_ch1);
-            this.Paramter_ch1.Controls.Add(this.shapeContainer1);
-            this.Paramter_ch1.Location = new System.Drawing.Point(4, 22);
-            this.Paramter_ch1.Name = "Paramter_ch1";
-            this.Paramter_ch1.Padding = new System.Windows.Forms.Padding(3);
-            this.Paramter_ch1.Size = new System.Drawing.Size(857, 111);
-            this.Paramter_ch1.TabIndex = 0;
-            this.Paramter_ch1.Text = "Parameter";
-            this.Paramter_ch1.UseVisualStyleBackColor = true;
+            this.Parameter_ch1.Controls.Add(this.textBox_Slope_TOP);
+            this.Parameter_ch1.Controls.Add(this.textBox_mV_TOP);
+            this.Parameter_ch1.Controls.Add(this.textBox_Temp_TOP);
+            this.Parameter_ch1.Controls.Add(this.textBox_AutoRead_TOP);
+            this.Parameter_ch1.Controls.Add(this.textBox_UserID_TOP);
+            this.Parameter_ch1.Controls.Add(this.textBox_SampleID_TOP);
+            this.Parameter_ch1.Controls.Add(this.Label_Slope_TOP);
+            this.Parameter_ch1.Controls.Add(this.LABEL_MV_TOP);
+            this.Parameter_ch1.Controls.Add(this.label15);
+            this.Parameter_ch1.Controls.Add(this.Label_Autoread);
+            this.Parameter_ch1.Controls.Add(this.UserID_ch1);
+            this.Parameter_ch1.Controls.Add(this.SampleID_ch1);
+            this.Parameter_ch1.Controls.Add(this.shapeContainer1);
+            this.Parameter_ch1.Location = new System.Drawing.Point(4, 22);
+            this.Parameter_ch1.Name = "Parameter_ch1";
+            this.Parameter_ch1.Padding = new System.Windows.Forms.Padding(3);
+            this.Parameter_ch1.Size = new System.Drawing.Size(857, 111);
+            this.Parameter_ch1.TabIndex = 0;
+            this.Parameter_ch1.Text = "Parameter";
+            this.Parameter_ch1.UseVisualStyleBackColor = true;
             // 
             // textBox_Slope_TOP
             // 
@@ -589,7 +589,7 @@ namespace TelveNix
             this.PANNEL_BUTTON.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
             this.PANNEL_BUTTON.Controls.Add(this.LABEL_RECORD_NO);
             this.PANNEL_BUTTON.Controls.Add(this.BUTTON_CLEAR_BOTTOM);
-            this.PANNEL_BUTTON.Controls.Add(this.TEXT_RECOD_NO_BOTTOM);
+            this.PANNEL_BUTTON.Controls.Add(this.TEXT_RECORD_NO_BOTTOM);
             this.PANNEL_BUTTON.Controls.Add(this.BUTTON_SAVE_BOTTOM);
             this.PANNEL_BUTTON.Controls.Add(this.BUTTON_EXPOR_BOTTOMT);
             this.PANNEL_BUTTON.Location = new System.Drawing.Point(919, 326);
@@ -608,13 +608,13 @@ namespace TelveNix
             this.BUTTON_CLEAR_BOTTOM.Click += new System.EventHandler(this.BUTTON_CLEAR_BOTTOM_Click);
             this.BUTTON_CLEAR_BOTTOM.MouseHover += new System.EventHandler(this.BUTTON_CLEAR_BOTTOM_MouseHover);
             // 
-            // TEXT_RECOD_NO_BOTTOM
+            // TEXT_RECORD_NO_BOTTOM
             // 
-            this.TEXT_RECOD_NO_BOTTOM.Location = new System.Drawing.Point(47, 13);
-            this.TEXT_RECOD_NO_BOTTOM.Name = "TEXT_RECOD_NO_BOTTOM";
-            this.TEXT_RECOD_NO_BOTTOM.ReadOnly = true;
-            this.TEXT_RECOD_NO_BOTTOM.Size = new System.Drawing.Size(60, 20);
-            this.TEXT_RECOD_NO_BOTTOM.TabIndex = 4;
+            this.TEXT_RECORD_NO_BOTTOM.Location = new System.Drawing.Point(47, 13);
+            this.TEXT_RECORD_NO_BOTTOM.Name = "TEXT_RECORD_NO_BOTTOM";
+            this.TEXT_RECORD_NO_BOTTOM.ReadOnly = true;
+            this.TEXT_RECORD_NO_BOTTOM.Size = new System.Drawing.Size(60, 20);
+            this.TEXT_RECORD_NO_BOTTOM.TabIndex = 4;
             // 
             // BUTTON_SAVE_BOTTOM
             // 
@@ -643,7 +643,7 @@ namespace TelveNix
             this.panel2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(220)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
             this.panel2.Controls.Add(this.label1);
             this.panel2.Controls.Add(this.BUTTON_CLEAR_TOP);
-            this.panel2.Controls.Add(this.TEXT_RECOD_NO_TOP);
+            this.panel2.Controls.Add(this.TEXT_RECORD_NO_TOP);
             this.panel2.Controls.Add(this.BUTTON_SAVE_TOP);
             this.panel2.Controls.Add(this.BUTTON_EXPORT_TOP);
             this.panel2.Location = new System.Drawing.Point(918, 5);
@@ -662,13 +662,13 @@ namespace TelveNix
             this.BUTTON_CLEAR_TOP.Click += new System.EventHandler(this.BUTTON_CLEAR_TOP_Click);
             this.BUTTON_CLEAR_TOP.MouseHover += new System.EventHandler(this.BUTTON_CLEAR_TOP_MouseHover);
             // 
-            // TEXT_RECOD_NO_TOP
+            // TEXT_RECORD_NO_TOP
             // 
-            this.TEXT_RECOD_NO_TOP.Location = new System.Drawing.Point(49, 13);
-            this.TEXT_RECOD_NO_TOP.Name = "TEXT_RECOD_NO_TOP";
-            this.TEXT_RECOD_NO_TOP.ReadOnly = true;
-            this.TEXT_RECOD_NO_TOP.Size = new System.Drawing.Size(57, 20);
-            this.TEXT_RECOD_NO_TOP.TabIndex = 4;
+            this.TEXT_RECORD_NO_TOP.Location = new System.Drawing.Point(49, 13);
+            this.TEXT_RECORD_NO_TOP.Name = "TEXT_RECORD_NO_TOP";
+            this.TEXT_RECORD_NO_TOP.ReadOnly = true;
+            this.TEXT_RECORD_NO_TOP.Size = new System.Drawing.Size(57, 20);
+            this.TEXT_RECORD_NO_TOP.TabIndex = 4;
             // 
             // BUTTON_SAVE_TOP
             // 
@@ -726,8 +726,8 @@ namespace TelveNix
             this.TAB_CTRL_TOP_DUALCHNL.ResumeLayout(false);
             this.TAB_PAGE2_DUALCHNL.ResumeLayout(false);
             this.tabControl3.ResumeLayout(false);
-            this.Paramter_ch1.ResumeLayout(false);
-            this.Paramter_ch1.PerformLayout();
+            this.Parameter_ch1.ResumeLayout(false);
+            this.Parameter_ch1.PerformLayout();
             this.PANEL_DISPLAY_SCHNL.ResumeLayout(false);
             this.PANEL_DISPLAY_SCHNL.PerformLayout();
             this.PANEL_BOTTOM_DUALCHNL.ResumeLayout(false);
@@ -757,7 +757,7 @@ namespace TelveNix
         private System.Windows.Forms.TabPage TAB_PAGE1_BOTTOM_DUALCHNL;
         private System.Windows.Forms.TabPage TAB_PAGE2_BOTTOM_DUALCHNL;
         private System.Windows.Forms.TabControl tabControl3;
-        private System.Windows.Forms.TabPage Paramter_ch1;
+        private System.Windows.Forms.TabPage Parameter_ch1;
         private System.Windows.Forms.TextBox textBox_Slope_TOP;
         private System.Windows.Forms.TextBox textBox_mV_TOP;
         private System.Windows.Forms.TextBox textBox_Temp_TOP;
@@ -797,12 +797,12 @@ namespace TelveNix
         private System.Windows.Forms.Label LABEL_MODE_BOTTOM;
         private System.Windows.Forms.Label LABEL_READING_BOTTOM;
         private System.Windows.Forms.Panel PANNEL_BUTTON;
-        private System.Windows.Forms.TextBox TEXT_RECOD_NO_BOTTOM;
+        private System.Windows.Forms.TextBox TEXT_RECORD_NO_BOTTOM;
         private System.Windows.Forms.Button BUTTON_SAVE_BOTTOM;
         private System.Windows.Forms.Button BUTTON_EXPOR_BOTTOMT;
         private System.Windows.Forms.Label LABEL_RECORD_NO;
         private System.Windows.Forms.Panel panel2;
-        private System.Windows.Forms.TextBox TEXT_RECOD_NO_TOP;
+        private System.Windows.Forms.TextBox TEXT_RECORD_NO_TOP;
         private System.Windows.Forms.Button BUTTON_SAVE_TOP;
         private System.Windows.Forms.Button BUTTON_EXPORT_TOP;
         private System.Windows.Forms.Label label1;

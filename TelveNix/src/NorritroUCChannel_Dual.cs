@@ -35,9 +35,6 @@ namespace TelveNix
         /// </summary>
         public void InitControls()
         {
-            // The new ListView is replaced at once by the one GetListView returns, so only that
-            // returned list is ever attached.
-            this.ControlCurrentListView_CH1 = new ListView();
             ControlCurrentListView_CH1 = this.GetListView(1, 1);
             // GetListView may give null. In that case the panel stays empty, and UpdateListView
             // can fill it later.
@@ -45,7 +42,6 @@ namespace TelveNix
             {
                 this.TAB_PAGE1_DUALCHNL.Controls.Add(this.ControlCurrentListView_CH1);
             }
-            this.ControlCurrentListView_CH2 = new ListView();
             ControlCurrentListView_CH2 = this.GetListView(2, 1);
             if (this.ControlCurrentListView_CH2 != null)
             {
@@ -90,7 +86,7 @@ namespace TelveNix
         //*************************************************************
         //              *   Online Data Update     *
         //  Event Functions This region handles most of the 
-        //  event calls from CTelveNix
+        //  event calls from MainForm
         //**************************************************************
         #region EventAction
 
@@ -103,7 +99,7 @@ namespace TelveNix
                 // The work is wrapped in a delegate because readings can arrive off the UI thread.
                 // Invoke runs it on the control's thread and blocks the caller until every control
                 // below is updated. It needs the control's window handle to exist already.
-                EventHandler updateTask_CutermMode_pH_CH1 = (e, p) =>
+                EventHandler updateTask_pH_CH1 = (e, p) =>
                 {
                     try
                     {
@@ -114,7 +110,7 @@ namespace TelveNix
                         this.textBox_SampleID_TOP.Text = pData.m_strSampleId;
                         // Model 2 hides the user ID and shows "N.A" instead. Every handler in this
                         // file repeats this rule.
-                        this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                        this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? "N.A" : pData.m_strUserId;
                         this.textBox_Temp_TOP.Text = pData.m_fTempValue + pData.m_strTempUnit;
                         this.textBox_mV_TOP.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
                         this.textBox_Slope_TOP.Text = pData.m_strSlope;
@@ -125,7 +121,7 @@ namespace TelveNix
                         this.LABEL_MODE_TOP.Text = "pH Measurement";
                         // Model 2 shows a blank channel tag. A single space is used, so the label
                         // keeps its AutoSize height.
-                        if (GlobalData.MeterInfo.GetMeterModel() == 2) this.LABEL_CHANNEL_TOP.Text = " ";
+                        if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) this.LABEL_CHANNEL_TOP.Text = " ";
                         else this.LABEL_CHANNEL_TOP.Text = "CH1";
 
                         //add to listview
@@ -133,7 +129,7 @@ namespace TelveNix
 
                         // The count is taken from the channel 1 pH list after the row is added, so
                         // it shows the total including this reading.
-                        TEXT_RECOD_NO_TOP.Text = this.GetListView(1, (int)Library.Core.CCHANNEL_TEST_MODE.PH_OFFLINE).Items.Count.ToString();
+                        TEXT_RECORD_NO_TOP.Text = this.GetListView(1, (int)Library.Core.CCHANNEL_TEST_MODE.PH_OFFLINE).Items.Count.ToString();
 
 
                     }
@@ -148,7 +144,7 @@ namespace TelveNix
                 };
                 // Invoke is synchronous, so the next reading cannot start updating the panel until
                 // this one has been drawn and logged.
-                this.Invoke(updateTask_CutermMode_pH_CH1);
+                this.Invoke(updateTask_pH_CH1);
 
             }
             return;
@@ -159,7 +155,7 @@ namespace TelveNix
         {
             if (this.bEnableUpdate == true)
             {
-                EventHandler updateTask_CutermMode_mV_CH1 = (e, p) =>
+                EventHandler updateTask_mV_CH1 = (e, p) =>
                 {
                     try
                     {
@@ -167,7 +163,7 @@ namespace TelveNix
                         //update control
                         this.LABEL_READING_TOP.Text = pData.m_fmVValue;
                         this.textBox_SampleID_TOP.Text = pData.m_strSampleId;
-                        this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                        this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? "N.A" : pData.m_strUserId;
                         this.textBox_Temp_TOP.Text = pData.m_fTempValue + pData.m_strTempUnit;
                         this.textBox_mV_TOP.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
 
@@ -181,7 +177,7 @@ namespace TelveNix
                             // so the list row keeps the uncorrected reading. For other models
                             // pData.m_fmVValue is overwritten, so the list row logs the corrected
                             // value.
-                            if (GlobalData.MeterInfo.GetMeterModel() == 2)
+                            if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB)
                             {
                                 double fRMV = Convert.ToDouble(pData.m_fmVValue.Trim(), CultureInfo.InvariantCulture);
                                 double fBgmV = Convert.ToDouble(pData.m_fOffsetValue.Trim(), CultureInfo.InvariantCulture);
@@ -222,13 +218,13 @@ namespace TelveNix
 
                         this.LABEL_MODE_TOP.Text = (pData.m_strmVUnit.ToUpper().Trim().CompareTo("R.MV") == 0)
                             ? "Relative mV Measurement" : "mV Measurement";
-                        if (GlobalData.MeterInfo.GetMeterModel() == 2) this.LABEL_CHANNEL_TOP.Text = " ";
+                        if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) this.LABEL_CHANNEL_TOP.Text = " ";
                         else this.LABEL_CHANNEL_TOP.Text = "CH1";
 
                         //add to listview
                         this.AddListItem_mV_Ch1(pData);
                         
-                        TEXT_RECOD_NO_TOP.Text = this.GetListView(1, (int)Library.Core.CCHANNEL_TEST_MODE.MV_OFFLINE).Items.Count.ToString();
+                        TEXT_RECORD_NO_TOP.Text = this.GetListView(1, (int)Library.Core.CCHANNEL_TEST_MODE.MV_OFFLINE).Items.Count.ToString();
 
                     }
                     catch (Exception error)
@@ -238,7 +234,7 @@ namespace TelveNix
                         System.Console.WriteLine(error.StackTrace);
                     }
                 };
-                this.Invoke(updateTask_CutermMode_mV_CH1);
+                this.Invoke(updateTask_mV_CH1);
 
             }
             return;
@@ -249,7 +245,7 @@ namespace TelveNix
         {
             if (this.bEnableUpdate == true)
             {
-                EventHandler updateTask_CutermMode_ION_CH1 = (e, p) =>
+                EventHandler updateTask_ION_CH1 = (e, p) =>
                 {
                     try
                     {
@@ -257,7 +253,7 @@ namespace TelveNix
                         //update control
                         this.LABEL_READING_TOP.Text = pData.m_fIonValue;
                         this.textBox_SampleID_TOP.Text = pData.m_strSampleId;
-                        this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                        this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? "N.A" : pData.m_strUserId;
                         this.textBox_Temp_TOP.Text = pData.m_fTempValue + pData.m_strTempUnit;
                         this.textBox_mV_TOP.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
                         this.textBox_Slope_TOP.Text = pData.m_strSlope;
@@ -266,12 +262,12 @@ namespace TelveNix
                         this.textBox_AutoRead_TOP.Text = pData.m_strStdNo;
 
                         this.LABEL_MODE_TOP.Text = "ION Measurement";
-                        if (GlobalData.MeterInfo.GetMeterModel() == 2) this.LABEL_CHANNEL_TOP.Text = " ";
+                        if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) this.LABEL_CHANNEL_TOP.Text = " ";
                         else this.LABEL_CHANNEL_TOP.Text = "CH1";
 
                         //add to listview
                         this.AddListItem_ION_Ch1(pData);
-                        TEXT_RECOD_NO_TOP.Text = this.GetListView(1, (int)Library.Core.CCHANNEL_TEST_MODE.ION_OFFLINE).Items.Count.ToString();
+                        TEXT_RECORD_NO_TOP.Text = this.GetListView(1, (int)Library.Core.CCHANNEL_TEST_MODE.ION_OFFLINE).Items.Count.ToString();
 
                     }
                     catch (Exception error)
@@ -281,7 +277,7 @@ namespace TelveNix
                         System.Console.WriteLine(error.StackTrace);
                     }
                 };
-                this.Invoke(updateTask_CutermMode_ION_CH1);
+                this.Invoke(updateTask_ION_CH1);
 
             }
             return;
@@ -298,14 +294,14 @@ namespace TelveNix
                 // otherwise.
                 if (this.bCh1 == false)
                 {
-                    EventHandler updateTask_CutermMode_pH_CH2 = (e, p) =>
+                    EventHandler updateTask_pH_CH2 = (e, p) =>
                     {
                         try
                         {
                             //update control
                             this.LABEL_READING_TOP.Text = pData.m_fpHValue;
                             this.textBox_SampleID_TOP.Text = pData.m_strSampleId;
-                            this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                            this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? "N.A" : pData.m_strUserId;
                             this.textBox_Temp_TOP.Text = pData.m_fTempValue + pData.m_strTempUnit;
                             this.textBox_mV_TOP.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
                             this.textBox_Slope_TOP.Text = pData.m_strSlope;
@@ -319,7 +315,7 @@ namespace TelveNix
                             //add to listview
                             this.AddListItem_pH_Ch2(pData);
 
-                            TEXT_RECOD_NO_TOP.Text = this.GetListView(2, (int)Library.Core.CCHANNEL_TEST_MODE.PH_OFFLINE).Items.Count.ToString();
+                            TEXT_RECORD_NO_TOP.Text = this.GetListView(2, (int)Library.Core.CCHANNEL_TEST_MODE.PH_OFFLINE).Items.Count.ToString();
 
                         }
                         catch (Exception error)
@@ -329,11 +325,11 @@ namespace TelveNix
                             System.Console.WriteLine(error.StackTrace);
                         }
                     };
-                    this.Invoke(updateTask_CutermMode_pH_CH2);
+                    this.Invoke(updateTask_pH_CH2);
                 }
                 else
                 {
-                    EventHandler updateTask_CutermMode_pH_CH2 = (e, p) =>
+                    EventHandler updateTask_pH_CH2 = (e, p) =>
                     {
                         try
                         {
@@ -341,7 +337,7 @@ namespace TelveNix
                             this.LABEL_READING_BOTTOM.Text = pData.m_fpHValue;
 
                             this.textBox_SampleID_BOTTOM.Text = pData.m_strSampleId;
-                            this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                            this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? "N.A" : pData.m_strUserId;
                             this.textBox_Temp_BOTTOM.Text = pData.m_fTempValue + pData.m_strTempUnit;
                             this.textBox_mV_BOTTOM.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
                             this.textBox_Slope_BOTTOM.Text = pData.m_strSlope;
@@ -355,7 +351,7 @@ namespace TelveNix
                             //add to listview
                             this.AddListItem_pH_Ch2(pData);
 
-                            TEXT_RECOD_NO_BOTTOM.Text = this.GetListView(2, (int)Library.Core.CCHANNEL_TEST_MODE.PH_OFFLINE).Items.Count.ToString();
+                            TEXT_RECORD_NO_BOTTOM.Text = this.GetListView(2, (int)Library.Core.CCHANNEL_TEST_MODE.PH_OFFLINE).Items.Count.ToString();
 
                         }
                         catch (Exception error)
@@ -365,7 +361,7 @@ namespace TelveNix
                             System.Console.WriteLine(error.StackTrace);
                         }
                     };
-                    this.Invoke(updateTask_CutermMode_pH_CH2);
+                    this.Invoke(updateTask_pH_CH2);
                 }
             }
             return;
@@ -377,7 +373,7 @@ namespace TelveNix
             if (this.bEnableUpdate == true)
             {
 
-                EventHandler updateTask_CutermMode_mV_CH2 = (e, p) =>
+                EventHandler updateTask_mV_CH2 = (e, p) =>
                 {
                     try
                     {
@@ -391,20 +387,20 @@ namespace TelveNix
                         System.Console.WriteLine(error.StackTrace);
                     }
                 };
-                this.Invoke(updateTask_CutermMode_mV_CH2);
+                this.Invoke(updateTask_mV_CH2);
 
                 // Same top/bottom choice as the channel 2 pH handler: top panel only while channel
                 // 1 is off.
                 if (this.bCh1 == false)
                 {
-                    EventHandler updateTask_CutermMode_mV_CH2_A = (e, p) =>
+                    EventHandler updateTask_mV_CH2_A = (e, p) =>
                     {
                         try
                         {
                             //update control
                             this.LABEL_READING_TOP.Text = pData.m_fmVValue;
                             this.textBox_SampleID_TOP.Text = pData.m_strSampleId;
-                            this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                            this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? "N.A" : pData.m_strUserId;
                             this.textBox_Temp_TOP.Text = pData.m_fTempValue + pData.m_strTempUnit;
                             this.textBox_mV_TOP.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
 
@@ -414,7 +410,7 @@ namespace TelveNix
                             if (pData.m_strmVUnit.ToUpper().Trim().CompareTo("R.MV") == 0
                                 && pData.m_fOffsetValue.IndexOf("---") < 0)
                             {
-                                if (GlobalData.MeterInfo.GetMeterModel() == 2)
+                                if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB)
                                 {
                                     double fRMV = Convert.ToDouble(pData.m_fmVValue.Trim(), CultureInfo.InvariantCulture);
                                     double fBgmV = Convert.ToDouble(pData.m_fOffsetValue.Trim(), CultureInfo.InvariantCulture);
@@ -453,7 +449,7 @@ namespace TelveNix
                             //add to listview
                             this.AddListItem_mV_Ch2(pData);
                             
-                            TEXT_RECOD_NO_TOP.Text = GetListView(2, (int)CCHANNEL_TEST_MODE.MV_OFFLINE).Items.Count.ToString();
+                            TEXT_RECORD_NO_TOP.Text = GetListView(2, (int)CCHANNEL_TEST_MODE.MV_OFFLINE).Items.Count.ToString();
 
                         }
                         catch (Exception error)
@@ -463,11 +459,11 @@ namespace TelveNix
                             System.Console.WriteLine(error.StackTrace);
                         }
                     };
-                    this.Invoke(updateTask_CutermMode_mV_CH2_A);
+                    this.Invoke(updateTask_mV_CH2_A);
                 }
                 else
                 {
-                    EventHandler updateTask_CutermMode_mV_CH2_B = (e, p) =>
+                    EventHandler updateTask_mV_CH2_B = (e, p) =>
                     {
                         try
                         {
@@ -483,7 +479,7 @@ namespace TelveNix
 
                             this.LABEL_READING_BOTTOM.Text = pData.m_fmVValue;
                             this.textBox_SampleID_BOTTOM.Text = pData.m_strSampleId;
-                            this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                            this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? "N.A" : pData.m_strUserId;
                             this.textBox_Temp_BOTTOM.Text = pData.m_fTempValue + pData.m_strTempUnit;
                             this.textBox_mV_BOTTOM.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
 
@@ -492,7 +488,7 @@ namespace TelveNix
                             if (pData.m_strmVUnit.ToUpper().Trim().CompareTo("R.MV") == 0
                                 && pData.m_fOffsetValue.IndexOf("---") < 0)
                             {
-                                if (GlobalData.MeterInfo.GetMeterModel() == 2)
+                                if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB)
                                 {
                                     double fRMV = Convert.ToDouble(pData.m_fmVValue.Trim(), CultureInfo.InvariantCulture);
                                     double fBgmV = Convert.ToDouble(pData.m_fOffsetValue.Trim(), CultureInfo.InvariantCulture);
@@ -525,7 +521,7 @@ namespace TelveNix
                             //add to listview
                             this.AddListItem_mV_Ch2(pData);
                             
-                            TEXT_RECOD_NO_BOTTOM.Text = GetListView(2, (int)CCHANNEL_TEST_MODE.MV_OFFLINE).Items.Count.ToString();
+                            TEXT_RECORD_NO_BOTTOM.Text = GetListView(2, (int)CCHANNEL_TEST_MODE.MV_OFFLINE).Items.Count.ToString();
 
                         }
                         catch (Exception error)
@@ -535,7 +531,7 @@ namespace TelveNix
                             System.Console.WriteLine(error.StackTrace);
                         }
                     };
-                    this.Invoke(updateTask_CutermMode_mV_CH2_B);
+                    this.Invoke(updateTask_mV_CH2_B);
                 }
             }
             return;
@@ -550,7 +546,7 @@ namespace TelveNix
                 // mV modes.
                 if (this.bCh1 == false)
                 {
-                    EventHandler updateTask_CutermMode_ION_CH2 = (e, p) =>
+                    EventHandler updateTask_ION_CH2 = (e, p) =>
                     {
                         try
                         {
@@ -558,7 +554,7 @@ namespace TelveNix
                             //update control 
                             this.LABEL_READING_TOP.Text = pData.m_fIonValue;
                             this.textBox_SampleID_TOP.Text = pData.m_strSampleId;
-                            this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                            this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? "N.A" : pData.m_strUserId;
                             this.textBox_Temp_TOP.Text = pData.m_fTempValue + pData.m_strTempUnit;
                             this.textBox_mV_TOP.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
                             this.textBox_Slope_TOP.Text = pData.m_strSlope;
@@ -571,7 +567,7 @@ namespace TelveNix
 
                             //add to listview
                             this.AddListItem_ION_Ch2(pData);
-                            TEXT_RECOD_NO_TOP.Text = this.GetListView(2, (int)Library.Core.CCHANNEL_TEST_MODE.ION_OFFLINE).Items.Count.ToString();
+                            TEXT_RECORD_NO_TOP.Text = this.GetListView(2, (int)Library.Core.CCHANNEL_TEST_MODE.ION_OFFLINE).Items.Count.ToString();
 
                         }
                         catch (Exception error)
@@ -581,11 +577,11 @@ namespace TelveNix
                             System.Console.WriteLine(error.StackTrace);
                         }
                     };
-                    this.Invoke(updateTask_CutermMode_ION_CH2);
+                    this.Invoke(updateTask_ION_CH2);
                 }
                 else
                 {
-                    EventHandler updateTask_CutermMode_ION_CH2 = (e, p) =>
+                    EventHandler updateTask_ION_CH2 = (e, p) =>
                     {
                         try
                         {
@@ -595,7 +591,7 @@ namespace TelveNix
 
                             this.LABEL_READING_BOTTOM.Text = pData.m_fIonValue;
                             this.textBox_SampleID_BOTTOM.Text = pData.m_strSampleId;
-                            this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                            this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? "N.A" : pData.m_strUserId;
                             this.textBox_Temp_BOTTOM.Text = pData.m_fTempValue + pData.m_strTempUnit;
                             this.textBox_mV_BOTTOM.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
                             this.textBox_Slope_BOTTOM.Text = pData.m_strSlope;
@@ -606,7 +602,7 @@ namespace TelveNix
                             //add to listview
                             this.AddListItem_ION_Ch2(pData);
                             
-                            TEXT_RECOD_NO_BOTTOM.Text = GetListView(2, (int)CCHANNEL_TEST_MODE.ION_OFFLINE).Items.Count.ToString();
+                            TEXT_RECORD_NO_BOTTOM.Text = GetListView(2, (int)CCHANNEL_TEST_MODE.ION_OFFLINE).Items.Count.ToString();
 
                         }
                         catch (Exception error)
@@ -616,7 +612,7 @@ namespace TelveNix
                             System.Console.WriteLine(error.StackTrace);
                         }
                     };
-                    this.Invoke(updateTask_CutermMode_ION_CH2);
+                    this.Invoke(updateTask_ION_CH2);
                 }
             }
             return;
@@ -634,7 +630,7 @@ namespace TelveNix
                 // use. If either one is, it moves to the bottom.
                 if (this.bCh1 == false && this.bCh2 == false)
                 {
-                    EventHandler updateTask_CutermMode_DO_CH3 = (e, p) =>
+                    EventHandler updateTask_DO_CH3 = (e, p) =>
                     {
                         try
                         {
@@ -648,7 +644,7 @@ namespace TelveNix
                             this.LABEL_READING_TOP.Text = pData.m_fConcentrationValue;
 
                             this.textBox_SampleID_TOP.Text = pData.m_strSampleId;
-                            this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                            this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? "N.A" : pData.m_strUserId;
                             this.textBox_Temp_TOP.Text = pData.m_fTempValue + pData.m_strTempUnit;
                             // The field names still say mV and slope, but here they hold salinity
                             // and pressure.
@@ -659,7 +655,7 @@ namespace TelveNix
                             //update listview
                             this.AddListItem_DO_Ch3(pData);
                             
-                            TEXT_RECOD_NO_TOP.Text = this.GetListView(3, (int)Library.Core.CCHANNEL_TEST_MODE.DO_OFFLINE).Items.Count.ToString();
+                            TEXT_RECORD_NO_TOP.Text = this.GetListView(3, (int)Library.Core.CCHANNEL_TEST_MODE.DO_OFFLINE).Items.Count.ToString();
 
                         }
                         catch (Exception error)
@@ -669,11 +665,11 @@ namespace TelveNix
                             System.Console.WriteLine(error.StackTrace);
                         }
                     };
-                    this.Invoke(updateTask_CutermMode_DO_CH3);
+                    this.Invoke(updateTask_DO_CH3);
                 }
                 else
                 {
-                    EventHandler updateTask_CutermMode_DO_CH3 = (e, p) =>
+                    EventHandler updateTask_DO_CH3 = (e, p) =>
                     {
                         try
                         {
@@ -685,7 +681,7 @@ namespace TelveNix
                             this.LABEL_READING_BOTTOM.Text = pData.m_fConcentrationValue;
 
                             this.textBox_SampleID_BOTTOM.Text = pData.m_strSampleId;
-                            this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                            this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? "N.A" : pData.m_strUserId;
                             this.textBox_Temp_BOTTOM.Text = pData.m_fTempValue + pData.m_strTempUnit;
                             this.textBox_mV_BOTTOM.Text = pData.m_fSalinityValue + " " + pData.m_strSalinityUnit;
                             this.textBox_Slope_BOTTOM.Text = pData.m_fPressureValue + pData.m_strPressureUnit;
@@ -693,7 +689,7 @@ namespace TelveNix
                             //update listview
                             this.AddListItem_DO_Ch3(pData);
                             
-                            TEXT_RECOD_NO_BOTTOM.Text = GetListView(3, (int)CCHANNEL_TEST_MODE.DO_OFFLINE).Items.Count.ToString();
+                            TEXT_RECORD_NO_BOTTOM.Text = GetListView(3, (int)CCHANNEL_TEST_MODE.DO_OFFLINE).Items.Count.ToString();
 
                         }
                         catch (Exception error)
@@ -703,7 +699,7 @@ namespace TelveNix
                             System.Console.WriteLine(error.StackTrace);
                         }
                     };
-                    this.Invoke(updateTask_CutermMode_DO_CH3);
+                    this.Invoke(updateTask_DO_CH3);
                 }
             }
         }
@@ -719,7 +715,7 @@ namespace TelveNix
                 // off.
                 if (this.bCh1 == false && this.bCh2 == false)
                 {
-                    EventHandler updateTask_CutermMode_BOD_CH3 = (e, p) =>
+                    EventHandler updateTask_BOD_CH3 = (e, p) =>
                     {
                         try
                         {
@@ -731,7 +727,7 @@ namespace TelveNix
                             this.LABEL_READING_TOP.Text = pData.m_fConcentrationValue;
 
                             this.textBox_SampleID_TOP.Text = pData.m_strSampleId;
-                            this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                            this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? "N.A" : pData.m_strUserId;
                             this.textBox_Temp_TOP.Text = pData.m_fTempValue + pData.m_strTempUnit;
                             this.textBox_mV_TOP.Text = pData.m_fSalinityValue + " " + pData.m_strSalinityUnit;
                             this.textBox_Slope_TOP.Text = pData.m_fPressureValue + pData.m_strPressureUnit;
@@ -739,7 +735,7 @@ namespace TelveNix
                             //update listview
                             this.AddListItem_BOD_Ch3(pData);
                             
-                            TEXT_RECOD_NO_TOP.Text = this.GetListView(3, (int)Library.Core.CCHANNEL_TEST_MODE.BOD_OFFLINE).Items.Count.ToString();
+                            TEXT_RECORD_NO_TOP.Text = this.GetListView(3, (int)Library.Core.CCHANNEL_TEST_MODE.BOD_OFFLINE).Items.Count.ToString();
                         }
                         catch (Exception error)
                         {
@@ -748,11 +744,11 @@ namespace TelveNix
                             System.Console.WriteLine(error.StackTrace);
                         }
                     };
-                    this.Invoke(updateTask_CutermMode_BOD_CH3);
+                    this.Invoke(updateTask_BOD_CH3);
                 }
                 else
                 {
-                    EventHandler updateTask_CutermMode_BOD_CH3 = (e, p) =>
+                    EventHandler updateTask_BOD_CH3 = (e, p) =>
                     {
                         try
                         {
@@ -764,7 +760,7 @@ namespace TelveNix
                             this.LABEL_READING_BOTTOM.Text = pData.m_fConcentrationValue;
 
                             this.textBox_SampleID_BOTTOM.Text = pData.m_strSampleId;
-                            this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                            this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? "N.A" : pData.m_strUserId;
                             this.textBox_Temp_BOTTOM.Text = pData.m_fTempValue + pData.m_strTempUnit;
                             this.textBox_mV_BOTTOM.Text = pData.m_fSalinityValue + " " + pData.m_strSalinityUnit;
                             this.textBox_Slope_BOTTOM.Text = pData.m_fPressureValue + pData.m_strPressureUnit;
@@ -772,7 +768,7 @@ namespace TelveNix
                             //update listview
                             AddListItem_BOD_Ch3(pData);
                             
-                            TEXT_RECOD_NO_BOTTOM.Text = GetListView(3, (int)CCHANNEL_TEST_MODE.BOD_OFFLINE).Items.Count.ToString();
+                            TEXT_RECORD_NO_BOTTOM.Text = GetListView(3, (int)CCHANNEL_TEST_MODE.BOD_OFFLINE).Items.Count.ToString();
 
                         }
                         catch (Exception error)
@@ -782,7 +778,7 @@ namespace TelveNix
                             System.Console.WriteLine(error.StackTrace);
                         }
                     };
-                    this.Invoke(updateTask_CutermMode_BOD_CH3);
+                    this.Invoke(updateTask_BOD_CH3);
                 }
             }
         }
@@ -797,7 +793,7 @@ namespace TelveNix
                 // off.
                 if (this.bCh1 == false && this.bCh2 == false)
                 {
-                    EventHandler updateTask_CutermMode_OUR_CH3 = (e, p) =>
+                    EventHandler updateTask_OUR_CH3 = (e, p) =>
                     {
                         try
                         {
@@ -809,7 +805,7 @@ namespace TelveNix
                             this.LABEL_READING_TOP.Text = pData.m_fConcentrationValue;
 
                             this.textBox_SampleID_TOP.Text = pData.m_strSampleId;
-                            this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                            this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? "N.A" : pData.m_strUserId;
                             this.textBox_Temp_TOP.Text = pData.m_fTempValue + pData.m_strTempUnit;
                             this.textBox_mV_TOP.Text = pData.m_fSalinityValue + " " + pData.m_strSalinityUnit;
                             this.textBox_Slope_TOP.Text = pData.m_fPressureValue + pData.m_strPressureUnit;
@@ -817,7 +813,7 @@ namespace TelveNix
                             //update listview
                             AddListItem_OUR_Ch3(pData);
                             
-                            TEXT_RECOD_NO_TOP.Text = GetListView(3, (int)CCHANNEL_TEST_MODE.OUR_OFFLINE).Items.Count.ToString();
+                            TEXT_RECORD_NO_TOP.Text = GetListView(3, (int)CCHANNEL_TEST_MODE.OUR_OFFLINE).Items.Count.ToString();
 
                         }
                         catch (Exception error)
@@ -827,11 +823,11 @@ namespace TelveNix
                             System.Console.WriteLine(error.StackTrace);
                         }
                     };
-                    this.Invoke(updateTask_CutermMode_OUR_CH3);
+                    this.Invoke(updateTask_OUR_CH3);
                 }
                 else
                 {
-                    EventHandler updateTask_CutermMode_OUR_CH3 = (e, p) =>
+                    EventHandler updateTask_OUR_CH3 = (e, p) =>
                     {
                         try
                         {
@@ -843,7 +839,7 @@ namespace TelveNix
                             this.LABEL_READING_BOTTOM.Text = pData.m_fConcentrationValue;
 
                             this.textBox_SampleID_BOTTOM.Text = pData.m_strSampleId;
-                            this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                            this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? "N.A" : pData.m_strUserId;
                             this.textBox_Temp_BOTTOM.Text = pData.m_fTempValue + pData.m_strTempUnit;
                             this.textBox_mV_BOTTOM.Text = pData.m_fSalinityValue + " " + pData.m_strSalinityUnit;
                             this.textBox_Slope_BOTTOM.Text = pData.m_fPressureValue + pData.m_strPressureUnit;
@@ -851,7 +847,7 @@ namespace TelveNix
                             //update listview
                             AddListItem_OUR_Ch3(pData);
                             
-                            TEXT_RECOD_NO_BOTTOM.Text = GetListView(3, (int)CCHANNEL_TEST_MODE.OUR_OFFLINE).Items.Count.ToString();
+                            TEXT_RECORD_NO_BOTTOM.Text = GetListView(3, (int)CCHANNEL_TEST_MODE.OUR_OFFLINE).Items.Count.ToString();
 
                         }
                         catch (Exception error)
@@ -861,7 +857,7 @@ namespace TelveNix
                             System.Console.WriteLine(error.StackTrace);
                         }
                     };
-                    this.Invoke(updateTask_CutermMode_OUR_CH3);
+                    this.Invoke(updateTask_OUR_CH3);
                 }
             }
         }
@@ -876,7 +872,7 @@ namespace TelveNix
                 // off.
                 if (this.bCh1 == false && this.bCh2 == false)
                 {
-                    EventHandler updateTask_CutermMode_SOUR_CH3 = (e, p) =>
+                    EventHandler updateTask_SOUR_CH3 = (e, p) =>
                     {
                         try
                         {
@@ -888,7 +884,7 @@ namespace TelveNix
                             this.LABEL_READING_TOP.Text = pData.m_fConcentrationValue;
 
                             this.textBox_SampleID_TOP.Text = pData.m_strSampleId;
-                            this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                            this.textBox_UserID_TOP.Text = (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? "N.A" : pData.m_strUserId;
                             this.textBox_Temp_TOP.Text = pData.m_fTempValue + pData.m_strTempUnit;
                             this.textBox_mV_TOP.Text = pData.m_fSalinityValue + " " + pData.m_strSalinityUnit;
                             this.textBox_Slope_TOP.Text = pData.m_fPressureValue;
@@ -896,7 +892,7 @@ namespace TelveNix
                             //update listview
                             AddListItem_SOUR_Ch3(pData);
                             
-                            TEXT_RECOD_NO_TOP.Text = GetListView(3, (int)CCHANNEL_TEST_MODE.SOUR_OFFLINE).Items.Count.ToString();
+                            TEXT_RECORD_NO_TOP.Text = GetListView(3, (int)CCHANNEL_TEST_MODE.SOUR_OFFLINE).Items.Count.ToString();
 
                         }
                         catch (Exception error)
@@ -906,11 +902,11 @@ namespace TelveNix
                             System.Console.WriteLine(error.StackTrace);
                         }
                     };
-                    this.Invoke(updateTask_CutermMode_SOUR_CH3);
+                    this.Invoke(updateTask_SOUR_CH3);
                 }
                 else
                 {
-                    EventHandler updateTask_CutermMode_SOUR_CH3 = (e, p) =>
+                    EventHandler updateTask_SOUR_CH3 = (e, p) =>
                     {
                         try
                         {
@@ -922,7 +918,7 @@ namespace TelveNix
                             this.LABEL_READING_BOTTOM.Text = pData.m_fConcentrationValue;
 
                             this.textBox_SampleID_BOTTOM.Text = pData.m_strSampleId;
-                            this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                            this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? "N.A" : pData.m_strUserId;
                             this.textBox_Temp_BOTTOM.Text = pData.m_fTempValue + pData.m_strTempUnit;
                             this.textBox_mV_BOTTOM.Text = pData.m_fSalinityValue + " " + pData.m_strSalinityUnit;
                             this.textBox_Slope_BOTTOM.Text = pData.m_fPressureValue;
@@ -930,7 +926,7 @@ namespace TelveNix
                             //update listview
                             AddListItem_SOUR_Ch3(pData);
 
-                            TEXT_RECOD_NO_BOTTOM.Text = GetListView(3, (int)CCHANNEL_TEST_MODE.SOUR_OFFLINE).Items.Count.ToString();
+                            TEXT_RECORD_NO_BOTTOM.Text = GetListView(3, (int)CCHANNEL_TEST_MODE.SOUR_OFFLINE).Items.Count.ToString();
 
                         }
                         catch (Exception error)
@@ -940,7 +936,7 @@ namespace TelveNix
                             System.Console.WriteLine(error.StackTrace);
                         }
                     };
-                    this.Invoke(updateTask_CutermMode_SOUR_CH3);
+                    this.Invoke(updateTask_SOUR_CH3);
                 }
             }
         }
@@ -952,7 +948,7 @@ namespace TelveNix
             if (this.bEnableUpdate == true)
             {
 
-                EventHandler updateTask_CutermMode_COND_CH4 = (e, p) =>
+                EventHandler updateTask_COND_CH4 = (e, p) =>
                 {
                     try
                     {
@@ -962,13 +958,13 @@ namespace TelveNix
                         this.LABEL_MODE_BOTTOM.Text = "Conductivity in " + pData.m_strConductivityUnit;
                         // For meter model 2 the channel tag is blanked. The same test also
                         // replaces the user ID with "N.A".
-                        if (GlobalData.MeterInfo.GetMeterModel() == 2) this.LABEL_CHANNEL_BOTTOM.Text = " ";
+                        if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) this.LABEL_CHANNEL_BOTTOM.Text = " ";
                         else this.LABEL_CHANNEL_BOTTOM.Text = "CH4";
 
                         this.LABEL_READING_BOTTOM.Text = pData.m_fConductivityValue;
 
                         this.textBox_SampleID_BOTTOM.Text = pData.m_strSampleId;
-                        this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                        this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? "N.A" : pData.m_strUserId;
                         this.textBox_Temp_BOTTOM.Text = pData.m_fTempValue + pData.m_strTempUnit;
                         this.textBox_mV_BOTTOM.Text = pData.m_fConductanceValue + " " + pData.m_strConductanceUnit;
                         this.textBox_Slope_BOTTOM.Text = pData.m_fStdFactorValue;
@@ -979,7 +975,7 @@ namespace TelveNix
                         //update listview
                         this.AddListItem_Cond_Ch4(pData);
                         
-                        this.TEXT_RECOD_NO_BOTTOM.Text = this.GetListView(4, (int)Library.Core.CCHANNEL_TEST_MODE.COND_OFFLINE).Items.Count.ToString();
+                        this.TEXT_RECORD_NO_BOTTOM.Text = this.GetListView(4, (int)Library.Core.CCHANNEL_TEST_MODE.COND_OFFLINE).Items.Count.ToString();
                     }
                     catch (Exception error)
                     {
@@ -989,7 +985,7 @@ namespace TelveNix
 
                     }
                 };
-                this.Invoke(updateTask_CutermMode_COND_CH4);
+                this.Invoke(updateTask_COND_CH4);
 
             }
 
@@ -1002,17 +998,17 @@ namespace TelveNix
         {
             if (this.bEnableUpdate == true)
             {
-                EventHandler updateTask_CutermMode_RES_CH4 = (e, p) =>
+                EventHandler updateTask_RES_CH4 = (e, p) =>
                 {
                     try
                     {
                         this.LABEL_MODE_BOTTOM.Text = "Resistivity in " + pData.m_strResistivityUnit;
-                        if (GlobalData.MeterInfo.GetMeterModel() == 2) this.LABEL_CHANNEL_BOTTOM.Text = " ";
+                        if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) this.LABEL_CHANNEL_BOTTOM.Text = " ";
                         else this.LABEL_CHANNEL_BOTTOM.Text = "CH4";
 
                         this.LABEL_READING_BOTTOM.Text = pData.m_fResistivityValue;
                         this.textBox_SampleID_BOTTOM.Text = pData.m_strSampleId;
-                        this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                        this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? "N.A" : pData.m_strUserId;
                         this.textBox_Temp_BOTTOM.Text = pData.m_fTempValue + pData.m_strTempUnit;
                         this.textBox_mV_BOTTOM.Text = pData.m_fConductanceValue + " " + pData.m_strConductanceUnit;
                         this.textBox_Slope_BOTTOM.Text = pData.m_fStdFactorValue;
@@ -1021,7 +1017,7 @@ namespace TelveNix
                         this.LABEL_SLOPE_BOTTOM.Text = "Std. Factor";
 
                         this.AddListItem_Res_Ch4(pData);
-                        TEXT_RECOD_NO_BOTTOM.Text = this.GetListView(4, (int)Library.Core.CCHANNEL_TEST_MODE.RESISTIVITY_OFFLINE).Items.Count.ToString();
+                        TEXT_RECORD_NO_BOTTOM.Text = this.GetListView(4, (int)Library.Core.CCHANNEL_TEST_MODE.RESISTIVITY_OFFLINE).Items.Count.ToString();
                     }
                     catch (Exception error)
                     {
@@ -1030,7 +1026,7 @@ namespace TelveNix
                         System.Console.WriteLine(error.StackTrace);
                     }
                 };
-                this.Invoke(updateTask_CutermMode_RES_CH4);
+                this.Invoke(updateTask_RES_CH4);
 
             }
             return;
@@ -1042,19 +1038,19 @@ namespace TelveNix
         {
             if (this.bEnableUpdate == true)
             {
-                EventHandler updateTask_CutermMode_SAL_CH4 = (e, p) =>
+                EventHandler updateTask_SAL_CH4 = (e, p) =>
                 {
                     try
                     {
                         this.LABEL_MODE_BOTTOM.Text = "Salinity in " + pData.m_strSalinityUnit;
-                        if (GlobalData.MeterInfo.GetMeterModel() == 2) this.LABEL_CHANNEL_BOTTOM.Text = " ";
+                        if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) this.LABEL_CHANNEL_BOTTOM.Text = " ";
                         else this.LABEL_CHANNEL_BOTTOM.Text = "CH4";
 
                         // Unlike the other modes, the salinity reading is shown with its unit
                         // appended.
                         this.LABEL_READING_BOTTOM.Text = pData.m_fSalinityValue + " " + pData.m_strSalinityUnit;
                         this.textBox_SampleID_BOTTOM.Text = pData.m_strSampleId;
-                        this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                        this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? "N.A" : pData.m_strUserId;
                         this.textBox_Temp_BOTTOM.Text = pData.m_fTempValue + pData.m_strTempUnit;
                         this.textBox_mV_BOTTOM.Text = pData.m_fConductanceValue + " " + pData.m_strConductanceUnit;
                         this.textBox_Slope_BOTTOM.Text = pData.m_fStdFactorValue;
@@ -1063,7 +1059,7 @@ namespace TelveNix
                         this.LABEL_SLOPE_BOTTOM.Text = "Std. Factor";
                         //update listview
                         this.AddListItem_Sal_Ch4(pData);
-                        TEXT_RECOD_NO_BOTTOM.Text = this.GetListView(4, (int)Library.Core.CCHANNEL_TEST_MODE.SALINITY_OFFLINE).Items.Count.ToString();
+                        TEXT_RECORD_NO_BOTTOM.Text = this.GetListView(4, (int)Library.Core.CCHANNEL_TEST_MODE.SALINITY_OFFLINE).Items.Count.ToString();
 
 
                     }
@@ -1074,7 +1070,7 @@ namespace TelveNix
                         System.Console.WriteLine(error.StackTrace);
                     }
                 };
-                this.Invoke(updateTask_CutermMode_SAL_CH4);
+                this.Invoke(updateTask_SAL_CH4);
             }
             return;
         }
@@ -1085,17 +1081,17 @@ namespace TelveNix
         {
             if (this.bEnableUpdate == true)
             {
-                EventHandler updateTask_CutermMode_TDS_CH4 = (e, p) =>
+                EventHandler updateTask_TDS_CH4 = (e, p) =>
                 {
                     try
                     {
                         this.LABEL_MODE_BOTTOM.Text = "TDS in " + pData.m_strTDSUnit;
-                        if (GlobalData.MeterInfo.GetMeterModel() == 2) this.LABEL_CHANNEL_BOTTOM.Text = " ";
+                        if (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) this.LABEL_CHANNEL_BOTTOM.Text = " ";
                         else this.LABEL_CHANNEL_BOTTOM.Text = "CH4";
 
                         this.LABEL_READING_BOTTOM.Text = pData.m_fTDSValue;
                         this.textBox_SampleID_BOTTOM.Text = pData.m_strSampleId;
-                        this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                        this.textBox_UserID_BOTTOM.Text = (GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB) ? "N.A" : pData.m_strUserId;
                         this.textBox_Temp_BOTTOM.Text = pData.m_fTempValue + pData.m_strTempUnit;
                         this.textBox_mV_BOTTOM.Text = pData.m_fConductanceValue + " " + pData.m_strConductanceUnit;
                         this.textBox_Slope_BOTTOM.Text = pData.m_fStdFactorValue;
@@ -1104,7 +1100,7 @@ namespace TelveNix
                         this.LABEL_SLOPE_BOTTOM.Text = "Std. Factor";
                         //update listview
                         this.AddListItem_TDS_Ch4(pData);
-                        TEXT_RECOD_NO_BOTTOM.Text = this.GetListView(4, (int)Library.Core.CCHANNEL_TEST_MODE.TDS_OFFLINE).Items.Count.ToString();
+                        TEXT_RECORD_NO_BOTTOM.Text = this.GetListView(4, (int)Library.Core.CCHANNEL_TEST_MODE.TDS_OFFLINE).Items.Count.ToString();
 
                     }
                     catch (Exception error)
@@ -1114,7 +1110,7 @@ namespace TelveNix
                         System.Console.WriteLine(error.StackTrace);
                     }
                 };
-                this.Invoke(updateTask_CutermMode_TDS_CH4);
+                this.Invoke(updateTask_TDS_CH4);
             }
             return;
         }

@@ -22,7 +22,7 @@ namespace TelveNix
 		private System.Windows.Forms.Label LABEL_CHANNEL;
 		private System.Windows.Forms.Panel panel1;
 		private System.Windows.Forms.TabControl tabControl3;
-		private System.Windows.Forms.TabPage Paramter_ch1;
+		private System.Windows.Forms.TabPage Parameter_ch1;
 		private System.Windows.Forms.TextBox textBox_Slope_SCNL;
 		private System.Windows.Forms.TextBox textBox_mV_SCNL;
 		private System.Windows.Forms.TextBox textBox_Temp_SCNL;
@@ -42,7 +42,7 @@ namespace TelveNix
 		private System.Windows.Forms.Button BUTTON_EXPORT;
 		private System.Windows.Forms.Label LABEL_RECORD_NO;
 		private System.Windows.Forms.Panel PANNEL_LABELS;
-		private System.Windows.Forms.TextBox TEXT_RECOD_NO;
+		private System.Windows.Forms.TextBox TEXT_RECORD_NO;
 		private System.Windows.Forms.Button BUTTON_CLEAR;
 		private System.Windows.Forms.ToolTip norritroToolTip;
 		/// <summary> 
@@ -70,7 +70,7 @@ namespace TelveNix
 			this.PANEL_PARAM_SCHNL = new System.Windows.Forms.Panel();
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.tabControl3 = new System.Windows.Forms.TabControl();
-			this.Paramter_ch1 = new System.Windows.Forms.TabPage();
+			this.Parameter_ch1 = new System.Windows.Forms.TabPage();
 			this.textBox_Slope_SCNL = new System.Windows.Forms.TextBox();
 			this.textBox_mV_SCNL = new System.Windows.Forms.TextBox();
 			this.textBox_Temp_SCNL = new System.Windows.Forms.TextBox();
@@ -92,7 +92,7 @@ namespace TelveNix
 			this.PANEL_LISTVIEW_SCHNL = new System.Windows.Forms.Panel();
 			this.PANNEL_BUTTON = new System.Windows.Forms.Panel();
 			this.BUTTON_CLEAR = new System.Windows.Forms.Button();
-			this.TEXT_RECOD_NO = new System.Windows.Forms.TextBox();
+			this.TEXT_RECORD_NO = new System.Windows.Forms.TextBox();
 			this.BUTTON_SAVE = new System.Windows.Forms.Button();
 			this.BUTTON_EXPORT = new System.Windows.Forms.Button();
 			this.LABEL_RECORD_NO = new System.Windows.Forms.Label();
@@ -100,7 +100,7 @@ namespace TelveNix
 			this.PANEL_PARAM_SCHNL.SuspendLayout();
 			this.panel1.SuspendLayout();
 			this.tabControl3.SuspendLayout();
-			this.Paramter_ch1.SuspendLayout();
+			this.Parameter_ch1.SuspendLayout();
 			this.PANEL_DISPLAY_SCHNL.SuspendLayout();
 			this.PANNEL_BUTTON.SuspendLayout();
 			this.SuspendLayout();
@@ -148,35 +148,35 @@ namespace TelveNix
 			// 
 			this.tabControl3.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.tabControl3.Controls.Add(this.Paramter_ch1);
+			this.tabControl3.Controls.Add(this.Parameter_ch1);
 			this.tabControl3.Location = new System.Drawing.Point(5, 7);
 			this.tabControl3.Name = "tabControl3";
 			this.tabControl3.SelectedIndex = 0;
 			this.tabControl3.Size = new System.Drawing.Size(871, 137);
 			this.tabControl3.TabIndex = 3;
 			// 
-			// Paramter_ch1
+			// Parameter_ch1
 			// 
-			this.Paramter_ch1.Controls.Add(this.textBox_Slope_SCNL);
-			this.Paramter_ch1.Controls.Add(this.textBox_mV_SCNL);
-			this.Paramter_ch1.Controls.Add(this.textBox_Temp_SCNL);
-			this.Paramter_ch1.Controls.Add(this.textBox_LAST_SDT_CHNL);
-			this.Paramter_ch1.Controls.Add(this.textBox_UserID_SCNL);
-			this.Paramter_ch1.Controls.Add(this.textBox_SampleID_SCNL);
-			this.Paramter_ch1.Controls.Add(this.LABEL_SLOPE);
-			this.Paramter_ch1.Controls.Add(this.LABEL_MV);
-			this.Paramter_ch1.Controls.Add(this.label15);
-			this.Paramter_ch1.Controls.Add(this.LABEL_LAST_STDNO);
-			this.Paramter_ch1.Controls.Add(this.UserID_ch1);
-			this.Paramter_ch1.Controls.Add(this.SampleID_ch1);
-			this.Paramter_ch1.Controls.Add(this.shapeContainer1);
-			this.Paramter_ch1.Location = new System.Drawing.Point(4, 22);
-			this.Paramter_ch1.Name = "Paramter_ch1";
-			this.Paramter_ch1.Padding = new System.Windows.Forms.Padding(3);
-			this.Paramter_ch1.Size = new System.Drawing.Size(863, 111);
-			this.Paramter_ch1.TabIndex = 0;
-			this.Paramter_ch1.Text = "Parameter";
-			this.Paramter_ch1.UseVisualStyleBackColor = true;
+			this.Parameter_ch1.Controls.Add(this.textBox_Slope_SCNL);
+			this.Parameter_ch1.Controls.Add(this.textBox_mV_SCNL);
+			this.Parameter_ch1.Controls.Add(this.textBox_Temp_SCNL);
+			this.Parameter_ch1.Controls.Add(this.textBox_LAST_SDT_CHNL);
+			this.Parameter_ch1.Controls.Add(this.textBox_UserID_SCNL);
+			this.Parameter_ch1.Controls.Add(this.textBox_SampleID_SCNL);
+			this.Parameter_ch1.Controls.Add(this.LABEL_SLOPE);
+			this.Parameter_ch1.Controls.Add(this.LABEL_MV);
+			this.Parameter_ch1.Controls.Add(this.label15);
+			this.Parameter_ch1.Controls.Add(this.LABEL_LAST_STDNO);
+			this.Parameter_ch1.Controls.Add(this.UserID_ch1);
+			this.Parameter_ch1.Controls.Add(this.SampleID_ch1);
+			this.Parameter_ch1.Controls.Add(this.shapeContainer1);
+			this.Parameter_ch1.Location = new System.Drawing.Point(4, 22);
+			this.Parameter_ch1.Name = "Parameter_ch1";
+			this.Parameter_ch1.Padding = new System.Windows.Forms.Padding(3);
+			this.Parameter_ch1.Size = new System.Drawing.Size(863, 111);
+			this.Parameter_ch1.TabIndex = 0;
+			this.Parameter_ch1.Text = "Parameter";
+			this.Parameter_ch1.UseVisualStyleBackColor = true;
 			// 
 			// textBox_Slope_SCNL
 			// 
@@ -361,7 +361,7 @@ namespace TelveNix
 			// 
 			this.PANNEL_BUTTON.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
 			this.PANNEL_BUTTON.Controls.Add(this.BUTTON_CLEAR);
-			this.PANNEL_BUTTON.Controls.Add(this.TEXT_RECOD_NO);
+			this.PANNEL_BUTTON.Controls.Add(this.TEXT_RECORD_NO);
 			this.PANNEL_BUTTON.Controls.Add(this.BUTTON_SAVE);
 			this.PANNEL_BUTTON.Controls.Add(this.BUTTON_EXPORT);
 			this.PANNEL_BUTTON.Controls.Add(this.LABEL_RECORD_NO);
@@ -381,13 +381,13 @@ namespace TelveNix
 			this.BUTTON_CLEAR.Click += new System.EventHandler(this.BUTTON_CLEAR_Click);
 			this.BUTTON_CLEAR.MouseHover += new System.EventHandler(this.BUTTON_CLEAR_MouseHover);
 			// 
-			// TEXT_RECOD_NO
+			// TEXT_RECORD_NO
 			// 
-			this.TEXT_RECOD_NO.Location = new System.Drawing.Point(50, 13);
-			this.TEXT_RECOD_NO.Name = "TEXT_RECOD_NO";
-			this.TEXT_RECOD_NO.ReadOnly = true;
-			this.TEXT_RECOD_NO.Size = new System.Drawing.Size(59, 20);
-			this.TEXT_RECOD_NO.TabIndex = 4;
+			this.TEXT_RECORD_NO.Location = new System.Drawing.Point(50, 13);
+			this.TEXT_RECORD_NO.Name = "TEXT_RECORD_NO";
+			this.TEXT_RECORD_NO.ReadOnly = true;
+			this.TEXT_RECORD_NO.Size = new System.Drawing.Size(59, 20);
+			this.TEXT_RECORD_NO.TabIndex = 4;
 			// 
 			// BUTTON_SAVE
 			// 
@@ -444,8 +444,8 @@ namespace TelveNix
 			this.PANEL_PARAM_SCHNL.ResumeLayout(false);
 			this.panel1.ResumeLayout(false);
 			this.tabControl3.ResumeLayout(false);
-			this.Paramter_ch1.ResumeLayout(false);
-			this.Paramter_ch1.PerformLayout();
+			this.Parameter_ch1.ResumeLayout(false);
+			this.Parameter_ch1.PerformLayout();
 			this.PANEL_DISPLAY_SCHNL.ResumeLayout(false);
 			this.PANEL_DISPLAY_SCHNL.PerformLayout();
 			this.PANNEL_BUTTON.ResumeLayout(false);
@@ -466,7 +466,6 @@ namespace TelveNix
 
         public void InitControls()
         {
-            this.ControlCurrentListView_CH1 = new System.Windows.Forms.ListView();
             this.ControlCurrentListView_CH1 = this.GetListView(1, 1);
             if (this.ControlCurrentListView_CH1 != null)
             {
@@ -500,7 +499,7 @@ namespace TelveNix
                     {
                         this.LABEL_MODE.Text = "pH Measurement";
 
-                        if (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2)
+                        if (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB)
                         {
                             this.LABEL_CHANNEL.Text = " ";
                         }
@@ -512,7 +511,7 @@ namespace TelveNix
                         this.LABEL_READING_SCHNL.Text = pData.m_fpHValue;
                         this.textBox_SampleID_SCNL.Text = pData.m_strSampleId;
 
-                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB) ? "N.A" : pData.m_strUserId;
 
                         this.textBox_Temp_SCNL.Text = pData.m_fTempValue + pData.m_strTempUnit;
                         this.textBox_mV_SCNL.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
@@ -525,7 +524,7 @@ namespace TelveNix
 
                         this.AddListItem_pH_Ch1(pData);
 
-                        this.TEXT_RECOD_NO.Text = this.GetListView(1, 1).Items.Count.ToString();
+                        this.TEXT_RECORD_NO.Text = this.GetListView(1, 1).Items.Count.ToString();
                     }
                     catch (Exception excp)
                     {
@@ -559,7 +558,7 @@ namespace TelveNix
                             this.LABEL_MODE.Text = "mV Measurement";
                         }
 
-                        if (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2)
+                        if (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB)
                         {
                             this.LABEL_CHANNEL.Text = " ";
                         }
@@ -571,7 +570,7 @@ namespace TelveNix
                         this.LABEL_READING_SCHNL.Text = pData.m_fmVValue;
                         this.textBox_SampleID_SCNL.Text = pData.m_strSampleId;
 
-                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB) ? "N.A" : pData.m_strUserId;
 
                         this.textBox_Temp_SCNL.Text = pData.m_fTempValue + pData.m_strTempUnit;
                         this.textBox_mV_SCNL.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
@@ -579,7 +578,7 @@ namespace TelveNix
                         // change mv 
                         if (pData.m_strmVUnit.ToUpper().Trim().CompareTo("R.MV") == 0 && pData.m_fOffsetValue.IndexOf("---") < 0)
                         {
-                            if (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2)
+                            if (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB)
                             {
                                 double dmv = System.Convert.ToDouble(pData.m_fmVValue.Trim(), System.Globalization.CultureInfo.InvariantCulture);
                                 double doffset = System.Convert.ToDouble(pData.m_fOffsetValue.Trim(), System.Globalization.CultureInfo.InvariantCulture);
@@ -615,7 +614,7 @@ namespace TelveNix
                         this.textBox_LAST_SDT_CHNL.Text = "----";
 
                         this.AddListItem_mV_Ch1(pData);
-                        this.TEXT_RECOD_NO.Text = this.GetListView(1, 2).Items.Count.ToString();
+                        this.TEXT_RECORD_NO.Text = this.GetListView(1, 2).Items.Count.ToString();
                     }
                     catch (Exception excp)
                     {
@@ -642,7 +641,7 @@ namespace TelveNix
                     {
                         this.LABEL_MODE.Text = "ION Measurement";
 
-                        if (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2)
+                        if (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB)
                         {
                             this.LABEL_CHANNEL.Text = " ";
                         }
@@ -654,7 +653,7 @@ namespace TelveNix
                         this.LABEL_READING_SCHNL.Text = pData.m_fIonValue;
                         this.textBox_SampleID_SCNL.Text = pData.m_strSampleId;
 
-                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB) ? "N.A" : pData.m_strUserId;
 
                         this.textBox_Temp_SCNL.Text = pData.m_fTempValue + pData.m_strTempUnit;
                         this.textBox_mV_SCNL.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
@@ -664,7 +663,7 @@ namespace TelveNix
                         this.textBox_LAST_SDT_CHNL.Text = pData.m_strStdNo;
 
                         this.AddListItem_ION_Ch1(pData);
-                        this.TEXT_RECOD_NO.Text = this.GetListView(1, 3).Items.Count.ToString();
+                        this.TEXT_RECORD_NO.Text = this.GetListView(1, 3).Items.Count.ToString();
                     }
                     catch (Exception excp)
                     {
@@ -696,7 +695,7 @@ namespace TelveNix
                         this.LABEL_READING_SCHNL.Text = pData.m_fpHValue;
                         this.textBox_SampleID_SCNL.Text = pData.m_strSampleId;
                         
-                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB) ? "N.A" : pData.m_strUserId;
                         
                         this.textBox_Temp_SCNL.Text = pData.m_fTempValue + pData.m_strTempUnit;
                         this.textBox_mV_SCNL.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
@@ -706,7 +705,7 @@ namespace TelveNix
                         this.textBox_LAST_SDT_CHNL.Text = pData.m_strStdNo;
 
                         this.AddListItem_pH_Ch2(pData);
-                        this.TEXT_RECOD_NO.Text = this.GetListView(2, 1).Items.Count.ToString();
+                        this.TEXT_RECORD_NO.Text = this.GetListView(2, 1).Items.Count.ToString();
                     }
                     catch (Exception excp)
                     {
@@ -745,7 +744,7 @@ namespace TelveNix
                         this.LABEL_READING_SCHNL.Text = pData.m_fmVValue;
                         this.textBox_SampleID_SCNL.Text = pData.m_strSampleId;
 
-                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB) ? "N.A" : pData.m_strUserId;
 
                         this.textBox_Temp_SCNL.Text = pData.m_fTempValue + pData.m_strTempUnit;
                         this.textBox_mV_SCNL.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
@@ -753,7 +752,7 @@ namespace TelveNix
                         // change mv 
                         if (pData.m_strmVUnit.ToUpper().Trim().CompareTo("R.MV") == 0 && pData.m_fOffsetValue.IndexOf("---") < 0)
                         {
-                            if (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2)
+                            if (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB)
                             {
                                 double dmv = System.Convert.ToDouble(pData.m_fmVValue.Trim(), System.Globalization.CultureInfo.InvariantCulture);
                                 double doffset = System.Convert.ToDouble(pData.m_fOffsetValue.Trim(), System.Globalization.CultureInfo.InvariantCulture);
@@ -790,7 +789,7 @@ namespace TelveNix
                         this.textBox_LAST_SDT_CHNL.Text = "----";
 
                         this.AddListItem_mV_Ch2(pData);
-                        this.TEXT_RECOD_NO.Text = this.GetListView(2, 2).Items.Count.ToString();
+                        this.TEXT_RECORD_NO.Text = this.GetListView(2, 2).Items.Count.ToString();
                     }
                     catch (Exception excp)
                     {
@@ -822,7 +821,7 @@ namespace TelveNix
                         this.LABEL_READING_SCHNL.Text = pData.m_fIonValue;
                         this.textBox_SampleID_SCNL.Text = pData.m_strSampleId;
 
-                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB) ? "N.A" : pData.m_strUserId;
 
                         this.textBox_Temp_SCNL.Text = pData.m_fTempValue + pData.m_strTempUnit;
                         this.textBox_mV_SCNL.Text = pData.m_fmVValue + " " + pData.m_strmVUnit;
@@ -832,7 +831,7 @@ namespace TelveNix
                         this.textBox_LAST_SDT_CHNL.Text = pData.m_strStdNo;
 
                         this.AddListItem_ION_Ch2(pData);
-                        this.TEXT_RECOD_NO.Text = this.GetListView(2, 3).Items.Count.ToString();
+                        this.TEXT_RECORD_NO.Text = this.GetListView(2, 3).Items.Count.ToString();
                     }
                     catch (Exception excp)
                     {
@@ -866,7 +865,7 @@ namespace TelveNix
                         this.LABEL_READING_SCHNL.Text = pData.m_fConcentrationValue;
                         this.textBox_SampleID_SCNL.Text = pData.m_strSampleId;
 
-                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB) ? "N.A" : pData.m_strUserId;
 
                         this.textBox_Temp_SCNL.Text = pData.m_fTempValue + pData.m_strTempUnit;
                         this.textBox_mV_SCNL.Text = pData.m_fSalinityValue + " " + pData.m_strSalinityUnit;
@@ -874,7 +873,7 @@ namespace TelveNix
                         this.textBox_LAST_SDT_CHNL.Text = pData.m_strStdNo;
 
                         this.AddListItem_DO_Ch3(pData);
-                        this.TEXT_RECOD_NO.Text = this.GetListView(3, 1).Items.Count.ToString();
+                        this.TEXT_RECORD_NO.Text = this.GetListView(3, 1).Items.Count.ToString();
                     }
                     catch (Exception excp)
                     {
@@ -908,7 +907,7 @@ namespace TelveNix
                         this.LABEL_READING_SCHNL.Text = pData.m_fConcentrationValue;
                         this.textBox_SampleID_SCNL.Text = pData.m_strSampleId;
 
-                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB) ? "N.A" : pData.m_strUserId;
 
                         this.textBox_Temp_SCNL.Text = pData.m_fTempValue + pData.m_strTempUnit;
                         this.textBox_mV_SCNL.Text = pData.m_fSalinityValue + " " + pData.m_strSalinityUnit;
@@ -916,7 +915,7 @@ namespace TelveNix
                         this.textBox_LAST_SDT_CHNL.Text = pData.m_strStdNo;
 
                         this.AddListItem_BOD_Ch3(pData);
-                        this.TEXT_RECOD_NO.Text = this.GetListView(3, 2).Items.Count.ToString();
+                        this.TEXT_RECORD_NO.Text = this.GetListView(3, 2).Items.Count.ToString();
                     }
                     catch (Exception excp)
                     {
@@ -949,7 +948,7 @@ namespace TelveNix
                         this.LABEL_READING_SCHNL.Text = pData.m_fConcentrationValue;
                         this.textBox_SampleID_SCNL.Text = pData.m_strSampleId;
 
-                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB) ? "N.A" : pData.m_strUserId;
 
                         this.textBox_Temp_SCNL.Text = pData.m_fTempValue + pData.m_strTempUnit;
                         this.textBox_mV_SCNL.Text = pData.m_fSalinityValue + " " + pData.m_strSalinityUnit;
@@ -957,7 +956,7 @@ namespace TelveNix
                         this.textBox_LAST_SDT_CHNL.Text = pData.m_strStdNo;
 
                         this.AddListItem_OUR_Ch3(pData);
-                        this.TEXT_RECOD_NO.Text = this.GetListView(3, 3).Items.Count.ToString();
+                        this.TEXT_RECORD_NO.Text = this.GetListView(3, 3).Items.Count.ToString();
                     }
                     catch (Exception excp)
                     {
@@ -990,7 +989,7 @@ namespace TelveNix
                         this.LABEL_READING_SCHNL.Text = pData.m_fConcentrationValue;
                         this.textBox_SampleID_SCNL.Text = pData.m_strSampleId;
 
-                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB) ? "N.A" : pData.m_strUserId;
 
                         this.textBox_Temp_SCNL.Text = pData.m_fTempValue + pData.m_strTempUnit;
                         this.textBox_mV_SCNL.Text = pData.m_fSalinityValue + " " + pData.m_strSalinityUnit;
@@ -998,7 +997,7 @@ namespace TelveNix
                         this.textBox_LAST_SDT_CHNL.Text = pData.m_strStdNo;
 
                         this.AddListItem_SOUR_Ch3(pData);
-                        this.TEXT_RECOD_NO.Text = this.GetListView(3, 4).Items.Count.ToString();
+                        this.TEXT_RECORD_NO.Text = this.GetListView(3, 4).Items.Count.ToString();
                     }
                     catch (Exception excp)
                     {
@@ -1025,7 +1024,7 @@ namespace TelveNix
                     {
                         this.LABEL_MODE.Text = "Conductivity in " + pData.m_strConductivityUnit;
 
-                        if (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2)
+                        if (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB)
                         {
                             this.LABEL_CHANNEL.Text = " ";
                         }
@@ -1040,7 +1039,7 @@ namespace TelveNix
                         this.LABEL_READING_SCHNL.Text = pData.m_fConductivityValue;
                         this.textBox_SampleID_SCNL.Text = pData.m_strSampleId;
 
-                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB) ? "N.A" : pData.m_strUserId;
 
                         this.textBox_Temp_SCNL.Text = pData.m_fTempValue + pData.m_strTempUnit;
                         this.textBox_mV_SCNL.Text = pData.m_fConductanceValue + " " + pData.m_strConductanceUnit;
@@ -1048,7 +1047,7 @@ namespace TelveNix
                         this.textBox_LAST_SDT_CHNL.Text = pData.m_strStdNo;
 
                         this.AddListItem_Cond_Ch4(pData);
-                        this.TEXT_RECOD_NO.Text = this.GetListView(4, 1).Items.Count.ToString();
+                        this.TEXT_RECORD_NO.Text = this.GetListView(4, 1).Items.Count.ToString();
                     }
                     catch (Exception excp)
                     {
@@ -1075,7 +1074,7 @@ namespace TelveNix
                     {
                         this.LABEL_MODE.Text = "Resistivity in " + pData.m_strResistivityUnit;
 
-                        if (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2)
+                        if (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB)
                         {
                             this.LABEL_CHANNEL.Text = " ";
                         }
@@ -1089,7 +1088,7 @@ namespace TelveNix
 
                         this.LABEL_READING_SCHNL.Text = pData.m_fResistivityValue;
                         this.textBox_SampleID_SCNL.Text = pData.m_strSampleId;
-                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB) ? "N.A" : pData.m_strUserId;
 
                         this.textBox_Temp_SCNL.Text = pData.m_fTempValue + pData.m_strTempUnit;
                         this.textBox_mV_SCNL.Text = pData.m_fConductanceValue + " " + pData.m_strConductanceUnit;
@@ -1097,7 +1096,7 @@ namespace TelveNix
                         this.textBox_LAST_SDT_CHNL.Text = pData.m_strStdNo;
 
                         this.AddListItem_Res_Ch4(pData);
-                        this.TEXT_RECOD_NO.Text = this.GetListView(4, 2).Items.Count.ToString();
+                        this.TEXT_RECORD_NO.Text = this.GetListView(4, 2).Items.Count.ToString();
                     }
                     catch (Exception excp)
                     {
@@ -1124,7 +1123,7 @@ namespace TelveNix
                     {
                         this.LABEL_MODE.Text = "Salinity in " + pData.m_strSalinityUnit;
 
-                        if (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2)
+                        if (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB)
                         {
                             this.LABEL_CHANNEL.Text = " ";
                         }
@@ -1139,7 +1138,7 @@ namespace TelveNix
                         this.LABEL_READING_SCHNL.Text = pData.m_fSalinityValue;
                         this.textBox_SampleID_SCNL.Text = pData.m_strSampleId;
 
-                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB) ? "N.A" : pData.m_strUserId;
 
                         this.textBox_Temp_SCNL.Text = pData.m_fTempValue + pData.m_strTempUnit;
                         this.textBox_mV_SCNL.Text = pData.m_fConductanceValue + " " + pData.m_strConductanceUnit;
@@ -1147,7 +1146,7 @@ namespace TelveNix
                         this.textBox_LAST_SDT_CHNL.Text = pData.m_strStdNo;
 
                         this.AddListItem_Sal_Ch4(pData);
-                        this.TEXT_RECOD_NO.Text = this.GetListView(4, 3).Items.Count.ToString();
+                        this.TEXT_RECORD_NO.Text = this.GetListView(4, 3).Items.Count.ToString();
                     }
                     catch (Exception excp)
                     {
@@ -1174,7 +1173,7 @@ namespace TelveNix
                     {
                         this.LABEL_MODE.Text = "TDS in " + pData.m_strTDSUnit;
 
-                        if (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2)
+                        if (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB)
                         {
                             this.LABEL_CHANNEL.Text = " ";
                         }
@@ -1189,7 +1188,7 @@ namespace TelveNix
                         this.LABEL_READING_SCHNL.Text = pData.m_fTDSValue;
                         this.textBox_SampleID_SCNL.Text = pData.m_strSampleId;
 
-                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == 2) ? "N.A" : pData.m_strUserId;
+                        this.textBox_UserID_SCNL.Text = (Library.Core.GlobalData.MeterInfo.GetMeterModel() == Library.Core.DeviceData.AB) ? "N.A" : pData.m_strUserId;
 
                         this.textBox_Temp_SCNL.Text = pData.m_fTempValue + pData.m_strTempUnit;
                         this.textBox_mV_SCNL.Text = pData.m_fConductanceValue + " " + pData.m_strConductanceUnit;
@@ -1197,7 +1196,7 @@ namespace TelveNix
                         this.textBox_LAST_SDT_CHNL.Text = pData.m_strStdNo;
 
                         this.AddListItem_TDS_Ch4(pData);
-                        this.TEXT_RECOD_NO.Text = this.GetListView(4, 4).Items.Count.ToString();
+                        this.TEXT_RECORD_NO.Text = this.GetListView(4, 4).Items.Count.ToString();
                     }
                     catch (Exception excp)
                     {

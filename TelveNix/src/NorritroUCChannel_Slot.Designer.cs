@@ -40,7 +40,7 @@ namespace TelveNix
             this.textBox_Slope = new System.Windows.Forms.TextBox();
             this.PANNEL_BUTTON = new System.Windows.Forms.Panel();
             this.LABEL_RECORD_NO = new System.Windows.Forms.Label();
-            this.TEXT_RECOD_NO = new System.Windows.Forms.TextBox();
+            this.TEXT_RECORD_NO = new System.Windows.Forms.TextBox();
             this.BUTTON_EXPORT = new System.Windows.Forms.Button();
             this.BUTTON_SAVE = new System.Windows.Forms.Button();
             this.BUTTON_CLEAR = new System.Windows.Forms.Button();
@@ -270,7 +270,7 @@ namespace TelveNix
             // 
             this.PANNEL_BUTTON.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
             this.PANNEL_BUTTON.Controls.Add(this.LABEL_RECORD_NO);
-            this.PANNEL_BUTTON.Controls.Add(this.TEXT_RECOD_NO);
+            this.PANNEL_BUTTON.Controls.Add(this.TEXT_RECORD_NO);
             this.PANNEL_BUTTON.Controls.Add(this.BUTTON_EXPORT);
             this.PANNEL_BUTTON.Controls.Add(this.BUTTON_SAVE);
             this.PANNEL_BUTTON.Controls.Add(this.BUTTON_CLEAR);
@@ -288,13 +288,13 @@ namespace TelveNix
             this.LABEL_RECORD_NO.TabIndex = 0;
             this.LABEL_RECORD_NO.Text = "Count#";
             // 
-            // TEXT_RECOD_NO
+            // TEXT_RECORD_NO
             // 
-            this.TEXT_RECOD_NO.Location = new System.Drawing.Point(8, 26);
-            this.TEXT_RECOD_NO.Name = "TEXT_RECOD_NO";
-            this.TEXT_RECOD_NO.ReadOnly = true;
-            this.TEXT_RECOD_NO.Size = new System.Drawing.Size(74, 20);
-            this.TEXT_RECOD_NO.TabIndex = 1;
+            this.TEXT_RECORD_NO.Location = new System.Drawing.Point(8, 26);
+            this.TEXT_RECORD_NO.Name = "TEXT_RECORD_NO";
+            this.TEXT_RECORD_NO.ReadOnly = true;
+            this.TEXT_RECORD_NO.Size = new System.Drawing.Size(74, 20);
+            this.TEXT_RECORD_NO.TabIndex = 1;
             // 
             // BUTTON_EXPORT
             // 
@@ -373,7 +373,7 @@ namespace TelveNix
         private System.Windows.Forms.TextBox textBox_Slope;
         private System.Windows.Forms.Panel PANNEL_BUTTON;
         private System.Windows.Forms.Label LABEL_RECORD_NO;
-        internal System.Windows.Forms.TextBox TEXT_RECOD_NO;
+        internal System.Windows.Forms.TextBox TEXT_RECORD_NO;
         internal System.Windows.Forms.Button BUTTON_EXPORT;
         internal System.Windows.Forms.Button BUTTON_SAVE;
         internal System.Windows.Forms.Button BUTTON_CLEAR;

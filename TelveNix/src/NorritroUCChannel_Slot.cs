@@ -31,13 +31,13 @@ namespace TelveNix
         private void ShowReading(string strMode, int nCh, string strReading, BaseMeasData pData, string strTemp,
             string strLabelMV, string strMV, string strLabelSlope, string strSlope, string strStdNo)
         {
-            bool bModel2 = (GlobalData.MeterInfo != null && GlobalData.MeterInfo.GetMeterModel() == 2);
+            bool bModelAB = (GlobalData.MeterInfo != null && GlobalData.MeterInfo.GetMeterModel() == DeviceData.AB);
 
             this.LABEL_MODE.Text = strMode;
-            this.LABEL_CHANNEL.Text = (bModel2 && (nCh == 1 || nCh == 4)) ? " " : "CH" + nCh;
+            this.LABEL_CHANNEL.Text = (bModelAB && (nCh == 1 || nCh == 4)) ? " " : "CH" + nCh;
             this.LABEL_READING.Text = strReading;
             this.textBox_SampleID.Text = pData.m_strSampleId;
-            this.textBox_UserID.Text = bModel2 ? "N.A" : pData.m_strUserId;
+            this.textBox_UserID.Text = bModelAB ? "N.A" : pData.m_strUserId;
             this.textBox_Temp.Text = strTemp;
             this.LABEL_MV.Text = strLabelMV;
             this.textBox_mV.Text = strMV;
@@ -67,7 +67,7 @@ namespace TelveNix
             {
                 double fmV = Convert.ToDouble(pData.m_fmVValue.Trim(), CultureInfo.InvariantCulture) - Convert.ToDouble(pData.m_fOffsetValue.Trim(), CultureInfo.InvariantCulture);
                 string strResult = string.Format(CultureInfo.InvariantCulture, "{0:f1}", fmV);
-                if (GlobalData.MeterInfo == null || GlobalData.MeterInfo.GetMeterModel() != 2)
+                if (GlobalData.MeterInfo == null || GlobalData.MeterInfo.GetMeterModel() != DeviceData.AB)
                 {
                     pData.m_fmVValue = strResult;
                 }

@@ -86,7 +86,7 @@ namespace TelveNix
                     {
                         NorritroUCChannel_Slot slot = this.GetSlot(nCh);
                         update(slot);
-                        slot.TEXT_RECOD_NO.Text = this.GetListView(nCh, nMode).Items.Count.ToString();
+                        slot.TEXT_RECORD_NO.Text = this.GetListView(nCh, nMode).Items.Count.ToString();
                     }
                     catch (Exception error)
                     {
@@ -231,7 +231,7 @@ namespace TelveNix
             if (listView != null)
             {
                 listView.Items.Clear();
-                slot.TEXT_RECOD_NO.Text = listView.Items.Count.ToString();
+                slot.TEXT_RECORD_NO.Text = listView.Items.Count.ToString();
             }
         }
         #endregion

@@ -30,7 +30,7 @@ namespace TelveNix
             this.TEXT_BOX_SERIAL_NO = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.Button_Export_STD = new System.Windows.Forms.Button();
-            this.Buttob_STD_Apply = new System.Windows.Forms.Button();
+            this.Button_STD_Apply = new System.Windows.Forms.Button();
             this.Combo_STD_ModeSelection = new System.Windows.Forms.ComboBox();
             this.label_Report_CalData = new System.Windows.Forms.Label();
             this.Report_CalViewList = new System.Windows.Forms.ListView();
@@ -84,7 +84,7 @@ namespace TelveNix
             this.Report_Caldata_Panel.BackColor = System.Drawing.Color.FromArgb(224, 224, 224);
             this.Report_Caldata_Panel.Controls.Add(this.panel1);
             this.Report_Caldata_Panel.Controls.Add(this.Button_Export_STD);
-            this.Report_Caldata_Panel.Controls.Add(this.Buttob_STD_Apply);
+            this.Report_Caldata_Panel.Controls.Add(this.Button_STD_Apply);
             this.Report_Caldata_Panel.Controls.Add(this.Combo_STD_ModeSelection);
             this.Report_Caldata_Panel.Controls.Add(this.label_Report_CalData);
             this.Report_Caldata_Panel.Controls.Add(this.Report_CalViewList);
@@ -212,16 +212,16 @@ namespace TelveNix
             this.Button_Export_STD.UseVisualStyleBackColor = true;
             this.Button_Export_STD.Click += new System.EventHandler(this.Button_Export_STD_Click);
             // 
-            // Buttob_STD_Apply
+            // Button_STD_Apply
             // 
-            this.Buttob_STD_Apply.ForeColor = System.Drawing.Color.FromArgb(0, 0, 192);
-            this.Buttob_STD_Apply.Location = new System.Drawing.Point(122, 3);
-            this.Buttob_STD_Apply.Name = "Buttob_STD_Apply";
-            this.Buttob_STD_Apply.Size = new System.Drawing.Size(99, 23);
-            this.Buttob_STD_Apply.TabIndex = 6;
-            this.Buttob_STD_Apply.Text = "Get Std Data";
-            this.Buttob_STD_Apply.UseVisualStyleBackColor = true;
-            this.Buttob_STD_Apply.Click += new System.EventHandler(this.Buttob_STD_Apply_Click);
+            this.Button_STD_Apply.ForeColor = System.Drawing.Color.FromArgb(0, 0, 192);
+            this.Button_STD_Apply.Location = new System.Drawing.Point(122, 3);
+            this.Button_STD_Apply.Name = "Button_STD_Apply";
+            this.Button_STD_Apply.Size = new System.Drawing.Size(99, 23);
+            this.Button_STD_Apply.TabIndex = 6;
+            this.Button_STD_Apply.Text = "Get Std Data";
+            this.Button_STD_Apply.UseVisualStyleBackColor = true;
+            this.Button_STD_Apply.Click += new System.EventHandler(this.Button_STD_Apply_Click);
             // 
             // Combo_STD_ModeSelection
             // 
@@ -412,7 +412,7 @@ namespace TelveNix
             this.DELETE_All_RECORDS.TabIndex = 2;
             this.DELETE_All_RECORDS.Text = "Delete all Records";
             this.DELETE_All_RECORDS.UseVisualStyleBackColor = true;
-            this.DELETE_All_RECORDS.Click += new System.EventHandler(this.button1_Click);
+            this.DELETE_All_RECORDS.Click += new System.EventHandler(this.DELETE_All_RECORDS_Click);
             // 
             // label6
             // 
@@ -493,7 +493,7 @@ namespace TelveNix
         private System.Windows.Forms.Label label_Report_CalData;
         private System.Windows.Forms.Button Button_Report_Apply;
         private System.Windows.Forms.ComboBox Combo_Report_ModeSelection;
-        private System.Windows.Forms.Button Buttob_STD_Apply;
+        private System.Windows.Forms.Button Button_STD_Apply;
         private System.Windows.Forms.ComboBox Combo_STD_ModeSelection;
         private System.Windows.Forms.Button Button_Export_STD;
         private System.Windows.Forms.Button Button_Export_Report;

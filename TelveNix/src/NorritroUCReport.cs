@@ -13,11 +13,11 @@ namespace TelveNix
     public partial class NorritroUCReport : NorritroUCBase
     {
         /// <summary>
-        /// Set by Buttob_STD_Apply_Click and read when calibration data arrives. Both stay 0 until
+        /// Set by Button_STD_Apply_Click and read when calibration data arrives. Both stay 0 until
         /// the first request, and 0 matches no case in the calibration switch.
         /// </summary>
         private int g_nMode = 0;
-        private int g_nChnnel = 0;
+        private int g_nChannel = 0;
 
         public SyviLio.PlotterDisplayEx Graph_Display;
 
@@ -254,7 +254,7 @@ namespace TelveNix
                         // record.
                         myParent.calData = responseFromMSR860Data;
                         // Stays 0 (NONE) when m_channel matches none of the four meter channels.
-                        // The calibration branch does not read this value; it routes by g_nChnnel.
+                        // The calibration branch does not read this value; it routes by g_nChannel.
                         int channeltoReport = 0;
 
                         if (responseFromMSR860Data.m_channel == (int)JCGlobals.MeterChannel.CHANNEL_1)
@@ -388,18 +388,18 @@ namespace TelveNix
         /// </summary>
         private void DataManager_OnlineDataReceived(NorritroUCReport.DataReceivedEventArgs data)
         {
-            // Code 13 is DataReceivedEventArgs.CALDATA. This branch ignores data.Channel and the
-            // channel inside the record. It picks the layout from g_nChnnel and g_nMode, which
-            // Buttob_STD_Apply_Click sets before it sends the request. It reads the record from
-            // calData, which DataHandler.Callback stores before raising the event.
-            if (data.Parameter == 13)
+            // The calibration branch. It ignores data.Channel and the channel inside the record.
+            // It picks the layout from g_nChannel and g_nMode, which Button_STD_Apply_Click sets
+            // before it sends the request. It reads the record from calData, which
+            // DataHandler.Callback stores before raising the event.
+            if (data.Parameter == DataReceivedEventArgs.CALDATA)
             {
                 // On the Siuxon_870 model only channels 1 and 4 produce rows. Channel 1 picks the
                 // pH, mV or ION layout from g_nMode (1, 2, 3), channel 4 always uses the
                 // conductivity layout, and channels 2 and 3 return with nothing shown. Other
                 // models use one layout per channel, with pH/ION serving channels 1 and 2. A
-                // g_nChnnel of 0 matches no case, so nothing is added.
-                switch (g_nChnnel)
+                // g_nChannel of 0 matches no case, so nothing is added.
+                switch (g_nChannel)
                 {
                     case 1:
                         if (GlobalData.MeterInfo.GetMeterModel() == (int)JCGlobals.MeterModel.Siuxon_870)
@@ -518,7 +518,7 @@ namespace TelveNix
                 {
                     if (data.Parameter == NorritroUCReport.DataReceivedEventArgs.COND)
                     {
-                        this.AddListData_COnd_CH4();
+                        this.AddListData_Cond_CH4();
                     }
                     if (data.Parameter == NorritroUCReport.DataReceivedEventArgs.RES)
                     {
@@ -530,13 +530,13 @@ namespace TelveNix
                     }
                     if (data.Parameter == NorritroUCReport.DataReceivedEventArgs.TDS)
                     {
-                        ListData_TDS_CH4();
+                        AddListData_TDS_CH4();
                     }
                     return;
                 }
                 if (data.Parameter == NorritroUCReport.DataReceivedEventArgs.COND)
                 {
-                    this.AddListData_COnd_CH4();
+                    this.AddListData_Cond_CH4();
                 }
                 if (data.Parameter == NorritroUCReport.DataReceivedEventArgs.RES)
                 {
@@ -548,7 +548,7 @@ namespace TelveNix
                 }
                 if (data.Parameter == NorritroUCReport.DataReceivedEventArgs.TDS)
                 {
-                    ListData_TDS_CH4();
+                    AddListData_TDS_CH4();
                 }
             }
         }
@@ -1599,7 +1599,7 @@ namespace TelveNix
         #endregion
 
         #region "Standerdisation functions......"
-        private void Buttob_STD_Apply_Click(object sender, EventArgs e)
+        private void Button_STD_Apply_Click(object sender, EventArgs e)
         {
             int channelToUse = 0;
             string modeToUse = "";
@@ -1711,7 +1711,7 @@ namespace TelveNix
             }
             // This must be set before StartReadingCalData, so that the calibration response is
             // routed by the channel of this request rather than the previous one.
-            g_nChnnel = channelToUse;
+            g_nChannel = channelToUse;
             OnlineDataManager.CurrentInstance.StartReadingCalData(channelToUse, modeToUse);
         }
         /// <summary>
@@ -2127,7 +2127,7 @@ namespace TelveNix
             });
         }
 
-        public void AddListData_COnd_CH4()
+        public void AddListData_Cond_CH4()
         {
             this.Report_LogListView.Invoke((EventHandler)delegate
             {
@@ -2262,7 +2262,7 @@ namespace TelveNix
             });
         }
 
-        public void ListData_TDS_CH4()
+        public void AddListData_TDS_CH4()
         {
             Report_LogListView.Invoke((EventHandler)delegate
             {
@@ -2838,19 +2838,18 @@ namespace TelveNix
         /// double-click handler, and removes its row. Rows with no matching file, or whose serial
         /// folder is absent, stay in the list.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void DELETE_All_RECORDS_Click(object sender, EventArgs e)
         {
             foreach (ListViewItem item in LIST_VIEW_ONLINE_SAVED_DATA.Items.Cast<ListViewItem>().ToList())
             {
-                ListViewItem ll = (ListViewItem)item;
-                string date = ll.Text;
-                string time = ll.SubItems[1].Text;
+                string date = item.Text;
+                string time = item.SubItems[1].Text;
                 time = time.Replace("-", "_");
                 time = time.Replace("/", "_");
                 time = time.Replace(":", "_");
                 time = time.Trim();
 
-                string serialNo = ll.SubItems[2].Text;
+                string serialNo = item.SubItems[2].Text;
                 serialNo = serialNo.Trim();
                 string filname = date + "-" + time + "-" + serialNo;
                 // ApplicationData is the current user's roaming application data folder. Files sit
@@ -2866,7 +2865,7 @@ namespace TelveNix
                     if (File.Exists(pathToshow))
                     {
                         File.Delete(pathToshow);
-                        ll.Remove();
+                        item.Remove();
                     }
                 }
             }

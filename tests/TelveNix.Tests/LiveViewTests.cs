@@ -59,8 +59,8 @@ namespace TelveNix.Tests
                 // Channel 1 on the top panel, channel 2 on the bottom one, each with its last row.
                 Assert.Equal(pH.Items[pH.Items.Count - 1].Text, ProgramFixture.Field<Label>(dual, "LABEL_READING_TOP").Text + " pH");
                 Assert.Equal(mV.Items[mV.Items.Count - 1].Text, ProgramFixture.Field<Label>(dual, "LABEL_READING_BOTTOM").Text + " mV");
-                Assert.Equal(pH.Items.Count.ToString(), ProgramFixture.Field<TextBox>(dual, "TEXT_RECOD_NO_TOP").Text);
-                Assert.Equal(mV.Items.Count.ToString(), ProgramFixture.Field<TextBox>(dual, "TEXT_RECOD_NO_BOTTOM").Text);
+                Assert.Equal(pH.Items.Count.ToString(), ProgramFixture.Field<TextBox>(dual, "TEXT_RECORD_NO_TOP").Text);
+                Assert.Equal(mV.Items.Count.ToString(), ProgramFixture.Field<TextBox>(dual, "TEXT_RECORD_NO_BOTTOM").Text);
                 return 0;
             });
             foreach (ListView list in new[] { pH, mV })

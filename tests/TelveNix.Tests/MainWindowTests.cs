@@ -44,7 +44,7 @@ namespace TelveNix.Tests
 
         private void ChoosePort(string port)
         {
-            CommunicationSettings dialog = program.ClickToOpen<CommunicationSettings>(program.Form, "button2");
+            CommunicationSettings dialog = program.ClickToOpen<CommunicationSettings>(program.Form, "BUTTON_COMM_SETUP");
             program.Ui(() => ProgramFixture.Field<ComboBox>(dialog, "COMBO_PORT").SelectedItem = port);
             program.Click(dialog, "BUTTON_OK");
             program.WaitClosed(dialog);
@@ -66,14 +66,14 @@ namespace TelveNix.Tests
 
             ChoosePort("USB");
             Shows("Device connected", "XL150", "XL15077777");
-            Assert.True(Pictured("PIXTURE_BOX_XL"));
+            Assert.True(Pictured("PICTURE_BOX_XL"));
             Assert.True(program.Ui(() => program.Get<Button>("BUTTON_START_STOP").Enabled));
 
             // Unplugged while reading: not responding and searching again; plugged in: found again.
             program.NewReadings(ProgramFixture.List(program.Showing<NorritroUCChannel_Single>("pH_CH1"), "pH_CH1"), 1);
             meter.Meter("XL", "CH1,pH", false, "XL15077777");
             Shows("Device not responding", "", "");
-            Assert.True(Pictured("PIXTURE_BOX_NONE"));
+            Assert.True(Pictured("PICTURE_BOX_NONE"));
             Assert.False(program.Ui(() => program.Get<Button>("BUTTON_START_STOP").Enabled));
             meter.Meter("XL", "CH1,pH", true, "XL15077777");
             Shows("Device connected", "XL150", "XL15077777");
@@ -95,7 +95,7 @@ namespace TelveNix.Tests
             ListView list = ProgramFixture.List(program.Showing<NorritroUCChannel_Single>("pH_CH1"), "pH_CH1");
             program.NewReadings(list, 1);
 
-            CommunicationSettings dialog = program.ClickToOpen<CommunicationSettings>(program.Form, "button2");
+            CommunicationSettings dialog = program.ClickToOpen<CommunicationSettings>(program.Form, "BUTTON_COMM_SETUP");
             ComboBox ports = ProgramFixture.Field<ComboBox>(dialog, "COMBO_PORT");
             string[] offered = program.Ui(() => ports.Items.Cast<object>().Select(p => p.ToString()).ToArray());
             Assert.Equal("USB", program.Ui(() => ports.SelectedItem));
@@ -211,7 +211,7 @@ namespace TelveNix.Tests
             program.Click(help, "BUTTON_OK");
             program.WaitClosed(help);
 
-            AboutDialog about = program.ClickToOpen<AboutDialog>(program.Form, "BUTTON_TOP_PANEL_SAVE_CURRENT_SETTING");
+            AboutDialog about = program.ClickToOpen<AboutDialog>(program.Form, "BUTTON_ABOUT");
             Assert.Equal(program.Ui(() => program.Form.Text), program.Text(about, "LABEL_PRODUCT"));
             Assert.Equal("Version " + typeof(MainForm).Assembly.GetName().Version, program.Text(about, "LABEL_VERSION"));
             program.Click(about, "BUTTON_OK");

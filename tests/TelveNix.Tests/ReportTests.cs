@@ -117,13 +117,13 @@ namespace TelveNix.Tests
         public void Standardization_FillsTheCalibrationList()
         {
             program.Live(meter, "XL", "CH1,pH");
-            List<string[]> xl = Read("Radio_CalData", "Combo_STD_ModeSelection", "pH1", "Buttob_STD_Apply", "Report_CalViewList");
+            List<string[]> xl = Read("Radio_CalData", "Combo_STD_ModeSelection", "pH1", "Button_STD_Apply", "Report_CalViewList");
             Assert.All(xl[0], c => Assert.Equal("------", c));
             Assert.Equal(Enumerable.Range(1, xl.Count - 1).Select(n => n.ToString()), xl.Skip(1).Select(r => r[0]));
             Assert.All(xl.Skip(1), r => Assert.Equal("XL150 / XL15012345", r.Last()));
 
             program.Live(meter, "AB", "CH1,pH");
-            List<string[]> ab = Read("Radio_CalData", "Combo_STD_ModeSelection", "pH1", "Buttob_STD_Apply", "Report_CalViewList");
+            List<string[]> ab = Read("Radio_CalData", "Combo_STD_ModeSelection", "pH1", "Button_STD_Apply", "Report_CalViewList");
             Assert.Equal(Enumerable.Range(1, ab.Count).Select(n => "P" + n), ab.Select(r => r[0]));
             Assert.All(ab, r => Assert.EndsWith("pH", r[1]));
             Assert.All(ab, r => Assert.EndsWith("/ AB15012345", r.Last()));
